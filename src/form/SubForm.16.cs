@@ -1,0 +1,1065 @@
+using bririlin.unity.ui;
+using bririlin.unity.surface;
+using bririlin.unity.util;
+
+using model;
+
+using siolib;
+
+using data;
+using java.lang;
+using surface;
+
+namespace form
+{
+	public class SubForm : MyFormBase
+	{
+		public void Draw_guestSelectCommon(Graphics g, int type)
+		{
+			int num = 3;
+			int num2 = num * 5 - 2;
+			string str = string.Empty;
+			if (type == 45)
+			{
+				str = LT("参加希望者 <0>/4", page_ + 1);
+			}
+			else if (type == 46)
+			{
+				str = LT("参加者の追加 <0>/4", page_ + 1);
+			}
+			else if (type == TYPE_GAMEROOM2_SELE_GUEST)
+			{
+				str = LT("参加希望者 <0>/4", page_ + 1);
+			}
+			else if (type == TYPE_GAMEROOM2_SELE_GUESTADD)
+			{
+				str = LT("参加者の追加 <0>/4", page_ + 1);
+			}
+			else if (type == TYPE_CHARA_INFO_GOODFRIEND_LIST)
+			{
+				str = LT("仲良しﾘｽﾄ");
+			}
+			else if (type == TYPE_CLERK_MANAGE)
+			{
+				str = LT("店員編成 <0>/2", page_ + 1);
+			}
+			else if (type == 34)
+			{
+				str = LT("出場者の選択 <0>/3", page_ + 1);
+			}
+			else if (type == 23)
+			{
+				str = LT("お客一覧 <0>/4", page_ + 1);
+			}
+			else if (type == TYPE_GAMEROOM2_FINISH_BONUS)
+			{
+				str = LT("参加者一覧 <0>/2", page_ + 1);
+			}
+			else if (type == TYPE_DEVEL_NV_SELE_DEVELOPER)
+			{
+				str = LT("開発者を選択");
+			}
+			apdat_.DrawWindow(g, 220, DEF_WSIZE_H1 + num2, 0, str);
+			apdat_.DrawBox(g, 17, TYPE_GAMEROOM2_SELE_GUESTADD - num2 / 2, 219, TYPE_GAMEROOM2_SELE_GUESTADD - num2 / 2 + 110 + num2);
+			if (type == TYPE_CLERK_MANAGE || type == 45 || type == 46 || type == TYPE_GAMEROOM2_SELE_GUEST || type == TYPE_GAMEROOM2_SELE_GUESTADD || type == 34 || type == 23 || type == TYPE_GAMEROOM2_FINISH_BONUS)
+			{
+				Draw_titleBarArrow(g, 220, DEF_WSIZE_H1 + num2);
+			}
+			int x = 0;
+			int num3 = 0;
+			int y = 0;
+			int hx = 0;
+			Font font = g.GetFont();
+			num3 = TYPE_AS_RANKUP_TOWN_ANIME - num2 / 2;
+			g.SetColor(SC_WINDOW_BLACK);
+			if (type == TYPE_CLERK_MANAGE)
+			{
+				if (page_ == 0)
+				{
+					g.DrawString(LT("名前"), 30, num3);
+					y = 135;
+					hx = num3;
+					Draw_icon(g, y - 18, hx, 28, 1);
+					g.DrawString(LT("仲良し"), y, num3);
+					g.DrawString(LT("人気"), 184, num3);
+				}
+				else if (page_ == 1)
+				{
+					g.DrawString(LT("接客"), 65, num3);
+					g.DrawString(LT("清掃"), 120, num3);
+					g.DrawString(LT("給料"), 185, num3);
+				}
+			}
+			else if (type == 34)
+			{
+				g.SetColor(SC_WINDOW_BLACK);
+				if (page_ == 0)
+				{
+					g.DrawString(LT("名前"), 30, num3);
+					g.DrawString(LT("ﾊﾞﾄﾙｷｬﾗ"), 117, num3);
+					g.DrawString(LT("強さ"), 182, num3);
+				}
+				else if (page_ == 1)
+				{
+					y = TYPE_ASSO_CHALLENGE_ANIME_NEWVER;
+					g.DrawImage(apdat_.resCom_.img[38], y, num3 + 2);
+					y = TYPE_BEFRIEND10;
+					Draw_icon(g, y, num3 - 2, 19, 0);
+					g.DrawString(GuestData.PARAM_NAME[0], y + 18, num3);
+					y = 171;
+					g.DrawString(LT("出場数"), y, num3);
+				}
+				else if (page_ == 2)
+				{
+					y = TYPE_APLAN_TOP_FINISH;
+					g.DrawString(LT("勝ち数"), y, num3);
+					y = 117;
+					g.DrawString(LT("負け数"), y, num3);
+					y = 183;
+					if (En())
+					{
+						y = 174;
+					}
+					g.DrawString(LT("勝率"), y, num3);
+				}
+			}
+			else if (type == TYPE_GAMEROOM2_SELE_GUEST || type == TYPE_GAMEROOM2_SELE_GUESTADD)
+			{
+				data.GameData gameRoomGameData = udat_.GetGameRoomGameData();
+				data.BaseGameData baseGameData = gameRoomGameData.GetBaseGameData();
+				if (page_ == 0)
+				{
+					g.DrawString(LT("名前"), 30, num3);
+					y = 125;
+					Draw_icon(g, y, num3 - 2, 6, baseGameData.icon_);
+					g.DrawString(LT("好み"), y + 18, num3);
+					y = 175;
+					Draw_icon(g, y, num3 - 2, 18, 0);
+					g.DrawString(LT("費用"), y + 18, num3);
+				}
+				else if (page_ == 1)
+				{
+					g.DrawString(LT("名前"), 30, num3);
+					g.DrawString(LT("ﾊﾞﾄﾙｷｬﾗ"), 117, num3);
+					g.DrawString(LT("強さ"), 182, num3);
+				}
+				else if (page_ == 2)
+				{
+					g.DrawString(LT("名前"), 30, num3);
+					y = HSCPOS_Y;
+					if (En())
+					{
+						Draw_icon(g, y - 18 - 5, num3, 28, 1);
+						g.DrawString(LT("仲良し"), y - 5, num3);
+						g.SetColor(SC_WINDOW_BLACK);
+						g.DrawString("1ﾌﾟﾚｲ料金", 164, num3);
+					}
+					else
+					{
+						Draw_icon(g, y - 18, num3, 28, 1);
+						g.DrawString(LT("仲良し"), y, num3);
+						g.SetColor(SC_WINDOW_BLACK);
+						g.DrawString("1ﾌﾟﾚｲ料金", 169, num3);
+					}
+				}
+				else if (page_ == 3)
+				{
+					x = TYPE_GAMEROOM2_TOP;
+					for (int i = 0; i < 4; i++)
+					{
+						y = x + 40 * i;
+						hx = num3;
+						g.DrawString(GuestData.PARAM_NAME[i], y, hx, 2);
+					}
+				}
+			}
+			else if (type == 45 || type == 46)
+			{
+				data.GameData vacanceGameData = udat_.GetVacanceGameData();
+				data.BaseGameData baseGameData2 = vacanceGameData.GetBaseGameData();
+				if (page_ == 0)
+				{
+					g.DrawString(LT("名前"), 30, num3);
+					y = 125;
+					Draw_icon(g, y, num3 - 2, 6, baseGameData2.icon_);
+					g.DrawString(LT("好み"), y + 18, num3);
+					y = WORLDMAP_CENTER_PX;
+					g.DrawString(LT("費用"), y + 18, num3);
+				}
+				else if (page_ == 1)
+				{
+					g.DrawString(LT("名前"), 30, num3);
+					g.DrawString(LT("ﾊﾞﾄﾙｷｬﾗ"), 117, num3);
+					g.DrawString(LT("強さ"), 182, num3);
+				}
+				else if (page_ == 2)
+				{
+					g.DrawString(LT("名前"), 30, num3);
+					y = HSCPOS_Y;
+					Draw_icon(g, y - 18, num3, 28, 1);
+					if (En())
+					{
+						PushFontSize(g, 10);
+						g.DrawString(LT("仲良し"), y, num3 + 1);
+						g.SetColor(SC_WINDOW_BLACK);
+						g.DrawString("1ﾌﾟﾚｲ料金", 169, num3 + 1);
+						BackFontSize(g);
+					}
+					else
+					{
+						g.DrawString(LT("仲良し"), y, num3);
+						g.SetColor(SC_WINDOW_BLACK);
+						g.DrawString("1ﾌﾟﾚｲ料金", 169, num3);
+					}
+				}
+				else if (page_ == 3)
+				{
+					x = TYPE_GAMEROOM2_TOP;
+					for (int k = 0; k < 4; k++)
+					{
+						y = x + 40 * k;
+						hx = num3;
+						g.DrawString(GuestData.PARAM_NAME[k], y, hx, 2);
+					}
+				}
+			}
+			else if (type == 23)
+			{
+				if (page_ == 0)
+				{
+					g.DrawString(LT("名前"), 30, num3);
+					g.DrawString(LT("ﾊﾞﾄﾙｷｬﾗ"), 117, num3);
+					g.DrawString(LT("強さ"), 182, num3);
+				}
+				else if (page_ == 1)
+				{
+					g.DrawString(LT("名前"), 30, num3);
+					y = HSCPOS_Y;
+					hx = num3;
+					if (En())
+					{
+						Draw_icon(g, y - 18, hx, 28, 1);
+						PushFontSize(g, 10);
+						g.DrawString(LT("仲良し"), y - 2, num3);
+						y = 169;
+						g.DrawString(LT("ﾌﾟﾚｲ料金"), y - 2, num3);
+						BackFontSize(g);
+					}
+					else
+					{
+						Draw_icon(g, y - 18, hx, 28, 1);
+						g.DrawString(LT("仲良し"), y, num3);
+						y = 169;
+						g.DrawString(LT("ﾌﾟﾚｲ料金"), y, num3);
+					}
+				}
+				else if (page_ == 2)
+				{
+					x = TYPE_GAMEROOM2_TOP;
+					for (int l = 0; l < 4; l++)
+					{
+						y = x + 40 * l;
+						hx = num3;
+						g.DrawString(GuestData.PARAM_NAME[l], y, hx, 2);
+					}
+				}
+				else if (page_ == 3)
+				{
+					g.SetColor(SC_WINDOW_BLACK);
+					y = TYPE_ASSO_CHALLENGE;
+					hx = num3;
+					g.DrawImage(apdat_.resCom_.img[38], y, hx + 3);
+					y = TYPE_TENANT_INFO_ITEMSELECT_UFO;
+					g.DrawString(LT("メダル数"), y + 10 + 3 + 25, hx, 2);
+					y = 165;
+					g.DrawString(LT("景品獲得"), y, num3);
+				}
+			}
+			else if (type == TYPE_GAMEROOM2_FINISH_BONUS)
+			{
+				if (page_ == 0)
+				{
+					g.DrawString(LT("名前"), 30, num3);
+					data.GameData gameRoomGameData2 = udat_.GetGameRoomGameData();
+					data.BaseGameData baseGameData3 = gameRoomGameData2.GetBaseGameData();
+					int num4 = baseGameData3.gameRoomUpValue_[0];
+					y = 129;
+					if (En())
+					{
+						Draw_icon(g, y - 4, num3 - 2, 19, num4);
+						PushFontSize(g, 10);
+						g.DrawString(GuestData.PARAM_NAME[num4], y + 18 - 4, num3);
+						g.SetColor(SC_WINDOW_BLACK);
+						g.DrawString(LT("上昇"), 184, num3);
+						BackFontSize(g);
+					}
+					else
+					{
+						Draw_icon(g, y, num3 - 2, 19, num4);
+						g.DrawString(GuestData.PARAM_NAME[num4], y + 18, num3);
+						g.SetColor(SC_WINDOW_BLACK);
+						g.DrawString(LT("上昇"), 188, num3);
+					}
+				}
+				else if (page_ == 1)
+				{
+					g.DrawString(LT("名前"), 30, num3);
+					y = HSCPOS_Y;
+					hx = num3;
+					Draw_icon(g, y - 18, hx, 28, 1);
+					if (En())
+					{
+						PushFontSize(g, 10);
+					}
+					g.DrawString(LT("仲良し"), y, num3);
+					y = 169;
+					g.DrawString(LT("ﾌﾟﾚｲ料金"), y, num3);
+					if (En())
+					{
+						BackFontSize(g);
+					}
+				}
+			}
+			else if (type == TYPE_CHARA_INFO_GOODFRIEND_LIST)
+			{
+				data.GuestData guestData = guestData_;
+				g.SetColor(SC_WINDOW_BLACK);
+				string text = LT("<0>さんと仲良しな人達", guestData.name_);
+				int num5 = 18 + font.StringWidth(text);
+				Draw_icon(g, 120 - num5 / 2, num3 - 2, 24, guestData.id_);
+				g.SetColor(SC_WINDOW_BLACK);
+				g.DrawString(text, 120 - num5 / 2 + 18, num3);
+			}
+			else if (type == TYPE_DEVEL_NV_SELE_DEVELOPER)
+			{
+				x = 30;
+				for (int m = 0; m < 3; m++)
+				{
+					y = x;
+					if (m == 1)
+					{
+						y = x + TYPE_NEWGAME;
+					}
+					else if (m == 2)
+					{
+						y = x + 144;
+					}
+					hx = num3;
+					if (m == 0)
+					{
+						g.SetColor(SC_WINDOW_BLACK);
+						g.DrawString(LT("名前"), y, hx);
+					}
+					else
+					{
+						Draw_icon(g, y, hx - 2, 19, m - 1);
+						g.SetColor(SC_WINDOW_BLACK);
+						if (En())
+						{
+							PushFontSize(g, 9);
+						}
+						g.DrawString(GuestData.PARAM_NAME[m - 1], y + 18, hx);
+						if (En())
+						{
+							BackFontSize(g);
+						}
+					}
+				}
+			}
+			x = 30;
+			num3 = TYPE_GET_OBJ_FROM_AWARD - num2 / 2;
+			for (int num6 = scrollValue_; num6 < ary1.Size(); num6++)
+			{
+				int num7 = num6 - scrollValue_;
+				if (num7 >= 5)
+				{
+					break;
+				}
+				data.GuestData guestData2 = null;
+				if (type == 45 || type == TYPE_GAMEROOM2_SELE_GUEST)
+				{
+					int num8 = ((JInteger)ary1.ElementAt(num6)).IntValue();
+					if (num8 != -1 && num8 != -2)
+					{
+						guestData2 = apdat_.guestData_[num8];
+					}
+				}
+				else
+				{
+					guestData2 = (data.GuestData)ary1.ElementAt(num6);
+				}
+				y = x;
+				hx = num3 + num7 * (19 + num) + num / 2;
+				if (type == TYPE_CHARA_INFO_GOODFRIEND_LIST)
+				{
+					y += 8;
+				}
+				if (type == TYPE_CHARA_INFO_GOODFRIEND_LIST)
+				{
+					TouchOption opt = TouchOption.Create().Margin(20, 20, 10, 10);
+					int num9 = (ary1.Size() <= 5) ? 10 : 11;
+					GameView.AddTouch(g, num9, y - 7, hx - 2 - num / 2, 191, 16 + num, 131072 | num6, opt);
+				}
+				else
+				{
+					if (type != TYPE_GAMEROOM2_FINISH_BONUS)
+					{
+						if (num6 == select_)
+						{
+							g.SetColor(SC_WINDOW_SELECT);
+							g.FillRect(y - 7, hx - 2 - num / 2, 191, 16 + num);
+						}
+						bool bokashi = true;
+						if (type == TYPE_GAMEROOM2_SELE_GUEST)
+						{
+							bokashi = false;
+							if (guestData2 == null)
+							{
+								bokashi = true;
+							}
+						}
+						TouchOption opt2 = TouchOption.Create().Margin(20, 20, 10, 10);
+						if (bokashi)
+						{
+							opt2.Flag(16);
+						}
+						int num10 = (ary1.Size() <= 5) ? 10 : 11;
+						GameView.AddTouch(g, num10, y - 7, hx - 2 - num / 2, 191, 16 + num, 131072 | num6, opt2);
+					}
+					if (guestData2 != null && guestData2.new_)
+					{
+						g.DrawImage(apdat_.resCom_.img[147], y - 20, hx + 2);
+					}
+					if (guestData2 != null && (type_ == TYPE_GAMEROOM2_SELE_GUEST || type_ == TYPE_GAMEROOM2_SELE_GUESTADD || type_ == 45 || type_ == 46) && !guestData2.isJoinGameRoom_)
+					{
+						g.DrawImage(apdat_.resCom_.img[147], y - 20, hx + 2);
+					}
+					if (num6 == select_)
+					{
+						apdat_.resCom_.seb[21].Draw(g, y - 9, hx + 8, apdat_.resCom_.img, -1);
+					}
+				}
+				if (guestData2 == null)
+				{
+					int num11 = ((JInteger)ary1.ElementAt(num6)).IntValue();
+					if (num11 == -1)
+					{
+						string text2 = LT("参加者を誘う");
+						g.SetColor(SC_WINDOW_BLACK);
+						apdat_.DrawSeb(g, y - 1 + 8, hx + 6, apdat_.resCom_.seb[TYPE_DEVEL_NV_ANIME_ITEM], apdat_.resCom_.img[217], 0);
+						g.DrawString(text2, y - 1 + 16 + 2, hx);
+					}
+					else
+					{
+						string text3 = LT("おまかせ");
+						g.SetColor(SC_WINDOW_BLACK);
+						apdat_.DrawSeb(g, y - 1 + 8, hx + 6, apdat_.resCom_.seb[TYPE_DEVEL_NV_ANIME_ITEM], apdat_.resCom_.img[217], 1);
+						g.DrawString(text3, y - 1 + 16 + 2, hx);
+					}
+				}
+				else
+				{
+					if (type == TYPE_CHARA_INFO_GOODFRIEND_LIST)
+					{
+						if (guestData2.charaType_ == 0)
+						{
+							Draw_charaBackRect(g, y - 1, hx - 2, 16, 16);
+							Draw_charaClip(g, y - 1, hx - 1, guestData2.faceImg_, guestData2.bodyImg_, 1, 15, 14);
+						}
+						else if (guestData2.charaType_ == 1)
+						{
+							Draw_icon(g, y - 1, hx - 2, 24, guestData2.id_);
+						}
+					}
+					else
+					{
+						Draw_icon(g, y - 1, hx - 2, 24, guestData2.id_);
+					}
+					if (type == TYPE_CLERK_MANAGE)
+					{
+						if (page_ == 0)
+						{
+							g.SetColor(SC_WINDOW_BLACK);
+							if (En())
+							{
+								int num12 = 0;
+								Font font2 = g.GetFont();
+								if (font2.StringWidth(guestData2.name_) >= 130)
+								{
+									PushFontSize(g, 7);
+									num12 = 2;
+								}
+								else if (font2.StringWidth(guestData2.name_) >= 120)
+								{
+									PushFontSize(g, 8);
+									num12 = 2;
+								}
+								else if (font2.StringWidth(guestData2.name_) >= 100)
+								{
+									PushFontSize(g, 9);
+									num12 = 1;
+								}
+								else if (font2.StringWidth(guestData2.name_) >= 90)
+								{
+									PushFontSize(g, 10);
+									num12 = 1;
+								}
+								else
+								{
+									PushFontSize(g, 12);
+								}
+								g.DrawString(guestData2.name_, y + 18, hx + num12);
+								BackFontSize(g);
+							}
+							else
+							{
+								g.DrawString(guestData2.name_, y + 18, hx);
+							}
+							guestData2.Draw_goodFriendNum(g, WORLDMAP_CENTER_PX, hx + 1);
+							y = 210;
+							apdat_.DrawNumImage(g, 11, (long)guestData2.GetClerkPopular(), y, hx + 1, 0, 4);
+						}
+						else if (page_ == 1)
+						{
+							y = TYPE_CLERK_INFO2;
+							apdat_.DrawNumImage(g, 11, (long)guestData2.GetClerkData(1), y, hx + 1, 0, 4);
+							y = 141;
+							apdat_.DrawNumImage(g, 11, (long)guestData2.GetClerkData(2), y, hx + 1, 0, 4);
+							y = 210;
+							apdat_.Draw_money(g, y, hx, (long)guestData2.GetClerkData(0), 11);
+						}
+					}
+					else if (type == 34)
+					{
+						if (page_ == 0)
+						{
+							int num13 = tmData_.IsEntryAble(guestData2) ? SC_WINDOW_BLACK : SC_WINDOW_GRAY;
+							if (guestData2.IsTmHoliday())
+							{
+								num13 = SC_WINDOW_GRAY;
+							}
+							g.SetColor(num13);
+							if (En())
+							{
+								int num14 = 0;
+								Font font3 = g.GetFont();
+								if (font3.StringWidth(guestData2.name_) >= 130)
+								{
+									PushFontSize(g, 7);
+									num14 = 2;
+								}
+								else if (font3.StringWidth(guestData2.name_) >= 120)
+								{
+									PushFontSize(g, 8);
+									num14 = 2;
+								}
+								else if (font3.StringWidth(guestData2.name_) >= 100)
+								{
+									PushFontSize(g, 9);
+									num14 = 1;
+								}
+								else if (font3.StringWidth(guestData2.name_) >= 90)
+								{
+									PushFontSize(g, 10);
+									num14 = 1;
+								}
+								else
+								{
+									PushFontSize(g, 12);
+								}
+								g.DrawString(guestData2.name_, y + 18, hx + num14);
+								BackFontSize(g);
+							}
+							else
+							{
+								g.DrawString(guestData2.name_, y + 18, hx);
+							}
+							Draw_icon(g, y + 150 - TYPE_DEVEL_NV_SELE_DEVELOPER, hx - 2 + 16 - 1, 13, guestData2.tmUseChara_);
+							int tmCharaEva = guestData2.GetTmCharaEva();
+							int tmCharaRankIndex = GuestData.GetTmCharaRankIndex(tmCharaEva);
+							Draw_icon(g, y + 126 + 7, hx - 1 + 1, 23, tmCharaRankIndex);
+							Draw_tmParamMeter(g, y + 145, hx + 1, tmCharaEva);
+						}
+						else if (page_ == 1)
+						{
+							y = TYPE_GETGUEST_CAP_FINISH;
+							apdat_.DrawNumImage(g, 17, (long)guestData2.gameLv_, y, hx + 1, 0, 4);
+							y = 141;
+							apdat_.DrawNumImage(g, 11, (long)guestData2.GetParam(0), y, hx + 1, 0, 4);
+							int num15 = guestData2.tmResult_[0];
+							int num16 = guestData2.tmResult_[1];
+							y = 203;
+							apdat_.Draw_count2(g, y, hx + 1, num15 + num16, 9);
+						}
+						else if (page_ == 2)
+						{
+							int num17 = guestData2.tmResult_[0];
+							int num18 = guestData2.tmResult_[1];
+							int value = 0;
+							if (num17 + num18 > 0)
+							{
+								value = num17 * 100 / (num17 + num18);
+							}
+							int num19 = 0;
+							num19 = TYPE_TENANT_INFO_ITEMSELECT_UFO;
+							apdat_.DrawNumImage(g, 9, (long)num17, num19, hx + 1, 0, 4);
+							num19 = 144;
+							apdat_.DrawNumImage(g, 9, (long)num18, num19, hx + 1, 0, 4);
+							num19 = 205;
+							apdat_.Draw_parsent(g, num19, hx + 1, value, 9, 4);
+						}
+					}
+					else if (type == TYPE_GAMEROOM2_SELE_GUEST || type == TYPE_GAMEROOM2_SELE_GUESTADD)
+					{
+						data.GameData gameRoomGameData3 = udat_.GetGameRoomGameData();
+						int value2 = 0;
+						if (page_ == 0)
+						{
+							g.SetColor(SC_WINDOW_BLACK);
+							if (En())
+							{
+								int num20 = 0;
+								Font font4 = g.GetFont();
+								if (font4.StringWidth(guestData2.name_) >= 130)
+								{
+									PushFontSize(g, 7);
+									num20 = 2;
+								}
+								else if (font4.StringWidth(guestData2.name_) >= 120)
+								{
+									PushFontSize(g, 8);
+									num20 = 2;
+								}
+								else if (font4.StringWidth(guestData2.name_) >= 100)
+								{
+									PushFontSize(g, 9);
+									num20 = 1;
+								}
+								else if (font4.StringWidth(guestData2.name_) >= 90)
+								{
+									PushFontSize(g, 10);
+									num20 = 1;
+								}
+								else
+								{
+									PushFontSize(g, 12);
+								}
+								g.DrawString(guestData2.name_, y + 18, hx + num20);
+								BackFontSize(g);
+							}
+							else
+							{
+								g.DrawString(guestData2.name_, y + 18, hx);
+							}
+							value2 = 159;
+							apdat_.DrawNumImage(g, 11, (long)guestData2.gameFavor_[gameRoomGameData3.baseGameDataId_], value2, hx + 1, 0, 4);
+							value2 = 209;
+							apdat_.DrawNumImage(g, 18, (long)guestData2.GetGRCost(), value2, hx, 0, 4);
+						}
+						else if (page_ == 1)
+						{
+							g.SetColor(SC_WINDOW_BLACK);
+							if (En())
+							{
+								int num21 = 0;
+								Font font5 = g.GetFont();
+								if (font5.StringWidth(guestData2.name_) >= 130)
+								{
+									PushFontSize(g, 7);
+									num21 = 2;
+								}
+								else if (font5.StringWidth(guestData2.name_) >= 120)
+								{
+									PushFontSize(g, 8);
+									num21 = 2;
+								}
+								else if (font5.StringWidth(guestData2.name_) >= 100)
+								{
+									PushFontSize(g, 9);
+									num21 = 1;
+								}
+								else if (font5.StringWidth(guestData2.name_) >= 90)
+								{
+									PushFontSize(g, 10);
+									num21 = 1;
+								}
+								else
+								{
+									PushFontSize(g, 12);
+								}
+								g.DrawString(guestData2.name_, y + 18, hx + num21);
+								BackFontSize(g);
+							}
+							else
+							{
+								g.DrawString(guestData2.name_, y + 18, hx);
+							}
+							Draw_icon(g, y + 150 - TYPE_DEVEL_NV_SELE_DEVELOPER, hx - 2 + 16, 13, guestData2.tmUseChara_);
+							int tmCharaEva2 = guestData2.GetTmCharaEva();
+							int tmCharaRankIndex2 = GuestData.GetTmCharaRankIndex(tmCharaEva2);
+							Draw_icon(g, y + 126 + 7, hx - 1 + 1, 23, tmCharaRankIndex2);
+							Draw_tmParamMeter(g, y + 145, hx + 1, tmCharaEva2);
+						}
+						else if (page_ == 2)
+						{
+							g.SetColor(SC_WINDOW_BLACK);
+							if (En())
+							{
+								int num22 = 0;
+								Font font6 = g.GetFont();
+								if (font6.StringWidth(guestData2.name_) >= 130)
+								{
+									PushFontSize(g, 7);
+									num22 = 2;
+								}
+								else if (font6.StringWidth(guestData2.name_) >= 120)
+								{
+									PushFontSize(g, 8);
+									num22 = 2;
+								}
+								else if (font6.StringWidth(guestData2.name_) >= 100)
+								{
+									PushFontSize(g, 9);
+									num22 = 1;
+								}
+								else if (font6.StringWidth(guestData2.name_) >= 90)
+								{
+									PushFontSize(g, 10);
+									num22 = 1;
+								}
+								else
+								{
+									PushFontSize(g, 12);
+								}
+								g.DrawString(guestData2.name_, y + 18, hx + num22);
+								BackFontSize(g);
+							}
+							else
+							{
+								g.DrawString(guestData2.name_, y + 18, hx);
+							}
+							guestData2.Draw_goodFriendNum(g, 152, hx + 1);
+							y = 210;
+							int num23 = guestData2.playMoneyAdd_goodFriend_;
+							apdat_.Draw_plusMoney(g, y, hx, num23, 9, 4);
+						}
+						else if (page_ == 3)
+						{
+							for (int n = 0; n < 4; n++)
+							{
+								value2 = y + TYPE_DEVEL_NV_ANIME_ITEM + 40 * n;
+								apdat_.DrawNumImage(g, 11, (long)guestData2.GetParam(n), value2, hx + 1, 0, 4);
+							}
+						}
+					}
+					else if (type == 45 || type == 46)
+					{
+						data.GameData vacanceGameData2 = udat_.GetVacanceGameData();
+						int value3 = 0;
+						if (page_ == 0)
+						{
+							g.SetColor(SC_WINDOW_BLACK);
+							g.DrawString(guestData2.name_, y + 18, hx);
+							value3 = 159;
+							apdat_.DrawNumImage(g, 11, (long)guestData2.gameFavor_[vacanceGameData2.baseGameDataId_], value3, hx + 1, 0, 4);
+							apdat_.Draw_money(g, 210, hx + 1, (long)guestData2.GetActivityJoinCost(), 11);
+						}
+						else if (page_ == 1)
+						{
+							g.SetColor(SC_WINDOW_BLACK);
+							g.DrawString(guestData2.name_, y + 18, hx);
+							Draw_icon(g, y + 150 - TYPE_DEVEL_NV_SELE_DEVELOPER, hx - 2 + 16, 13, guestData2.tmUseChara_);
+							int tmCharaEva3 = guestData2.GetTmCharaEva();
+							int tmCharaRankIndex3 = GuestData.GetTmCharaRankIndex(tmCharaEva3);
+							Draw_icon(g, y + 126 + 7, hx - 1 + 1, 23, tmCharaRankIndex3);
+							Draw_tmParamMeter(g, y + 145, hx + 1, tmCharaEva3);
+						}
+						else if (page_ == 2)
+						{
+							g.SetColor(SC_WINDOW_BLACK);
+							g.DrawString(guestData2.name_, y + 18, hx);
+							guestData2.Draw_goodFriendNum(g, 152, hx + 1);
+							y = 210;
+							int num24 = guestData2.playMoneyAdd_goodFriend_;
+							apdat_.Draw_plusMoney(g, y, hx, num24, 9, 4);
+						}
+						else if (page_ == 3)
+						{
+							for (int num25 = 0; num25 < 4; num25++)
+							{
+								value3 = y + TYPE_DEVEL_NV_ANIME_ITEM + 40 * num25;
+								apdat_.DrawNumImage(g, 11, (long)guestData2.GetParam(num25), value3, hx + 1, 0, 4);
+							}
+						}
+					}
+					else if (type == 23)
+					{
+						int value4 = 0;
+						if (page_ == 0 || page_ == 1)
+						{
+							g.SetColor(SC_WINDOW_BLACK);
+							g.DrawString(guestData2.name_, y + 18, hx);
+						}
+						if (page_ == 0)
+						{
+							Draw_icon(g, y + 150 - TYPE_DEVEL_NV_SELE_DEVELOPER, hx - 2 + 16, 13, guestData2.tmUseChara_);
+							int tmCharaEva4 = guestData2.GetTmCharaEva();
+							int tmCharaRankIndex4 = GuestData.GetTmCharaRankIndex(tmCharaEva4);
+							Draw_icon(g, y + 126 + 7, hx - 1 + 1, 23, tmCharaRankIndex4);
+							Draw_tmParamMeter(g, y + 145, hx + 1, tmCharaEva4);
+						}
+						else if (page_ == 1)
+						{
+							guestData2.Draw_goodFriendNum(g, 152, hx + 1);
+							apdat_.Draw_plusMoney(g, 210, hx + 1, guestData2.Get1PlayMoney(true), 9, 4);
+						}
+						else if (page_ == 2)
+						{
+							for (int num26 = 0; num26 < 4; num26++)
+							{
+								value4 = y + TYPE_DEVEL_NV_ANIME_ITEM + 40 * num26;
+								apdat_.DrawNumImage(g, 11, (long)guestData2.GetParam(num26), value4, hx + 1, 0, 4);
+							}
+						}
+						else if (page_ == 3)
+						{
+							int value5 = 0;
+							value5 = guestData2.gameLv_;
+							apdat_.DrawNumImage(g, 17, (long)value5, TYPE_GETGUEST_CAP_FINISH, hx + 1, 0, 4);
+							value5 = guestData2.medal_[0];
+							apdat_.Draw_medalValue(g, 139, hx + 1, value5, 9, 4);
+							int[] ufoGetParam = guestData2.GetUfoGetParam();
+							value5 = ufoGetParam[0];
+							apdat_.DrawNumImage(g, 11, (long)value5, 196, hx + 1, 0, 4);
+							g.SetColor(SC_WINDOW_BLACK);
+							if (Language.GetLanguageCode() == "en-US")
+							{
+								PushFontSize(g, 7);
+								g.DrawString(LT("種"), 212, hx + 2, 4);
+								BackFontSize(g);
+							}
+							else
+							{
+								g.DrawString(LT("種"), 210, hx, 4);
+							}
+						}
+					}
+					else if (type == TYPE_GAMEROOM2_FINISH_BONUS)
+					{
+						int value6 = 0;
+						if (page_ == 0 || page_ == 1)
+						{
+							g.SetColor(SC_WINDOW_BLACK);
+							if (En())
+							{
+								int num27 = 0;
+								Font font7 = g.GetFont();
+								if (font7.StringWidth(guestData2.name_) >= 130)
+								{
+									PushFontSize(g, 7);
+									num27 = 2;
+								}
+								else if (font7.StringWidth(guestData2.name_) >= 120)
+								{
+									PushFontSize(g, 8);
+									num27 = 2;
+								}
+								else if (font7.StringWidth(guestData2.name_) >= 100)
+								{
+									PushFontSize(g, 9);
+									num27 = 1;
+								}
+								else if (font7.StringWidth(guestData2.name_) >= 90)
+								{
+									PushFontSize(g, 10);
+									num27 = 1;
+								}
+								else
+								{
+									PushFontSize(g, 12);
+								}
+								g.DrawString(guestData2.name_, y + 18, hx + num27);
+								BackFontSize(g);
+							}
+							else
+							{
+								g.DrawString(guestData2.name_, y + 18, hx);
+							}
+						}
+						if (page_ == 0)
+						{
+							data.GameData gameRoomGameData4 = udat_.GetGameRoomGameData();
+							data.BaseGameData baseGameData4 = gameRoomGameData4.GetBaseGameData();
+							int num28 = baseGameData4.gameRoomUpValue_[0];
+							y = 165;
+							apdat_.DrawNumImage(g, 11, (long)guestData2.GetParam(num28), y, hx + 1, 0, 4);
+							int[] array = (int[])ary2.ElementAt(num6);
+							int value7 = array[2];
+							apdat_.Draw_plusValue(g, 210, hx + 1, (long)value7, 9, 4);
+						}
+						else if (page_ == 1)
+						{
+							guestData2.Draw_goodFriendNum(g, 152, hx + 1);
+							apdat_.Draw_plusMoney(g, 210, hx + 1, guestData2.Get1PlayMoney(true), 9, 4);
+						}
+						else if (page_ == 2)
+						{
+							for (int num29 = 0; num29 < 4; num29++)
+							{
+								value6 = y + TYPE_DEVEL_NV_ANIME_ITEM + 40 * num29;
+								apdat_.DrawNumImage(g, 11, (long)guestData2.GetParam(num29), value6, hx + 1, 0, 4);
+							}
+						}
+					}
+					else if (type == TYPE_CHARA_INFO_GOODFRIEND_LIST)
+					{
+						g.SetColor(SC_WINDOW_BLACK);
+						g.DrawString(guestData2.name_, y + 20, hx);
+						data.GuestData guestData3 = guestData_;
+						if (guestData3.goodFriend_appearWin_[guestData2.id_])
+						{
+							int frame = 1;
+							if (guestData3.gender_ != guestData2.gender_)
+							{
+								frame = 0;
+							}
+							Draw_icon(g, y - 18, hx, 28, frame);
+						}
+						int num30 = 18;
+						if (guestData3.goodFriend_[guestData2.id_] == 0)
+						{
+							num30 = 11;
+						}
+						apdat_.DrawNumImage(g, num30, (long)guestData3.goodFriend_[guestData2.id_], 210, hx + 1, 0, 4);
+						if (num6 == select_)
+						{
+							apdat_.resCom_.seb[21].Draw(g, y - 9 - 10, hx + 8, apdat_.resCom_.img, -1);
+						}
+					}
+					else if (type == TYPE_DEVEL_NV_SELE_DEVELOPER)
+					{
+						g.SetColor(SC_WINDOW_BLACK);
+						if (En())
+						{
+							int num31 = 0;
+							Font font8 = g.GetFont();
+							if (font8.StringWidth(guestData2.name_) >= 130)
+							{
+								PushFontSize(g, 7);
+								num31 = 2;
+							}
+							else if (font8.StringWidth(guestData2.name_) >= 120)
+							{
+								PushFontSize(g, 8);
+								num31 = 2;
+							}
+							else if (font8.StringWidth(guestData2.name_) >= 100)
+							{
+								PushFontSize(g, 9);
+								num31 = 1;
+							}
+							else if (font8.StringWidth(guestData2.name_) >= 90)
+							{
+								PushFontSize(g, 10);
+								num31 = 1;
+							}
+							else
+							{
+								PushFontSize(g, 12);
+							}
+							g.DrawString(guestData2.name_, y + 18, hx + num31);
+							BackFontSize(g);
+						}
+						else
+						{
+							g.DrawString(guestData2.name_, y + 18, hx);
+						}
+						for (int num32 = 0; num32 < 2; num32++)
+						{
+							int value8 = y + 131 + 50 * num32;
+							int param = guestData2.GetParam(num32);
+							apdat_.DrawNumImage(g, 11, (long)param, value8, hx + 1, 0, 4);
+						}
+					}
+				}
+			}
+			apdat_.DrawVerticalScroll2(g, 221, TYPE_CLERK_MANAGE - num2 / 2, 4, 110 + num2, scrollValue_, ary1.Size() - 1, 5);
+			num3 = 201 + num2 / 2;
+			if (type == TYPE_GAMEROOM2_FINISH_BONUS)
+			{
+				int ax = 152;
+				Draw_twoFaceCharaIcon_president(g, 120 - ax / 2, 120 + ax / 2, num3 - 1 - 1);
+				g.SetColor(SC_WINDOW_BLACK);
+				g.DrawString(LT("お疲れさまでした!"), 120, num3, 2);
+			}
+			else if (type == 45 || type == TYPE_GAMEROOM2_SELE_GUEST)
+			{
+				string text4 = LT("参加します");
+				int ax2 = 34 + font.StringWidth(text4);
+				apdat_.Draw_divValue(g, 120 - ax2 / 2, num3 + 1, udat_.activityCapList_.Size(), 7L, 11, 1);
+				g.SetColor(SC_WINDOW_BLACK);
+				g.DrawString(text4, 120 + ax2 / 2, num3, 4);
+			}
+			else if (type == TYPE_CHARA_INFO_GOODFRIEND_LIST)
+			{
+				hx = num3;
+				string text5 = LT("仲良し");
+				int num33 = 0;
+				data.GuestData guestData4 = guestData_;
+				for (int num34 = 0; num34 < ary1.Size(); num34++)
+				{
+					data.GuestData guestData5 = (data.GuestData)ary1.ElementAt(num34);
+					if (guestData4.goodFriend_appearWin_[guestData5.id_])
+					{
+						num33++;
+					}
+				}
+				y = 27;
+				g.SetColor(SC_WINDOW_BLACK);
+				g.DrawString(text5, y, hx);
+				g.DrawString2(LT("", num33), y + TYPE_DEVEL_NV_NEWGAME + 11, hx + 1, 4);
+				string text6 = LT("1ﾌﾟﾚｲ料金");
+				int playMoneyAdd_goodFriend_ = guestData_.playMoneyAdd_goodFriend_;
+				y = TYPE_BEFRIEND5;
+				g.SetColor(SC_WINDOW_BLACK);
+				g.DrawString(text6, y, hx);
+				apdat_.Draw_plusMoney(g, y + TYPE_BEFRIEND10, hx + 1, playMoneyAdd_goodFriend_, 9, 4);
+			}
+			else
+			{
+				g.SetColor(SC_WINDOW_BLACK);
+				string text7 = string.Empty;
+				if (type == 44)
+				{
+					text7 = LT("ゲームを選択してください");
+				}
+				else if (type == 44)
+				{
+					text7 = LT("ゲームを選択してください");
+				}
+				else if (type == 34)
+				{
+					text7 = LT("出場選手を選択してください");
+				}
+				else if (type == 23)
+				{
+					text7 = LT("タッチで詳細");
+				}
+				else if (type == TYPE_CLERK_MANAGE)
+				{
+					text7 = LT("タッチで詳細");
+				}
+				else if (type == TYPE_GAMEROOM2_SELE_GUESTADD || type == 46)
+				{
+					text7 = LT("参加者を選択してください");
+				}
+				else if (type == TYPE_DEVEL_NV_SELE_DEVELOPER)
+				{
+					text7 = LT("開発者を選択してください");
+				}
+				g.DrawString(text7, 120, num3, 2);
+			}
+			GameView.AddTouch(2, TouchOption.Create(2));
+		}
+	}
+}
