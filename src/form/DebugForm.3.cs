@@ -2,10 +2,8 @@ using main;
 using game;
 using data;
 using bririlin;
-using bririlin.ui;
 using bririlin.unity;
 using bririlin.unity.ui;
-using sss;
 using UnityEngine;
 
 namespace form

@@ -1,13 +1,10 @@
-using ktool;
 /** デバッグメニュー */
 using bririlin.unity;
 using bririlin.unity.ui;
 using bririlin.unity.surface;
 using bririlin;
 using main;
-using model;
 using game;
-using ui;
 
 namespace form
 {

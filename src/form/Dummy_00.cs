@@ -1,5 +1,5 @@
 using System;
-namespace form{public class SubForm:MyFormBase{
+namespace form{public partial class SubForm:MyFormBase{
 #pragma warning disable 0219,0168
 private void _draw3(bririlin.unity.ui.Graphics g){int initValue = (0);int baseX,baseY,x,y;y=initValue;x=initValue;baseY=initValue;baseX=initValue;bririlin.unity.ui.Font font = g.GetFont(null);
 if(type_==TYPE_ASSO_CHALLENGE_TOP){Draw_hscTopSelectCommon(g,type_);

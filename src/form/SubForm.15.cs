@@ -6,11 +6,7 @@ using bririlin.common.cfg;
 using bririlin.unity.util;
 using java.lang;
 using java.util;
-using Color = UnityEngine.Color;
-using Font = UnityEngine.Font;
-using Image = UnityEngine.UI.Image;
 using String = System.String;
-using Text = UnityEngine.UI.Text;
 
 public partial class SubForm: MyFormBase {
 
@@ -117,14 +113,14 @@ public partial class SubForm: MyFormBase {
             pageSize = 1;
         }
 
-        if (canvas_.CheckKeyRepeat(form.Canvas.K_LEFT)) {
+        if (canvas_.CheckKeyRepeat(bririlin.unity.ui.Canvas.K_LEFT)) {
             page_ = (page_ - 1 + pageSize) % pageSize;
         }
-        if (canvas_.CheckKeyRepeat(form.Canvas.K_RIGHT)) {
+        if (canvas_.CheckKeyRepeat(bririlin.unity.ui.Canvas.K_RIGHT)) {
             page_ = (page_ + 1) % pageSize;
         }
 
-        if (canvas_.CheckKeyPulse(form.Canvas.K_OK) ||
+        if (canvas_.CheckKeyPulse(bririlin.unity.ui.Canvas.K_OK) ||
             (Config.DEBUG_CMD && canvas_.CheckKeyState(64))) {
             if (type == 45 || type == TYPE_GAMEROOM2_SELE_GUEST) {
                 int index = ((JInteger)ary1.ElementAt(select_)).IntValue();

@@ -2,9 +2,7 @@ using bririlin.unity.ui;
 using bririlin.unity.surface;
 using bririlin.unity.util;
 
-using model;
 
-using siolib;
 
 using data;
 using java.lang;
@@ -12,7 +10,7 @@ using surface;
 
 namespace form
 {
-	public class SubForm : MyFormBase
+	public partial class SubForm : MyFormBase
 	{
 		public void Draw_guestSelectCommon(Graphics g, int type)
 		{

@@ -1,13 +1,8 @@
 using System;
 
-using bririlin.lang.constant;
 using bririlin.unity;
-using bririlin.unity.confirm;
 using bririlin.unity.ui;
-using bririlin.unity.ui.component;
 using bririlin.unity.util;
-using bririlin.unity.save;
-using bririlin.unity.sound;
 using bririlin.unity.surface;
 
 using game;

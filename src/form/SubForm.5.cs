@@ -1,29 +1,18 @@
 using System;
 using bririlin.common.cfg;
-using bririlin.common.ex;
-using bririlin.common.log;
-using bririlin.common.surface;
-using bririlin.common.util;
 using main;
 using game;
 using data;
-using form.touch;
-using form.ui;
-using bririlin.unity.device;
 using bririlin.unity.surface;
 using bririlin.unity.ui;
 using bririlin.unity.util;
 using UnityEngine;
-using UnityEngine.UI;
 using bririlin.unity.form;
-using touch;
-using Object = UnityEngine.Object;
 using Scene = bririlin.unity.surface.Scene;
 using Text = bririlin.unity.ui.Text;
 using Graphics = bririlin.unity.ui.Graphics;
 using Font = bririlin.unity.ui.Font;
 using Image = bririlin.unity.ui.Image;
-using tutorial;
 
 namespace form
 {

@@ -1,22 +1,13 @@
 using System;
 using java.lang;
-using bririlin.math;
-using bririlin.common.canvas;
 using bririlin.unity;
-using bririlin.unity.canvas;
 using bririlin.unity.form;
-using bririlin.unity.graphics;
-using bririlin.unity.input;
-using bririlin.unity.manager;
 using UnityEngine;
 using bririlin.common.cfg;
-using bririlin.kfw.ctrl;
-using panel;
 using bririlin.kfw.panel;
 using data;
 using game;
 using main;
-using bririlin.unity.krdata;
 
 namespace form
 {
@@ -946,8 +937,8 @@ namespace form
 						else if (select_ == 1)
 						{
 							GameData gameData = gameData_;
-							panel.MainPanel createName = new panel.MainPanel("ゲームの名前(全角７文字)", gameData.name_, 14);
-							createName.Show(canvas_, new kfw.panel.MainPanel.OnFinishMethod(SetGameDataName1_onFinishMethod));
+							bririlin.kfw.panel.MainPanel createName = new bririlin.kfw.panel.MainPanel("ゲームの名前(全角７文字)", gameData.name_, 14);
+							createName.Show(canvas_, new bririlin.kfw.panel.MainPanel.OnFinishMethod(SetGameDataName1_onFinishMethod));
 						}
 					}
 					else

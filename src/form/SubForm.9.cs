@@ -3,15 +3,11 @@ namespace form
     using System;
     using System.Runtime.CompilerServices;
     using form;
-    using form.cmn;
     using game;
     using java.util;
     using bririlin.common.cfg;
     using bririlin.unity.util;
-    using dalviren.panel;
     using main;
-    using page.town;
-    using panel;
     using surface;
     using data;
 
@@ -921,8 +917,8 @@ public partial class SubForm : MyFormBase
 				}
 				if (tenantGameData.IsDevelopGameData() && this.select_ == 0 && this.page_ == 0)
 				{
-					panel.MainPanel mainPanel = new panel.MainPanel("ゲームの名前(全角７文字)", tenantGameData.name_, 14);
-					mainPanel.Show(this.canvas_, new dalviren.panel.MainPanel.OnFinishMethod(this.SetGameDataName2_onFinishMethod));
+					bririlin.kfw.panel.MainPanel mainPanel = new bririlin.kfw.panel.MainPanel("ゲームの名前(全角７文字)", tenantGameData.name_, 14);
+					mainPanel.Show(this.canvas_, new bririlin.kfw.panel.MainPanel.OnFinishMethod(this.SetGameDataName2_onFinishMethod));
 				}
 				else
 				{
@@ -1307,13 +1303,13 @@ public partial class SubForm : MyFormBase
 			{
 				if (this.select_ == 0)
 				{
-					panel.MainPanel shopNamePanel = new panel.MainPanel("お店の名前(全角７文字)", MyFormBase.LT(this.apdat_.frmTitle_.newGameName_), 14);
-					shopNamePanel.Show(this.canvas_, new dalviren.panel.MainPanel.OnFinishMethod(this.OnFinishMethod_SetNewGameName));
+					bririlin.kfw.panel.MainPanel shopNamePanel = new bririlin.kfw.panel.MainPanel("お店の名前(全角７文字)", MyFormBase.LT(this.apdat_.frmTitle_.newGameName_), 14);
+					shopNamePanel.Show(this.canvas_, new bririlin.kfw.panel.MainPanel.OnFinishMethod(this.OnFinishMethod_SetNewGameName));
 				}
 				else if (this.select_ == 1)
 				{
-					panel.MainPanel charaNamePanel = new panel.MainPanel("店長の名前(全角６文字)", hero.name_, 12);
-					charaNamePanel.Show(this.canvas_, new dalviren.panel.MainPanel.OnFinishMethod(this.OnFinishMethod_SetCharaName));
+					bririlin.kfw.panel.MainPanel charaNamePanel = new bririlin.kfw.panel.MainPanel("店長の名前(全角６文字)", hero.name_, 12);
+					charaNamePanel.Show(this.canvas_, new bririlin.kfw.panel.MainPanel.OnFinishMethod(this.OnFinishMethod_SetCharaName));
 				}
 				else if (this.select_ == 4)
 				{

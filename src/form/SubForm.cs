@@ -1,11 +1,9 @@
 using UnityEngine;
-using gamekitN;
-using heroCoupleMaker;
 using bririlin.unity.ui;
 using bririlin.unity.m3d4.util3d;
 
 namespace form {
-public class SubForm : MyFormBase
+public partial class SubForm : MyFormBase
 {
 	public const int TYPE_TALK = 0;
 	public const int TYPE_DIALOG = 1;
