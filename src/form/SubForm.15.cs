@@ -18,12 +18,11 @@ public partial class SubForm: MyFormBase {
                 if (subForm_.result_ == 0) { //メンバー固定解除時の確認ではい
                     select_++;
                     // カーソルが一番下からひとつ前ならば、スクロール
-                    int eachPageShowNum = form.Cnst.NS_NUM;
                     if (scrollValue_ > select_) {
                         scrollValue_ = select_;
                     }
-                    if (scrollValue_ + eachPageShowNum <= select_) {
-                        scrollValue_ = select_ - eachPageShowNum + 1;
+                    if (scrollValue_ + NS_NUM <= select_) {
+                        scrollValue_ = select_ - NS_NUM + 1;
                     }
                 }
                 subForm_ = null;
@@ -83,13 +82,13 @@ public partial class SubForm: MyFormBase {
         }
 
         int size = ary1.Size();
-        if (canvas_.CheckKeyRepeat(K_UP)) {
+        if (canvas_.CheckKeyRepeat(bririlin.unity.ui.Canvas.K_UP)) {
             select_ = (select_ - 1 + size) % size;
         }
-        if (canvas_.CheckKeyRepeat(K_DOWN)) {
+        if (canvas_.CheckKeyRepeat(bririlin.unity.ui.Canvas.K_DOWN)) {
             select_ = (select_ + 1) % size;
         }
-        int eachPageShowNum = form.Cnst.NS_NUM;
+        int eachPageShowNum = NS_NUM;
         // カーソルが一番下からひとつ前ならば、スクロール
         if (scrollValue_ > select_) {
             scrollValue_ = select_;
@@ -204,9 +203,9 @@ public partial class SubForm: MyFormBase {
 
             } else if (type == TYPE_GAMEROOM2_FINISH_BONUS) {
                 apdat_.PlayBgmMain();
-                if(!apdat_.CheckAlreadyEvent(EventId.EVENTIDX_THE_SECOND_DEBUT_REAL_FIRST_LINE)) {
+                if(!apdat_.CheckAlreadyEvent(main.AppData.EVENTIDX_THE_SECOND_DEBUT_REAL_FIRST_LINE)) {
                     // 一巡目補欠試験終了した後のつぶやき(２人目でるまで)
-                    apdat_.ExecEvent(EventId.EVENTIDX_THE_SECOND_DEBUT_REAL_FIRST_LINE, null, null);
+                    apdat_.ExecEvent(main.AppData.EVENTIDX_THE_SECOND_DEBUT_REAL_FIRST_LINE, null, null);
                 }
 
                 Pop();
@@ -229,9 +228,9 @@ public partial class SubForm: MyFormBase {
 
                 if (type == TYPE_GAMEROOM2_FINISH_BONUS) {
                     apdat_.PlayBgmMain();
-                    if(!apdat_.CheckAlreadyEvent(EventId.EVENTIDX_THE_SECOND_DEBUT_REAL_FIRST_LINE)) {
+                    if(!apdat_.CheckAlreadyEvent(main.AppData.EVENTIDX_THE_SECOND_DEBUT_REAL_FIRST_LINE)) {
                         // 一巡目補欠試験終了した後のつぶやき(２人目でるまで)
-                        apdat_.ExecEvent(EventId.EVENTIDX_THE_SECOND_DEBUT_REAL_FIRST_LINE, null, null);
+                        apdat_.ExecEvent(main.AppData.EVENTIDX_THE_SECOND_DEBUT_REAL_FIRST_LINE, null, null);
                     }
                 }
 

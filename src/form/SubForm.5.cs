@@ -8,8 +8,6 @@ using bririlin.unity.ui;
 using bririlin.unity.util;
 using UnityEngine;
 using bririlin.unity.form;
-using Scene = bririlin.unity.surface.Scene;
-using Text = bririlin.unity.ui.Text;
 using Graphics = bririlin.unity.ui.Graphics;
 using Font = bririlin.unity.ui.Font;
 using Image = bririlin.unity.ui.Image;

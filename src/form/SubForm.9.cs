@@ -804,7 +804,7 @@ public partial class SubForm : MyFormBase
 				else if (this.type_ == SubForm.TYPE_CLERK_INFO_RECRUIT)
 				{
 					GuestData candidate = (GuestData)this.ary1.ElementAt(this.page_);
-					this.dialog_ = this.MakeDialog(MyFormBase.LT("<0>さんを<br>雇用しますか", candidate.name_), MyFormBase.LT(MyFormBase.BUTTONSTR_HAI_IIE));
+					this.dialog_ = MakeDialog(MyFormBase.LT("<0>さんを<br>雇用しますか", candidate.name_), MyFormBase.LT(MyFormBase.BUTTONSTR_HAI_IIE));
 					this.dialog_.dialogId_ = 0;
 					this.Push(this.dialog_);
 				}
@@ -817,7 +817,7 @@ public partial class SubForm : MyFormBase
 				}
 				if (this.type_ == SubForm.TYPE_CLERK_INFO_RECRUIT)
 				{
-					this.dialog_ = this.MakeDialog(MyFormBase.LT("今回の採用は見送りますか"), MyFormBase.LT(MyFormBase.BUTTONSTR_HAI_IIE));
+					this.dialog_ = MakeDialog(MyFormBase.LT("今回の採用は見送りますか"), MyFormBase.LT(MyFormBase.BUTTONSTR_HAI_IIE));
 					this.dialog_.dialogId_ = 1;
 					this.Push(this.dialog_);
 				}
@@ -835,7 +835,7 @@ public partial class SubForm : MyFormBase
 				}
 				else
 				{
-					this.dialog_ = this.MakeDialog(MyFormBase.LT("<0>さんを<br>解雇しますか", clerkGuest.name_), MyFormBase.LT(MyFormBase.BUTTONSTR_HAI_IIE));
+					this.dialog_ = MakeDialog(MyFormBase.LT("<0>さんを<br>解雇しますか", clerkGuest.name_), MyFormBase.LT(MyFormBase.BUTTONSTR_HAI_IIE));
 					this.Push(this.dialog_);
 				}
 			}
@@ -1074,7 +1074,7 @@ public partial class SubForm : MyFormBase
 			{
 				base.SetSoftLabel(leftLabel, base.GetRightSoftLabel(), null, null);
 			}
-			this.UpdateHelpMsg(this.value1_);
+			UpdateHelpMsg(this.value1_);
 			int itemCount = this.ary1.Size();
 			if (this.canvas_.CheckKeyRepeat(131072))
 			{
@@ -1104,10 +1104,10 @@ public partial class SubForm : MyFormBase
 			}
 			if (this.canvas_.CheckKeyPulse(1048576) || (Config.DEBUG_CMD && this.canvas_.CheckKeyState(SubForm.TYPE_ASSO_CHALLENGE_TOP)))
 			{
-				if (this.shopMode_helpMsgCnt > 0)
+				if (shopMode_helpMsgCnt > 0)
 				{
-					this.shopMode_helpMsgCnt = 0;
-					this.SetHelpMsgInit(this.value1_);
+					shopMode_helpMsgCnt = 0;
+					SetHelpMsgInit(this.value1_);
 					return false;
 				}
 				ItemData shopItem = (ItemData)this.ary1.ElementAt(this.select_);

@@ -246,7 +246,7 @@ public partial class SubForm : MyFormBase {
             TalkingDataGA.DoSDKCallQuit();
             return false;
           } else {
-            this.dialog_ = this.MakeDialog(MyFormBase.LT("ゲームを終了します"),
+            this.dialog_ = MakeDialog(MyFormBase.LT("ゲームを終了します"),
                 BUTTONSTR_HAI_IIE, 1);
             return this.Push(this.dialog_);
           }

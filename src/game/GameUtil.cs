@@ -9,12 +9,12 @@ namespace game
 	//--------------------------------
 	public class GameUtil
 	{
-		//方向 (0:右上 1:右下 2:左下 3:左上) 0と2、1と3が逆向き
+		//方向 (アドレス増分 0:+y(右上) 1:+x(右下) 2:-y(左下) 3:-x(左上)) 0と2、1と3が逆向き
 		public static readonly int[][] DIRECT = {
-			new int[]{ 1, 0 },
 			new int[]{ 0, 1 },
-			new int[]{ -1, 0 },
-			new int[]{ 0, -1 }
+			new int[]{ 1, 0 },
+			new int[]{ 0, -1 },
+			new int[]{ -1, 0 }
 		};
 
 		//ギャラリーの立ち位置(スクリーン座標)

@@ -1,0 +1,10 @@
+namespace form {
+	public partial class DebugForm
+	{
+		// データの入手状態
+		static class ResourceState
+		{
+			public const int UNMINED = 0; // 未入手
+		}
+	}
+}
