@@ -30,7 +30,7 @@ namespace form
 		// ソフトラベル (AppData.softLabels_ の番号)
 		public const int SL_NONE = 0;
 		public const int SL_BACK = 3;
-		public const int SL_MENU = 4;
+		public const int SL_MENU = 13;
 		public static readonly int[][] softLabels_ = new int[][] {
 			new int[] { SL_MENU, SL_NONE },
 			new int[] { SL_NONE, SL_BACK },

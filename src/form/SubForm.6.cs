@@ -19,7 +19,7 @@ namespace form
             {
                 if (type_ == 37)
                 {
-                    Draw_tmP2(g);
+                    Draw_eventCommon(g, type_);
                 }
                 else
                 {
@@ -910,7 +910,7 @@ namespace form
                                                             {
                                                                 if (type_ == TYPE_DEVEL_NV_SELE_ITEM)
                                                                 {
-                                                                    Draw_develItemSelect(g);
+                                                                    Draw_itemSelectCommon(g, type_);
                                                                 }
                                                                 else
                                                                 {

@@ -160,7 +160,6 @@ namespace game
 		// エラー調査用の処理位置
 		public static int E_LINE = 0;
 
-		private static int[] temp_cpos = new int[2];
 		private static int[] temp_spos = new int[2];
 		private static Vector3D temp_gpos = new Vector3D();
 
@@ -183,6 +182,8 @@ namespace game
 		public int[] address2_;
 		public int[] screen_pos_;
 		public int[] old_screen_pos_;
+		// カメラ座標 (画面上の足元)
+		public int[] camera_pos;
 
 		public Group group_;
 		public int groupOlder_;
@@ -241,6 +242,7 @@ namespace game
 			address2_ = new int[2];
 			screen_pos_ = new int[2];
 			old_screen_pos_ = new int[2];
+			camera_pos = new int[2];
 			routeData_ = new Vector();
 			script_ = new Vector();
 			effect_ = new Vector();
@@ -737,7 +739,7 @@ namespace game
 			}
 			usingGameMachine_ = gm;
 			lastUseTenantUID_ = gm.uid_;
-			ChangeDirect(MapchipData.GetDirectFromMapchipFrame(m.mapchipFrame_));
+			ChangeDirect(MapchipData.GetDirectFromMapchipFrame(m.mapchipFrame_) % 4);
 			if (charaType_ == GuestData.CHARATYPE_CLERK)
 			{
 				ChangeState(STATE_WORK);
@@ -1172,8 +1174,8 @@ namespace game
 		//--------------------------------
 		public void Draw(Graphics g, int index)
 		{
-			Camera.ConvertScreenToCamera(screen_pos_, temp_cpos);
-			if (!GameUtil.ChRectHitRect(temp_cpos[0] - 16, temp_cpos[1] - 60, 32, 64, 0, 24, form.GameForm.VIEW_W, form.GameForm.VIEW_H, false))
+			Camera.ConvertScreenToCamera(screen_pos_, camera_pos);
+			if (!GameUtil.ChRectHitRect(camera_pos[0] - 16, camera_pos[1] - 60, 32, 64, 0, 24, form.GameForm.VIEW_W, form.GameForm.VIEW_H, false))
 			{
 				return;
 			}
@@ -1185,7 +1187,7 @@ namespace game
 			int depth = Map.DE1 + spos[1] + 2;
 			Mapchip m = Map.GetMapchip(address_[0], address_[1]);
 			bool outside = m == null || !BitUtil.Check(m.GetMapchipData().flag_, 8);
-			apdat_.InsertGameObject(0, index, depth, 0, 0, 0, temp_cpos[0], temp_cpos[1], outside, SetDrawParam());
+			apdat_.InsertGameObject(0, index, depth, 0, 0, 0, camera_pos[0], camera_pos[1], outside, SetDrawParam());
 		}
 
 		public int SetDrawParam()

@@ -239,6 +239,11 @@ public partial class AppData {
 		this.sysSave_.ints[3] = 3;
 		this.sysSave_.ints[4] = 3;
 		this.sysSave_.lngs[2] = 100000L;
+		// セーブなし (手動 6,7 / 中断 11,12)
+		for (int i = 0; i < 2; i++) {
+			this.sysSave_.ints[6 + i] = -1;
+			this.sysSave_.ints[11 + i] = -1;
+		}
 		for (int i = 0; i < this.sysSave_.strs.Length; i++) {
 			this.sysSave_.strs[i] = string.Empty;
 		}

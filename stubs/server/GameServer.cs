@@ -5,7 +5,6 @@
 //   setscore.php?uid=ID&kind=K&score=S -> "0\n"                       (keeps score S of kind K for ID)
 //   getscore.php?uid=ID&kinds=K1,K2 -> "0\n<S1>,<S2>\n"              (empty where nothing is kept)
 //   save.php?uid=ID&file=F&index=I&date=D  (POST body) -> "0\n"      (keeps the part; an upload = all parts with one date)
-//   load.php?uid=ID              -> the "save" parts of ID's last upload joined in index order (404 if none)
 //   selfsite.php?pid=P           -> the lines of <data>/sites/P.txt joined by '@' (each "id~on~url"; empty if none)
 using System;
 using System.Collections.Generic;
@@ -138,21 +137,7 @@ namespace bririlin.unity.server
                     MemoryStream body = new MemoryStream();
                     req.InputStream.CopyTo(body);
                     File.WriteAllBytes(Path.Combine(dir, Safe(q["file"]) + "_" + int.Parse(q["index"] ?? "0")), body.ToArray());
-                    File.WriteAllText(Path.Combine(DataDir, "saves", uid, "last"), Safe(q["date"]));
-                    return Text("0\n");
-                }
-                case "load.php":
-                {
-                    string last = Path.Combine(DataDir, "saves", uid, "last");
-                    if (!File.Exists(last)) break;
-                    string dir = Path.Combine(DataDir, "saves", uid, File.ReadAllText(last));
-                    MemoryStream all = new MemoryStream();
-                    foreach (string f in Directory.GetFiles(dir, "save_*").OrderBy(f => int.Parse(f.Substring(f.LastIndexOf('_') + 1))))
-                    {
-                        byte[] b = File.ReadAllBytes(f);
-                        all.Write(b, 0, b.Length);
-                    }
-                    return all.ToArray();
+                                        return Text("0\n");
                 }
                 case "selfsite.php":
                 {
