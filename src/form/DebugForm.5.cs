@@ -160,7 +160,7 @@ namespace form
 				
 					// 新聞
 					udat_.tmTotalData_[0] = 1;
-					apdat_.tmData_[0].ChangeState( data.TMData.STATE_SETUP_END );
+					apdat_.tmData_[0].ChangeState( data.TMData.STATE_FINDED );
 				}
 			}
 			if(select_==s++){
@@ -357,7 +357,7 @@ namespace form
 				if(canvas_.CheckKeyPulse(MyConst.J_A)){
 					for(int i=0; i<apdat_.guestData_.Length; i++){
 						data.GuestData gd = apdat_.guestData_[i];
-						gd.SetFireParam(data.GuestData.PARAM_VALUE_MAX2[(int) data.GuestData.PARAM_INDEX.FIRE]);
+						gd.SetFireParam(data.GuestData.PARAM_VALUE_MAX2[data.GuestData.PARAM_FIRE]);
 					}
 					Pop();
 					return false;
@@ -757,11 +757,11 @@ namespace form
 					SubForm subForm_dat = new SubForm(38);
 
 					if(ch_tmMode==0){
-						udat_.ChangeTmState(data.TMData.STATE_CHECK_GUEST_4TH);
+						udat_.ChangeTmState(game.UserData.TMSTATE_INTRODUCT2);
 
 					}else if(ch_tmMode==2){
-						udat_.ChangeTmState(data.TMData.STATE_SETUP_END);
-						udat_.ChangeTmState(data.TMData.STATE_CLOSING_3RD);
+						udat_.ChangeTmState(game.UserData.TMSTATE_TM_START);
+						udat_.ChangeTmState(game.UserData.TMSTATE_CURTAIN_OPEN3);
 					}
 					return apdat_.Push(subForm_dat);
 				}

@@ -44,15 +44,15 @@ public partial class SubForm: MyFormBase {
                         if(tmData.type_ == 1) { // 交流戦
                         udat_.isTmJoin_exhibitionMatch_ = true;
                       }
-                      udat_.tHold_[UserData.T_HOLD_TM_ID] = tmData.id_;
-                      udat_.tHold_[UserData.T_HOLD_ARY_LEVEL] = 0;
-                      udat_.tHold_[UserData.T_HOLD_FIRST_MONTH] = tmData.GetTmMonth() - 1;
-                      udat_.tm_[UserData.TM_INFO] = tmData.id_;
-                      udat_.tm_[UserData.TM_INFO + 1] = 0;
+                      udat_.tHold_[UserData.THOLD_TM_MAKER] = tmData.id_;
+                      udat_.tHold_[UserData.THOLD_TM_TMINDEX] = 0;
+                      udat_.tHold_[UserData.THOLD_TM_MONTH] = tmData.GetTmMonth() - 1;
+                      udat_.tm_[UserData.TM_MAKER] = tmData.id_;
+                      udat_.tm_[UserData.TM_MAKER + 1] = 0;
                       
                       // チーム驚異度設定
-                      if(tmData.tm_[TMData.TMINFO_CHALLENGE_DEGREE] == TMData.CHALLENGE_DEGREE_CLUB_DO) {
-                      tmData.ChangeTrophy(TMData.TROPHY_INCOGNIDO);
+                      if(tmData.tm_[TMData.TM_TROPHY] == TMData.TROPHY_04_GOLD) {
+                      tmData.ChangeTrophy(TMData.TROPHY_01_NONE);
                       }
 
                         if(udat_.tHoldList_.Size() > 0) {
@@ -64,8 +64,8 @@ public partial class SubForm: MyFormBase {
                         subForm.humanCharaType_ = 1;
                         subForm.humanCharaIndex_ = guestData.id_;
 
-                        guestData.tmInfo_[GuestData.TMINFO_STAT] = GuestData.STAT_JOINED;
-                        guestData.tmInfo_[GuestData.TMINFO_MODE] = GuestData.TMMODE_FIRST;
+                        guestData.tmInfo_[GuestData.TMINFOIDX_STATE] = GuestData.TMINFOSTATE_HOLIDAY;
+                        guestData.tmInfo_[GuestData.TMINFOIDX_WEEKNUM] = 0;
 
                         TournamentManager.GetInstance().fromStartForm_ = 1;
                         udat_.Init_tm();
@@ -172,9 +172,9 @@ public partial class SubForm: MyFormBase {
                 } else if(!tmData_.IsEntryAble(guestData)) {
                     String generationData = String.Empty;
                     if(tmData_.entry_value_.Length == 1) {
-                        generationData = tmData_.entry_type_ == TMData.ENTRY_TYPE_GENERATION ? apdat_.generationData_[tmData_.entry_value_[0]].name_ : GuestData.GENDER_STR2[tmData_.entry_value_[0]];
+                        generationData = tmData_.entry_type_ == TMData.ENTRYTYPE_GENERATION ? apdat_.generationData_[tmData_.entry_value_[0]].name_ : GuestData.GENDER_STR2[tmData_.entry_value_[0]];
                     } else {
-                        if(tmData_.entry_type_ == TMData.ENTRY_TYPE_GENERATION) {
+                        if(tmData_.entry_type_ == TMData.ENTRYTYPE_GENERATION) {
                             generationData = string.Empty;
                             for(int i = 0; i < tmData_.entry_value_.Length; i++) {
                                 generationData += apdat_.generationData_[tmData_.entry_value_[i]].name_;
@@ -217,7 +217,7 @@ public partial class SubForm: MyFormBase {
                 Push(subForm);
             } else if(type == TYPE_DEVEL_NV_SELE_DEVELOPER) {
                 GuestData guestData = (GuestData)ary1.ElementAt(select_);
-                udat_.develParam_[UserData.DEVEL_NV_SELE_DEVEL_DEVELOPER_ID] = guestData.id_;
+                udat_.develParam_[UserData.DEVELPARAM_DEVELOPER] = guestData.id_;
                 Pop();
                 return;
             }

@@ -1220,7 +1220,7 @@ public partial class SubForm : MyFormBase
 				}
 				return true;
 			}
-			int rowCount = 4;
+			int rowCount = 5;
 			if (this.canvas_.CheckKeyPulse(2) || this.canvas_.CheckKeyPulse(8) || this.canvas_.CheckKeyPulse(128) || this.canvas_.CheckKeyPulse(512))
 			{
 				return false;

@@ -74,6 +74,7 @@ public partial class AppData {
 	private static readonly int[][] TBDATA_CONNER = new int[][] { new int[] { 0, 0, 8, 8 }, new int[] { 8, 0, 8, 8 }, new int[] { 0, 8, 8, 8 }, new int[] { 8, 8, 8, 8 } };
 	private static readonly int[][] DIRECT1 = new int[][] { new int[] { 0, -1 }, new int[] { 1, 0 }, new int[] { 0, 1 }, new int[] { -1, 0 } };
 	public const int EVENT_TOURNAMENT_BEFOREMORNING = 12;
+	public const int EV_ATR2_EVENT = 200, EV_TM_EXHIBITIONMATCH2 = 201, EVENTIDX_THE_SECOND_DEBUT_REAL_FIRST_LINE = 202;
 	private const int EVENT_GAMEDEVEL_ITEM0 = 97, EVENT_GAMEDEVEL_CAPACITY_MAX = 98;
 
 	// 逆コンパイルで名前に置き換わった数値
@@ -206,6 +207,14 @@ public partial class AppData {
 
 	public bool IsPushSoftLabel(int label, int key) {
 		return IsPushSoftLabel(label) || Canvas.GetInstance().CheckKeyPulse(key);
+	}
+
+	public SubForm ExecEvent(int id) {
+		return ExecEvent(id, null, null);
+	}
+
+	public SubForm ExecEvent(int id, string args) {
+		return ExecEvent(id, args, null);
 	}
 
 	private void SetNowStoreIndex(int index) {

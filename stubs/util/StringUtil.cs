@@ -81,6 +81,7 @@ namespace bririlin.unity.util
         public static char CharAt(string s, int i) { return s[i]; }
         // Java substring(begin, end).
         public static string SubstringJ(string s, int begin, int end) { return s.Substring(begin, end - begin); }
+        public static string SubstringJ(string s, int begin) { return s.Substring(begin); }
         public static byte[] GetBytes(string s) { return Encoding.UTF8.GetBytes(s); }
     }
 
