@@ -12,13 +12,13 @@ namespace form
 	//--------------------------------
 	public class GameForm : MyFormBase
 	{
-		// 状態
-		public const int STATE_NORMAL = 0;		// 通常 (カーソルで選択)
-		public const int STATE_BUILD = 1;		// 設置・撤去・移動 (BaseGameData.buildMode)
-		public const int STATE_USERPLAYER = 2;	// 操作キャラで歩く (デバッグ)
-		public const int STATE_CHASE = 3;		// お客を追跡
-		public const int STATE_GAMEMACHINE = 4;	// ゲーム機に注目
-		public const int STATE_EXTENSION = 5;	// お店の拡張 (確認)
+		// 状態 (state_)
+		//   0: 通常 (カーソルで選択、時間が進む)
+		//   1: 設置・撤去・移動 (BaseGameData.buildMode、時間は止まる)
+		//   2: 操作キャラで歩く (デバッグ)
+		//   3: お客を追跡 (camera.subPlayer_)
+		//   4: ゲーム機に注目 (camera.subGameMachine_)
+		//   5: お店の拡張の確認 (デバッグ)
 
 		// 画面の大きさ (幅240基準の表示領域、上部24はステータスバー)
 		public const int VIEW_W = 240;
@@ -66,7 +66,6 @@ namespace form
 
 		// 開始したセーブデータ
 		private Property startSave_;
-		private int[] temp_spos = new int[2];
 
 		public GameForm() : base(9)
 		{
@@ -104,11 +103,6 @@ namespace form
 		{
 			this.SetStateSoftLabel();
 			this.SetAllDraw();
-			return true;
-		}
-
-		public override bool Finish()
-		{
 			return true;
 		}
 

@@ -186,7 +186,9 @@ public partial class AppData {
 			d[i] = new int[] { 1, -16, 12, 30 };
 		}
 		d[17] = new int[] { 9, -20, 20, 40 };
-		d[24] = new int[] { 0, 0, 0, 60 };
+		d[24] = new int[] { 1, -16, 12, 60 };
+		d[39] = new int[] { 0, 0, 0, 6 };
+		d[40] = new int[] { 0, 0, 0, 6 };
 		return d;
 	}
 

@@ -73,6 +73,7 @@ namespace bririlin.unity.host
                     out_.Flush();
                 }
                 if (manager_.IsEmpty()) out_.WriteLine("[host] the game has ended (no form left)");
+                else Command("quit", "");
             }
 
             // false ends the loop.
