@@ -3,14 +3,17 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
 
 namespace Game.Tests
 {
-    // Runs the game as a user does (dotnet Game.dll, commands on standard input) with its own save folder and server port.
+    // The game as a user runs it (dotnet Game.dll, commands on standard input), with its own save folder and server port.
     public sealed class GameRun : IDisposable
     {
         public readonly string Dir = Path.Combine(Path.GetTempPath(), "arcade-test-" + Guid.NewGuid().ToString("N"));
+        public readonly StringBuilder Log = new StringBuilder();
         readonly int port_;
+        Process p_;
 
         public GameRun()
         {
@@ -20,27 +23,65 @@ namespace Game.Tests
             l.Stop();
         }
 
-        public string Play(string script)
+        public void Start()
         {
             var psi = new ProcessStartInfo("dotnet", "\"" + typeof(main.Main).Assembly.Location + "\"")
             {
-                RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true
+                RedirectStandardInput = true, RedirectStandardOutput = true, StandardOutputEncoding = Encoding.UTF8
             };
             psi.Environment["ARCADE_SAVE_DIR"] = Path.Combine(Dir, "save");
             psi.Environment["ARCADE_SERVER_DATA"] = Path.Combine(Dir, "server");
             psi.Environment["ARCADE_SERVER"] = "http://127.0.0.1:" + port_ + "/";
             psi.Environment["ARCADE_FRAME_MS"] = "0";
-            using var p = Process.Start(psi);
-            var err = p.StandardError.ReadToEndAsync();
-            p.StandardInput.Write(script.Replace("\r", "") + "\nquit\n");
-            p.StandardInput.Close();
-            string output = p.StandardOutput.ReadToEnd();
-            if (!p.WaitForExit(120000)) p.Kill();
-            return output + err.Result;
+            p_ = Process.Start(psi);
+            p_.StandardInput.AutoFlush = true;
+        }
+
+        public void Send(string commands)
+        {
+            foreach (string c in commands.Split('\n')) p_.StandardInput.WriteLine(c);
+        }
+
+        // The text of the last frame (the host's `screen` block).
+        public string Screen()
+        {
+            Send("screen");
+            StringBuilder s = null;
+            string line;
+            while ((line = p_.StandardOutput.ReadLine()) != null)
+            {
+                Log.AppendLine(line);
+                if (line.StartsWith("--- screen")) s = new StringBuilder();
+                else if (s != null && line == "---") return s.ToString();
+                else s?.AppendLine(line);
+            }
+            throw new Exception("the game ended:\n" + Log);
+        }
+
+        // Sends `keys` until the screen shows `text` (at most `tries` times); returns that screen.
+        public string Until(string text, string keys, int tries = 40)
+        {
+            for (int i = 0; ; i++)
+            {
+                string s = Screen();
+                if (s.Contains(text)) return s;
+                if (i == tries) throw new Exception("no \"" + text + "\" on the screen:\n" + s + "\n" + Log);
+                Send(keys);
+            }
+        }
+
+        public void Quit()
+        {
+            Send("quit");
+            Log.Append(p_.StandardOutput.ReadToEnd());
+            p_.WaitForExit();
+            p_.Dispose();
+            p_ = null;
         }
 
         public void Dispose()
         {
+            if (p_ != null) { p_.Kill(); p_.Dispose(); }
             if (Directory.Exists(Dir)) Directory.Delete(Dir, true);
         }
     }

@@ -1,21 +1,42 @@
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace Game.Tests
 {
     public class GameTests
     {
-        // タイトル > スタート > はじめから > 店名 > ゲームを開始する
-        const string NewGame = "wait 100\nkey SELECT\nwait 5\nkey SELECT\nwait 5\nkey SELECT\nwait 3\ntext ゲーセン\nwait 3\n"
-            + "key DOWN\nkey DOWN\nkey DOWN\nkey DOWN\nkey SELECT\nwait 440\n";
+        static long Money(string screen) { return long.Parse(Regex.Match(screen, @"([\d,]+)円").Groups[1].Value.Replace(",", "")); }
 
+        // タイトル > スタート > 最初から(店名を入れる) > メインの画面で日が経ち客が来てお金が動く
+        // > メニュー > ｼｽﾃﾑ > セーブ > 終了 > 再起動 > 続きから で同じ店に戻る
         [Fact]
-        public void BootShowsTitleAndNewGameReachesTheMap()
+        public void NewGamePlaySaveQuitAndContinue()
         {
             using var run = new GameRun();
-            string o = run.Play("wait 100\nscreen\n" + NewGame.Substring("wait 100\n".Length) + "screen\n");
-            Assert.Contains("スタート", o);
-            Assert.Contains("ゲーセン", o);
-            Assert.Contains("1年1月", o);
+            run.Start();
+            run.Until("スタート", "wait 20");
+            run.Send("key SELECT\nwait 5\nkey SELECT\nwait 20");
+            run.Until("お店の名前", "wait 5");
+            run.Send("key SELECT\nwait 3\ntext ゲーセン\nwait 3\nkey DOWN\nkey DOWN\nkey DOWN\nkey DOWN\nkey SELECT");
+            string map = run.Until("[soft1] ﾒﾆｭｰ", "wait 20\nkey SOFT2\nwait 20\nkey SELECT");
+            Assert.Contains("ゲーセン", map);
+            string later = run.Until("1年2月", "wait 200\nkey SOFT2");
+            Assert.NotEqual(Money(map), Money(later));
+            run.Until("[soft1] ﾒﾆｭｰ", "wait 20\nkey SELECT\nwait 20\nkey SOFT2");
+            run.Send("key SOFT1\nwait 5\nkey DOWN\nkey DOWN\nkey DOWN\nkey DOWN\nkey SELECT\nwait 5\nkey SELECT");
+            string saved = run.Until("ゲームセーブ完了", "wait 5");
+            long money = Money(saved);
+            run.Quit();
+
+            run.Start();
+            run.Until("スタート", "wait 20");
+            run.Send("key SELECT\nwait 5\nkey SELECT\nwait 10");
+            run.Until("続きから", "wait 5");
+            run.Send("key SELECT");
+            string back = run.Until("[soft1] ﾒﾆｭｰ", "wait 20");
+            Assert.Contains("ゲーセン", back);
+            Assert.Equal(money, Money(back));
+            run.Quit();
         }
     }
 }
