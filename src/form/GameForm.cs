@@ -30,7 +30,7 @@ namespace form
 		// ソフトラベル (AppData.softLabels_ の番号)
 		public const int SL_NONE = 0;
 		public const int SL_BACK = 3;
-		public const int SL_MENU = 13;
+		public const int SL_MENU = 14;
 		public static readonly int[][] softLabels_ = new int[][] {
 			new int[] { SL_MENU, SL_NONE },
 			new int[] { SL_NONE, SL_BACK },
@@ -507,6 +507,15 @@ namespace form
 			{
 				GameData gameData = (GameData)this.udat_.gameDataList_.ElementAt(i);
 				gameData.weekDisCover_++;
+			}
+			// トーナメント後の休養
+			for (int i = 0; i < this.apdat_.guestData_.Length; i++)
+			{
+				GuestData guestData = this.apdat_.guestData_[i];
+				if (guestData.IsTmHoliday() && ++guestData.tmInfo_[GuestData.TMINFOIDX_WEEKNUM] >= GuestData.TMINFO_HOLIDAY_WEEKNUM)
+				{
+					guestData.tmInfo_[GuestData.TMINFOIDX_STATE] = GuestData.TMINFOSTATE_NORMAL;
+				}
 			}
 			this.Update_passiveEvent();
 			this.SetAllDraw();

@@ -810,7 +810,15 @@ namespace form {
 				if (decide) {
 					udat_.locationTestParamList_.RemoveAllElements();
 					SubForm sf = new SubForm(TYPE_DEVEL_NV_NEWGAME);
-					sf.gameData_ = gameData_;
+					// 完成したゲームを加えて、試遊台をそのゲームに
+					sf.gameData_ = udat_.CreateDevelGameData();
+					udat_.AddGameData(sf.gameData_);
+					for (int i = 0; i < udat_.gameMachineList_.Size(); i++) {
+						GameMachine gameMachine = (GameMachine)udat_.gameMachineList_.ElementAt(i);
+						if (gameMachine.GetGameData().IsLocationTestGameData()) {
+							gameMachine.SetGameData(sf.gameData_);
+						}
+					}
 					apdat_.Push(sf);
 					Pop();
 				}

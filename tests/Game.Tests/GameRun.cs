@@ -12,6 +12,7 @@ namespace Game.Tests
     {
         public readonly string Dir = Path.Combine(Path.GetTempPath(), "arcade-test-" + Guid.NewGuid().ToString("N"));
         public readonly StringBuilder Log = new StringBuilder();
+        public readonly System.Collections.Generic.Dictionary<string, string> Env = new System.Collections.Generic.Dictionary<string, string>();
         readonly int port_;
         Process p_;
 
@@ -33,6 +34,7 @@ namespace Game.Tests
             psi.Environment["ARCADE_SERVER_DATA"] = Path.Combine(Dir, "server");
             psi.Environment["ARCADE_SERVER"] = "http://127.0.0.1:" + port_ + "/";
             psi.Environment["ARCADE_FRAME_MS"] = "0";
+            foreach (var e in Env) psi.Environment[e.Key] = e.Value;
             p_ = Process.Start(psi);
             p_.StandardInput.AutoFlush = true;
         }
@@ -68,6 +70,15 @@ namespace Game.Tests
                 if (i == tries) throw new Exception("no \"" + text + "\" on the screen:\n" + s + "\n" + Log);
                 Send(keys);
             }
+        }
+
+        // true when the game has ended by itself
+        public bool Ended()
+        {
+            bool ended = p_.WaitForExit(20000);
+            if (!ended) p_.Kill();
+            Log.Append(p_.StandardOutput.ReadToEnd());
+            return ended;
         }
 
         public void Quit()

@@ -7,18 +7,23 @@ namespace Game.Tests
     {
         static long Money(string screen) { return long.Parse(Regex.Match(screen, @"([\d,]+)円").Groups[1].Value.Replace(",", "")); }
 
-        // タイトル > スタート > 最初から(店名を入れる) > メインの画面で日が経ち客が来てお金が動く
-        // > メニュー > ｼｽﾃﾑ > セーブ > 終了 > 再起動 > 続きから で同じ店に戻る
-        [Fact]
-        public void NewGamePlaySaveQuitAndContinue()
+        // タイトル > スタート > 最初から(店名を入れる) > メインの画面
+        static string NewGame(GameRun run)
         {
-            using var run = new GameRun();
             run.Start();
             run.Until("スタート", "wait 20");
             run.Send("key SELECT\nwait 5\nkey SELECT\nwait 20");
             run.Until("お店の名前", "wait 5");
             run.Send("key SELECT\nwait 3\ntext ゲーセン\nwait 3\nkey DOWN\nkey DOWN\nkey DOWN\nkey DOWN\nkey SELECT");
-            string map = run.Until("[soft1] ﾒﾆｭｰ", "wait 20\nkey SOFT2\nwait 20\nkey SELECT");
+            return run.Until("[soft1] ﾒﾆｭｰ", "wait 20\nkey SOFT2\nwait 20\nkey SELECT");
+        }
+
+        // 日が経ち客が来てお金が動く > メニュー > ｼｽﾃﾑ > セーブ > 終了 > 再起動 > 続きから で同じ店に戻る
+        [Fact]
+        public void NewGamePlaySaveQuitAndContinue()
+        {
+            using var run = new GameRun();
+            string map = NewGame(run);
             Assert.Contains("ゲーセン", map);
             string later = run.Until("1年2月", "wait 200\nkey SOFT2");
             Assert.NotEqual(Money(map), Money(later));
@@ -37,6 +42,36 @@ namespace Game.Tests
             Assert.Contains("ゲーセン", back);
             Assert.Equal(money, Money(back));
             run.Quit();
+        }
+
+        // メニュー > 設置 > ゲーム機を選んで置くと、その代金が減る
+        [Fact]
+        public void PlacingAMachineCostsMoney()
+        {
+            using var run = new GameRun();
+            NewGame(run);
+            run.Until("1年2月", "wait 200\nkey SOFT2");
+            run.Until("[soft1] ﾒﾆｭｰ", "wait 20\nkey SELECT\nwait 20\nkey SOFT2");
+            run.Send("key SOFT1\nwait 5\nkey SELECT\nwait 10\nkey SELECT\nwait 20");
+            run.Until("ｹﾞｰﾑ機", "wait 5");
+            run.Send("key SELECT\nwait 20");
+            long before = Money(run.Until("どこに設置しますか", "wait 5"));
+            run.Send("key SELECT\nwait 20");
+            Assert.True(Money(run.Screen()) < before);
+            run.Quit();
+        }
+
+        // サーバが新しいバージョンを知らせると、読み込みの後でバージョンアップを告げ、ゲームは閉じる
+        [Fact]
+        public void NewerAppVersionOnTheServerEndsTheGame()
+        {
+            using var run = new GameRun();
+            run.Env["ARCADE_SERVER_APPVER"] = "99";
+            run.Start();
+            run.Until("ｱﾌﾟﾘのﾊﾞｰｼﾞｮﾝｱｯﾌﾟを行います", "wait 1", 400);
+            run.Send("key SELECT\nwait 5");
+            Assert.True(run.Ended());
+            Assert.DoesNotContain("スタート", run.Log.ToString());
         }
     }
 }
