@@ -1,6 +1,7 @@
 // Stand-in for the engine's part of the app (the scene that drove the maker's framework): a console loop that runs
 // the form manager's frames and feeds it the input read line by line.
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
@@ -10,7 +11,8 @@ using bririlin.unity.ui;
 
 namespace bririlin.unity.host
 {
-    // Commands (between frames; frames run only when a command asks for them):
+    // Commands (between frames; frames run only when a command asks for them, and a loop that the game runs inside a
+    // frame, painting and sampling the keys again, takes its frames from them too):
     //   key NAME          press NAME for one frame, then one frame released (NAME: a CanvasKey name: UP, DOWN, LEFT,
     //                     RIGHT, SELECT, SOFT1, SOFT2, 0-9, ASTERISK, POUND)
     //   hold NAME FRAMES  press NAME for FRAMES frames, then one frame released
@@ -45,6 +47,10 @@ namespace bririlin.unity.host
             readonly int periodMs_;
             readonly Canvas canvas_ = Canvas.GetInstance();
             long frame_;
+            TextReader input_;
+            string line_;
+            IEnumerator<bool> command_; // the command being run, a step a frame
+            bool quit_;
 
             public Loop(FormManagerBase manager, TextWriter output)
             {
@@ -56,28 +62,61 @@ namespace bririlin.unity.host
 
             public void Run(TextReader input)
             {
-                string line;
-                while (!manager_.IsEmpty() && (line = input.ReadLine()) != null)
-                {
-                    string[] w = line.Trim().Split((char[])null, 2, StringSplitOptions.RemoveEmptyEntries);
-                    if (w.Length == 0 || w[0].StartsWith("#")) continue;
-                    string arg = w.Length > 1 ? w[1].Trim() : "";
-                    try
-                    {
-                        if (!Command(w[0].ToLowerInvariant(), arg)) return;
-                    }
-                    catch (FormatException)
-                    {
-                        out_.WriteLine("[host] bad arguments: " + line);
-                    }
-                    out_.Flush();
-                }
+                input_ = input;
+                canvas_.SetInputServer(ServeLoopInFrame);
+                while (!manager_.IsEmpty() && NextFrame()) Frame();
                 if (manager_.IsEmpty()) out_.WriteLine("[host] the game has ended (no form left)");
-                else Command("quit", "");
+                else if (!quit_) manager_.Terminate();
             }
 
-            // false ends the loop.
-            bool Command(string cmd, string arg)
+            // Runs the input up to its next frame: the rest of the current command, or the next lines
+            // (false: the input has ended, or quit).
+            bool NextFrame()
+            {
+                while (!quit_)
+                {
+                    if (command_ != null)
+                    {
+                        try
+                        {
+                            if (command_.MoveNext()) return true;
+                        }
+                        catch (FormatException)
+                        {
+                            out_.WriteLine("[host] bad arguments: " + line_);
+                        }
+                        command_ = null;
+                        out_.Flush();
+                        continue;
+                    }
+                    string line = input_.ReadLine();
+                    if (line == null) return false;
+                    string[] w = line.Trim().Split((char[])null, 2, StringSplitOptions.RemoveEmptyEntries);
+                    if (w.Length == 0 || w[0].StartsWith("#")) continue;
+                    line_ = line;
+                    command_ = Command(w[0].ToLowerInvariant(), w.Length > 1 ? w[1].Trim() : "").GetEnumerator();
+                }
+                return false;
+            }
+
+            // A loop inside a frame (as AppData.SendSaveData's) paints and samples the keys again: it waits for the
+            // player, so it takes the input's next frame, as the engine's input kept coming while such a loop ran.
+            void ServeLoopInFrame()
+            {
+                if (NextFrame())
+                {
+                    frame_++;
+                    return;
+                }
+                // the input ended (or quit) while the game waits inside a frame: the app is closed
+                if (!quit_) manager_.Terminate();
+                out_.WriteLine("[host] the input ended inside a frame");
+                out_.Flush();
+                Environment.Exit(0);
+            }
+
+            // The frames of a command, one step each (run by the host, or by a loop inside a frame).
+            IEnumerable<bool> Command(string cmd, string arg)
             {
                 string[] a = arg.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
                 switch (cmd)
@@ -88,52 +127,50 @@ namespace bririlin.unity.host
                         if (key == 0) { out_.WriteLine("[host] unknown key: " + arg); break; }
                         int frames = cmd == "hold" ? int.Parse(a[1]) : 1;
                         canvas_.SetKeyHeld(key, true);
-                        Frames(frames);
+                        for (int i = 0; i < frames; i++) yield return true;
                         canvas_.SetKeyHeld(key, false);
-                        Frames(1);
+                        yield return true;
                         break;
                     case "touch":
                         canvas_.Touch(int.Parse(a[0]), int.Parse(a[1]));
-                        Frames(1);
+                        yield return true;
                         break;
                     case "wait":
-                        Frames(int.Parse(a[0]));
+                        for (int i = int.Parse(a[0]); i > 0; i--) yield return true;
                         break;
                     case "screen":
                         PrintScreen();
                         break;
                     case "text":
                         if (!MainPanel.Answer(arg)) out_.WriteLine("[host] no text prompt is open");
-                        Frames(1);
+                        yield return true;
                         break;
                     case "quit":
                         manager_.Terminate();
-                        return false;
+                        quit_ = true;
+                        break;
                     default:
                         out_.WriteLine("[host] unknown command: " + cmd);
                         break;
                 }
-                return true;
             }
 
-            void Frames(int n)
+            void Frame()
             {
-                for (int i = 0; i < n && !manager_.IsEmpty(); i++)
+                var watch = Stopwatch.StartNew();
+                canvas_.BeginFrame();
+                try
                 {
-                    var watch = Stopwatch.StartNew();
-                    try
-                    {
-                        manager_.Update();
-                        manager_.Draw();
-                    }
-                    catch (Exception e)
-                    {
-                        out_.WriteLine("[exception] frame " + frame_ + ": " + e);
-                    }
-                    frame_++;
-                    int rest = periodMs_ - (int)watch.ElapsedMilliseconds;
-                    if (rest > 0) Thread.Sleep(rest);
+                    manager_.Update();
+                    manager_.Draw();
                 }
+                catch (Exception e)
+                {
+                    out_.WriteLine("[exception] frame " + frame_ + ": " + e);
+                }
+                frame_++;
+                int rest = periodMs_ - (int)watch.ElapsedMilliseconds;
+                if (rest > 0) Thread.Sleep(rest);
             }
 
             void PrintScreen()

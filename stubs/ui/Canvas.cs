@@ -47,14 +47,21 @@ namespace bririlin.unity.ui
         readonly string[] softLabels_ = { "", "" };
         readonly SurfaceManager surface_ = new SurfaceManager();
         readonly Queue<TouchEvent> touches_ = new Queue<TouchEvent>();
+        Action serveInput_;
+        bool painted_;
 
         public static Canvas GetInstance() { return instance_; }
 
         // ---- keys: the host sets what is held, DecideKeyState samples it once a frame ----
         public void SetKeyHeld(int bits, bool down) { raw_ = down ? raw_ | bits : raw_ & ~bits; }
 
+        // The host's input for a loop that the game runs inside a frame (keys sampled again after painting).
+        public void SetInputServer(Action serve) { serveInput_ = serve; }
+        public void BeginFrame() { painted_ = false; }
+
         public void DecideKeyState()
         {
+            if (painted_ && Thread.CurrentThread == frameThread_ && serveInput_ != null) serveInput_();
             frameThread_ = Thread.CurrentThread;
             pulse_ = raw_ & ~state_;
             state_ = raw_;
@@ -86,7 +93,9 @@ namespace bririlin.unity.ui
         public Graphics BeginPaint() { screen_.Value.Clear(); return screen_.Value; }
         public void EndPaint()
         {
-            if (Thread.CurrentThread == frameThread_) lastFrame_ = new List<Graphics.DrawnText>(screen_.Value.GetTexts());
+            if (Thread.CurrentThread != frameThread_) return;
+            lastFrame_ = new List<Graphics.DrawnText>(screen_.Value.GetTexts());
+            painted_ = true;
         }
         // The strings of the last painted frame.
         public List<Graphics.DrawnText> GetScreenTexts() { return lastFrame_; }
