@@ -117,6 +117,7 @@ namespace game
 			GameData gameData = new GameData(develGameData.GetBaseGameData());
 			gameData.name_ = develGameData.name_;
 			GameData.CopyDevelParam(gameData, develGameData);
+			gameData.guestFavorPoint_ = develGameData.guestFavorPoint_;	// ﾛｹｰｼｮﾝﾃｽﾄの評価
 			return gameData;
 		}
 		
