@@ -42,6 +42,7 @@ namespace bririlin.unity.surface
     // The value of an area:
     //   below 0x10000             key code: presses key (1 << value) for one frame (16 left, 17 up, 18 right, 19 down, 20 select)
     //   0x10000 | code            the same
+    //   0xF0000 | code            the same (the buttons of a tournament match)
     //   TYPE | index (TYPE above) the form's SetTouchValue(TYPE, index); touching the index that the form's
     //                             GetTouchValue(TYPE, 0) already reports presses select instead
     // A TouchOption's ExtendValues value is applied after the area's own value the same way.
@@ -85,7 +86,7 @@ namespace bririlin.unity.surface
         static void Apply(int value, FormBase form)
         {
             int type = (int)(value & 0xffff0000), index = value & 0xffff;
-            if (type == 0 || type == 0x10000)
+            if (type == 0 || type == 0x10000 || type == 0xF0000)
             {
                 if (index < 32) Canvas.GetInstance().PressForFrame(1 << index);
             }
