@@ -42,7 +42,20 @@ namespace java.lang
 
     public static class JSystem
     {
-        public static long CurrentTimeMillis() { return DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(); }
+        // The host may run the game on a clock of its own (as fast as it can): time then passes only as the game
+        // sleeps, so the frames it paces by this clock keep their length in game time.
+        static long virtualNow_ = -1;
+        public static void UseVirtualClock() { virtualNow_ = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(); }
+        internal static bool Sleep(long millis)
+        {
+            if (virtualNow_ < 0) return false;
+            Interlocked.Add(ref virtualNow_, System.Math.Max(millis, 1));
+            return true;
+        }
+        public static long CurrentTimeMillis()
+        {
+            return virtualNow_ >= 0 ? Interlocked.Read(ref virtualNow_) : DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+        }
         public static void Gc() { GC.Collect(); }
         public static void Arraycopy(Array src, int srcPos, Array dest, int destPos, int length)
         {
@@ -62,7 +75,12 @@ namespace java.lang
         public JThread(JRunnable target) : this(new ThreadStart(target.Run)) { }
         public JThread(ThreadStart start) { thread_ = new Thread(start) { IsBackground = true }; }
         public void Start() { thread_.Start(); }
-        public static void Sleep(long millis) { Thread.Sleep((int)millis); }
+        public static void Sleep(long millis)
+        {
+            if (!JSystem.Sleep(millis)) Thread.Sleep((int)millis);
+            else if (millis > 0) Thread.Sleep(1);
+            else Thread.Yield();
+        }
         public static void Yield() { Thread.Yield(); }
     }
 }

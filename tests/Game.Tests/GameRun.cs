@@ -7,7 +7,7 @@ using System.Text;
 
 namespace Game.Tests
 {
-    // The game as a user runs it (dotnet Game.dll, commands on standard input), with its own save folder and server port.
+    // The game as a user runs it (its start and host in Program, commands on standard input), with its own save folder and server port.
     public sealed class GameRun : IDisposable
     {
         public readonly string Dir = Path.Combine(Path.GetTempPath(), "arcade-test-" + Guid.NewGuid().ToString("N"));
@@ -26,7 +26,7 @@ namespace Game.Tests
 
         public void Start()
         {
-            var psi = new ProcessStartInfo("dotnet", "\"" + typeof(main.Main).Assembly.Location + "\"")
+            var psi = new ProcessStartInfo("dotnet", "\"" + typeof(GameRun).Assembly.Location + "\"")
             {
                 RedirectStandardInput = true, RedirectStandardOutput = true, StandardOutputEncoding = Encoding.UTF8
             };
