@@ -5,10 +5,10 @@ namespace Game.Tests
 {
     public class GameTests
     {
-        static long Money(string screen) { return long.Parse(Regex.Match(screen, @"([\d,]+)円").Groups[1].Value.Replace(",", "")); }
+        internal static long Money(string screen) { return long.Parse(Regex.Match(screen, @"([\d,]+)円").Groups[1].Value.Replace(",", "")); }
 
         // タイトル > スタート > 最初から(店名を入れる) > メインの画面
-        static string NewGame(GameRun run)
+        internal static string NewGame(GameRun run)
         {
             run.Start();
             run.Until("スタート", "wait 20");
