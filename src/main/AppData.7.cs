@@ -278,6 +278,7 @@ public partial class AppData {
 			byte[] b = RecordStore.ReadRecord(0, 0);
 			InitSystemSaveData();
 			this.sysSave_.Load(b);
+			this.currentSaveSlot_ = this.sysSave_.ints[8];
 			return true;
 		} catch (System.Exception) {
 			return false;

@@ -97,26 +97,37 @@ namespace bririlin.unity.io
         }
     }
 
-    // Scratch pads: <save dir>/sp_<n>.bin.
+    // Scratch pads: the data of the record stores (pad n = store n: 0 the saves, 1 the app's resources), record by
+    // record from 0 to the last one, each as its size (4 bytes, big-endian) and its bytes (size 0: no such record).
     public static class ScratchPad
     {
-        private static string PadPath(int pad) { return Path.Combine(RecordStore.SaveDir, "sp_" + pad + ".bin"); }
-
-        public static int GetSPSize(int pad)
+        private static byte[] Pad(int pad)
         {
-            string p = PadPath(pad);
-            return File.Exists(p) ? (int)new FileInfo(p).Length : 0;
+            string dir = pad == 1 ? Path.Combine(AppContext.BaseDirectory, "res", "1") : RecordStore.SaveDir;
+            string prefix = pad == 1 ? "" : pad + "_";
+            int last = -1;
+            if (Directory.Exists(dir))
+                foreach (string f in Directory.GetFiles(dir, prefix + "*"))
+                    if (int.TryParse(Path.GetFileName(f).Substring(prefix.Length).Replace(".rec", ""), out int n)) last = Math.Max(last, n);
+            MemoryStream o = new MemoryStream();
+            for (int n = 0; n <= last; n++)
+            {
+                byte[] r;
+                try { r = RecordStore.ReadRecord(pad, n); }
+                catch (FileNotFoundException) { r = new byte[0]; }
+                o.Write(new byte[] { (byte)(r.Length >> 24), (byte)(r.Length >> 16), (byte)(r.Length >> 8), (byte)r.Length }, 0, 4);
+                o.Write(r, 0, r.Length);
+            }
+            return o.ToArray();
         }
+
+        public static int GetSPSize(int pad) { return Pad(pad).Length; }
 
         public static byte[] ReadByteArray(int pad, int offset, int length)
         {
             byte[] r = new byte[length];
-            string p = PadPath(pad);
-            if (File.Exists(p))
-            {
-                byte[] all = File.ReadAllBytes(p);
-                if (offset < all.Length) Array.Copy(all, offset, r, 0, Math.Min(length, all.Length - offset));
-            }
+            byte[] all = Pad(pad);
+            if (offset < all.Length) Array.Copy(all, offset, r, 0, Math.Min(length, all.Length - offset));
             return r;
         }
     }

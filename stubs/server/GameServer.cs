@@ -115,7 +115,7 @@ namespace bririlin.unity.server
             switch (cgi)
             {
                 case "regist.php":
-                    return Text("0\n" + AppVersion + "\n" + Register(uid) + "\n");
+                    return Text("0\n" + AppVersion + "\n" + Register(q["uid"] ?? string.Empty) + "\n");
                 case "setscore.php":
                 {
                     Dictionary<string, string> s = Scores(uid);

@@ -1,5 +1,6 @@
 // Stand-in for the maker's screen and input layer on the engine (bririlin.unity.ui: Canvas, CanvasKey, Dialog,
-// IApplication): real key state fed by the host, the screen's text of the last frame, native dialogs printed.
+// IApplication): real key state fed by the host, the screen's text of the last frame, native dialogs and the browser
+// printed.
 using System;
 using System.Collections.Generic;
 using System.Threading;
@@ -113,7 +114,8 @@ namespace bririlin.unity.ui
         public void UpdateSoftLabel() { }
 
         public static void Vibrator(int ms) { }
-        public static void OpenBrowser(string url) { }
+        // No browser here: the host prints what would be opened.
+        public static void OpenBrowser(string url) { Console.WriteLine("[browser] " + url); }
     }
 
     // Native message box; the host prints it. A yes/no box (type 3) answers "no" (8), others "ok" (1).

@@ -1,5 +1,6 @@
 // Stand-in for the maker's renderer (bririlin.unity.ui: Graphics, Font, Image, TextLayout) on the engine:
-// draws no pixels; Graphics keeps the strings drawn in the current frame with their screen positions.
+// draws no pixels; Graphics keeps the strings drawn in the current frame with their screen positions
+// (the numbers drawn with digit sprite sheets too, as text).
 using System.Collections.Generic;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -15,6 +16,8 @@ namespace bririlin.unity.ui
         {
             public int x_, y_;
             public string text_;
+            internal SortedList<int, char> letters_; // a number drawn letter by letter: its letters by x
+            internal int end_;
             public override string ToString() { return x_ + "," + y_ + " " + text_; }
         }
 
@@ -94,6 +97,23 @@ namespace bririlin.unity.ui
 
         public static string StripTags(string s) { return s == null ? null : Regex.Replace(s, "</?co[^>]*>", ""); }
 
+        // A letter of a digit sheet at its top-left corner: it joins the number that it touches on the same line.
+        public void DrawLetter(char c, float x, float y, int w, int h)
+        {
+            int px = (int)x + originX_, py = (int)y + originY_;
+            if (clip_ != null && (px + w <= clip_[0] || px >= clip_[0] + clip_[2] || py + h <= clip_[1] || py >= clip_[1] + clip_[3])) return;
+            DrawnText t = texts_.Count > 0 ? texts_[texts_.Count - 1] : null;
+            if (t == null || t.letters_ == null || t.y_ != py || px + w + w / 2 < t.x_ || px > t.end_ + w / 2)
+            {
+                t = new DrawnText { x_ = px, y_ = py, end_ = px, letters_ = new SortedList<int, char>() };
+                texts_.Add(t);
+            }
+            t.letters_[px] = c;
+            t.x_ = System.Math.Min(t.x_, px);
+            t.end_ = System.Math.Max(t.end_, px + w);
+            t.text_ = new string(new List<char>(t.letters_.Values).ToArray());
+        }
+
         void Record(string s, float x, float y, int anchor)
         {
             if (string.IsNullOrEmpty(s)) return;
@@ -153,12 +173,12 @@ namespace bririlin.unity.ui
     public class TextLayout
     {
         string text_ = "";
-        int width_ = 240, lineSpace_, color_, anchor_ = Graphics.TOP | Graphics.LEFT, speed_, shown_, fontSize_ = -1;
+        int width_ = 240, height_, lineSpace_, color_, anchor_ = Graphics.TOP | Graphics.LEFT, speed_, shown_, fontSize_ = -1;
 
         public TextLayout() { }
         public TextLayout(bool unused1, bool unused2) { }
 
-        public void SetSize(int w, int h) { width_ = w; }
+        public void SetSize(int w, int h) { width_ = w; height_ = h; }
         public void SetLineSpace(int space) { lineSpace_ = space; }
         public void SetColor(int color) { color_ = color; }
         public void SetAnchor(int anchor) { anchor_ = anchor; }
@@ -166,7 +186,7 @@ namespace bririlin.unity.ui
         public void SetFontSize(int size) { fontSize_ = size; }
         public void SetTextCheckSize(int size) { }
         public string GetText() { return text_; }
-        public void SetText(string text) { text_ = Graphics.StripTags(text ?? ""); shown_ = speed_ > 0 ? 0 : text_.Length; }
+        public void SetText(string text) { text_ = Plain(text); shown_ = speed_ > 0 ? 0 : text_.Length; }
         // One frame of the letter-by-letter display.
         public void Frame() { shown_ = System.Math.Min(text_.Length, shown_ + speed_ / 1000 + 1); }
         public bool IsEnd() { return shown_ >= text_.Length; }
@@ -182,21 +202,27 @@ namespace bririlin.unity.ui
         {
             Font old = g.GetFont();
             if (fontSize_ > 0) { Font f = new Font(); f.SetSize(fontSize_, true); g.SetFont(f); }
-            DrawLines(g, text_.Substring(0, shown_), x, y - scrollY, width_, color_, lineSpace_, anchor_);
+            DrawLines(g, text_.Substring(0, shown_), x, y - scrollY, width_, height_, color_, lineSpace_, anchor_);
             g.SetFont(old);
         }
 
         public static void Draw(Graphics g, string text, float x, float y, float w, float h, int color, int lineSpace, int anchor)
         {
-            DrawLines(g, Graphics.StripTags(text ?? ""), x, y, (int)w, color, lineSpace, anchor);
+            DrawLines(g, Plain(text), x, y, (int)w, (int)h, color, lineSpace, anchor);
         }
 
-        static void DrawLines(Graphics g, string text, float x, float y, int w, int color, int lineSpace, int anchor)
+        // Without colour tags; <br> breaks the line.
+        static string Plain(string text) { return Graphics.StripTags(text ?? "").Replace("<br>", "\n"); }
+
+        // The anchor places the text in the box w x h at (x, y) (no box: at x, y).
+        static void DrawLines(Graphics g, string text, float x, float y, int w, int h, int color, int lineSpace, int anchor)
         {
             Font f = g.GetFont();
             int lineH = f.GetHeight() + lineSpace;
             List<string> lines = Wrap(text, f, w);
-            if ((anchor & Graphics.VCENTER) != 0) y -= lines.Count * lineH / 2;
+            if ((anchor & Graphics.VCENTER) != 0) y += System.Math.Max(h, 0) / 2 - lines.Count * lineH / 2;
+            if ((anchor & Graphics.HCENTER) != 0) x += System.Math.Max(w, 0) / 2;
+            else if ((anchor & Graphics.RIGHT) != 0) x += System.Math.Max(w, 0);
             int a = anchor & (Graphics.LEFT | Graphics.HCENTER | Graphics.RIGHT);
             g.SetColor(color);
             foreach (string line in lines)

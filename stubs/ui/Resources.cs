@@ -21,7 +21,8 @@ namespace bririlin.unity.ui
             Load(File.ReadAllBytes(Path.Combine(AppContext.BaseDirectory, "res", name)), flag);
         }
 
-        // UTF-8 lines: "img COUNT W H", "seb COUNT W H", "sound COUNT"; '#' starts a comment.
+        // UTF-8 lines: "img COUNT W H", "seb COUNT W H [LETTERS]", "sound COUNT"; '#' starts a comment.
+        // LETTERS: the sheets are digit sheets, frame n shows the n-th letter ('_': a frame that is no letter).
         public void Load(byte[] data, int flag)
         {
             var imgs = new List<Image>(img);
@@ -40,7 +41,7 @@ namespace bririlin.unity.ui
                     switch (w[0])
                     {
                         case "img": imgs.Add(new Image(int.Parse(w[2]), int.Parse(w[3]))); break;
-                        case "seb": sebs.Add(new Seb(this, int.Parse(w[2]), int.Parse(w[3]))); break;
+                        case "seb": sebs.Add(new Seb(this, int.Parse(w[2]), int.Parse(w[3]), w.Length > 4 ? w[4] : null)); break;
                         case "sound": sounds.Add(new Sound()); break;
                         default: throw new FormatException("unknown pack directive: " + raw);
                     }
@@ -56,14 +57,16 @@ namespace bririlin.unity.ui
 
     // Sprite sheet: every frame is one sprite of W x H taken from image 0, in one layer.
     // A sprite is {attr, image index, u, v, w, h, offset x, offset y}.
+    // A digit sheet draws its frames' letters as text (a number on the screen).
     public class Seb
     {
         readonly ResourceManager manager_;
         readonly int width_, height_;
+        readonly string letters_;
 
-        public Seb(ResourceManager manager, int width, int height)
+        public Seb(ResourceManager manager, int width, int height, string letters = null)
         {
-            manager_ = manager; width_ = width; height_ = height;
+            manager_ = manager; width_ = width; height_ = height; letters_ = letters;
         }
 
         public ResourceManager GetManager() { return manager_; }
@@ -73,7 +76,11 @@ namespace bririlin.unity.ui
         public int GetLayersNum() { return 1; }
         public void Frame() { }
         public void Draw(Graphics g, float x, float y, Image[] imgs, int frame) { }
-        public void DrawFrame(Graphics g, float x, float y, Image[] imgs, int frame, int layer) { }
+        public void DrawFrame(Graphics g, float x, float y, Image[] imgs, int frame, int layer)
+        {
+            if (letters_ != null && frame >= 0 && frame < letters_.Length && letters_[frame] != '_')
+                g.DrawLetter(letters_[frame], x, y, width_, height_);
+        }
     }
 
     public class Sound
