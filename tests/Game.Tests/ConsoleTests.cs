@@ -1,0 +1,47 @@
+using System.IO;
+using System.Linq;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class ConsoleTests
+    {
+        // メニュー > 設置: ゲーム機の値段(数字の画像)が screen にその位置で出る
+        [Fact]
+        public void BuildListShowsTheMachinesPrice()
+        {
+            using var run = new GameRun();
+            GameTests.NewGame(run);
+            run.Send("setup BuildCost12345\nkey SOFT1\nwait 5\nkey SELECT\nwait 10\nkey SELECT\nwait 20");
+            string list = run.Until("ｹﾞｰﾑ機", "wait 5");
+            Assert.Contains("\n66,95 12,345\n", list.Replace("\r", ""));
+            run.Quit();
+        }
+
+        // スロット2で遊んでセーブ > 再起動 > タイトルで # 長押し > ｾｰﾌﾞﾃﾞｰﾀ: スロット2のデータが届く
+        [Fact]
+        public void SupportUploadSendsTheSlotLastUsed()
+        {
+            using var run = new GameRun();
+            run.Start();
+            run.Until("スタート", "wait 20");
+            run.Send("key SELECT\nwait 5\nkey RIGHT\nwait 3\nkey SELECT\nwait 20");
+            run.Until("お店の名前", "wait 5");
+            run.Send("key SELECT\nwait 3\ntext ニゴウ\nwait 3\nkey DOWN\nkey DOWN\nkey DOWN\nkey DOWN\nkey SELECT");
+            run.Until("[soft1] ﾒﾆｭｰ", "wait 20\nkey SOFT2\nwait 20\nkey SELECT");
+            run.Send("key SOFT1\nwait 5\nkey DOWN\nkey DOWN\nkey DOWN\nkey DOWN\nkey SELECT\nwait 5\nkey SELECT");
+            run.Until("ゲームセーブ完了", "wait 5");
+            run.Quit();
+
+            run.Start();
+            run.Until("スタート", "wait 20");
+            run.Send("hold POUND 90\nwait 5");
+            run.Until("ｾｰﾌﾞﾃﾞｰﾀ", "wait 5");
+            run.Send("key SELECT\nwait 3\nkey SELECT\nwait 20");
+            run.Until("スタート", "wait 20");
+            run.Quit();
+            string sent = Directory.GetFiles(Path.Combine(run.Dir, "server", "saves"), "save_0", SearchOption.AllDirectories).Single();
+            Assert.Equal(File.ReadAllBytes(Path.Combine(run.Dir, "save", "0_2.rec")), File.ReadAllBytes(sent));
+        }
+    }
+}
