@@ -537,6 +537,14 @@ namespace form
 			{
 				ints[2] = 0;
 				ints[1]++;
+				if (ints[14] == 0)
+				{
+					// 1年目の終わり: クリアポイント発表 (以後も営業は続き、所持金のハイスコアは残さない)
+					ints[14] = 1;
+					this.apdat_.sysSave_.ints[9] = 1;
+					this.apdat_.sysSave_.ints[10] = AppData.ClampMax(this.apdat_.sysSave_.ints[10] + 1, SubForm.TROPHY_NAME.Length - 1);
+					this.Push(new SubForm(SubForm.TYPE_CLEARPOINT));
+				}
 			}
 			// 新しい月の記録 (1年前の分) を消す
 			int[][] record = this.udat_.records_[ints[2]];
