@@ -18,10 +18,20 @@ namespace Game.Tests
 
         public GameRun()
         {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            port_ = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
+            // below the ephemeral ports, so that no connection of another test takes it before the server listens
+            var random = new Random();
+            for (;;)
+            {
+                port_ = random.Next(20000, 30000);
+                try
+                {
+                    var l = new TcpListener(IPAddress.Loopback, port_);
+                    l.Start();
+                    l.Stop();
+                    return;
+                }
+                catch (SocketException) { }
+            }
         }
 
         public void Start()
