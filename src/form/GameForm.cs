@@ -586,6 +586,17 @@ namespace form
 			for (int i = 0; i < this.apdat_.activityData_.Length; i++)
 			{
 				ActivityData activityData = this.apdat_.activityData_[i];
+				int root = activityData.effect_[ActivityData.EFFECTIDX_ROOT];
+				int value = activityData.effect_[ActivityData.EFFECTIDX_VALUE];
+				if (activityData.actState_ == ActivityData.ACTSTATE_FINISH && root == ActivityData.EFFECTROOT_CLERKRECRUIT)
+				{
+					// 店員募集は CLERKRECRUIT_REUP_WEEKNUM 週後にまた実行できる
+					if (++activityData.actStateCnt_ % weekFrame == 0 && ++activityData.actStateFinishWeek_ >= ActivityData.CLERKRECRUIT_REUP_WEEKNUM)
+					{
+						activityData.ChangeActState(ActivityData.ACTSTATE_YET);
+					}
+					continue;
+				}
 				if (activityData.actState_ != ActivityData.ACTSTATE_PRIPARE)
 				{
 					continue;
@@ -597,7 +608,34 @@ namespace form
 				}
 				activityData.ChangeActState(ActivityData.ACTSTATE_FINISH);
 				activityData.isAct_ = true;
-				if (activityData.effect_[0] == ActivityData.EFFECTROOT_EXTENSION && this.udat_.extendNum_ < UserData.EXTEND_DATA.Length)
+				if (root == ActivityData.EFFECTROOT_POPULAR || root == ActivityData.EFFECTROOT_HEART || root == ActivityData.EFFECTROOT_ACTIVITYPOINT)
+				{
+					// 完了画面 (閉じると人気・満足・活動ﾎﾟｲﾝﾄが入る)
+					SubForm sf = new SubForm(SubForm.TYPE_APLAN_TOP_FINISH);
+					sf.activityData_ = activityData;
+					this.apdat_.Push(sf);
+				}
+				else if (root == ActivityData.EFFECTROOT_DEVEL)
+				{
+					this.udat_.AddDevelPoint(value);
+					this.apdat_.AddPopupMessage(18, LT("開発ﾎﾟｲﾝﾄ") + "\t" + value);
+				}
+				else if (root == ActivityData.EFFECTROOT_GETEXPUP || root == ActivityData.EFFECTROOT_1PLAYMONEYUP)
+				{
+					// 獲得経験値・1ﾌﾟﾚｲ金額のアップ
+					this.udat_.activityEffUp_[root] += value;
+					this.apdat_.AddPopupMessage(18, (root == ActivityData.EFFECTROOT_GETEXPUP ? LT("獲得経験値") : LT("1ﾌﾟﾚｲ金額")) + "\t" + value);
+				}
+				else if (root == ActivityData.EFFECTROOT_SET_GAMEROOM)
+				{
+					activityData.SetDataAfterSetUp();
+				}
+				else if (root == ActivityData.EFFECTROOT_CLERKRECRUIT)
+				{
+					// 雇用しない店員から選ぶ
+					this.apdat_.Push(new SubForm(SubForm.TYPE_CLERK_INFO_RECRUIT));
+				}
+				else if (root == ActivityData.EFFECTROOT_EXTENSION && this.udat_.extendNum_ < UserData.EXTEND_DATA.Length)
 				{
 					// お店の拡張
 					int[] extend = UserData.EXTEND_DATA[this.udat_.extendNum_];

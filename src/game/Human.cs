@@ -917,7 +917,7 @@ namespace game
 		private void FinishGame(GameMachine gm, bool isWin)
 		{
 			GuestData guest = GetCharaData();
-			int add = gm.GetAddExp();
+			int add = gm.GetAddExp() + udat_.activityEffUp_[ActivityData.EFFECTROOT_GETEXPUP];
 			exp_[GuestData.EXP_VALUE_NOW] += add;
 			guest.AddExp(add);
 			if (guest.IsLvUp(this))
