@@ -1,0 +1,32 @@
+using System;
+using data;
+using main;
+
+namespace Game.Tests
+{
+    public static partial class Setups
+    {
+        // ランク4まで上げ、ランクアップのイベント(49-52: ｼｮｯﾌﾟなどの解放)をゲームと同じく起こす
+        public static void Rank4()
+        {
+            AppData apdat = AppData.GetInstance();
+            for (int rank = 1; rank <= 4; rank++)
+            {
+                RankUpTerm.UpRank();
+                apdat.ExecEvent(48 + rank, apdat.save_.strs[0] + "\t" + rank, null);
+            }
+        }
+
+        public static void Money100() { AppData.GetInstance().save_.lngs[0] = 100; }
+
+        // 画面の数字は絵(空の代わり)なので、お客のﾊﾟﾗﾒｰﾀと仲良しの数を1行ずつ書き出す
+        public static void PrintGuests()
+        {
+            foreach (GuestData g in AppData.GetInstance().guestData_)
+            {
+                if (g.state_ != 1) continue;
+                Console.WriteLine("[guest] " + g.name_ + " " + (g.GetParam(0) + g.GetParam(1) + g.GetParam(2) + g.GetParam(3)) + " " + g.GetGoodFriendNum());
+            }
+        }
+    }
+}
