@@ -40,6 +40,42 @@ namespace Game.Tests
             return d;
         }
 
+        // 交流 > ゲーム交流会: ゲーム機と参加者で開くと満足ポイントを払い、参加者のﾊﾟﾗﾒｰﾀと仲良しが上がる。ポイントが足りなければ開けない
+        [Fact]
+        public void GameMeetingRaisesTheGuestsAndNeedsPoints()
+        {
+            using var run = new GameRun();
+            GameTests.NewGame(run);
+            var before = Guests(run);
+            run.Send("key SOFT1\nwait 5\nkey DOWN\nwait 2\nkey SELECT\nwait 10\nkey SELECT\nwait 10");
+            run.Until("使うゲーム機を選びましょう", "wait 5");
+            run.Send("key SELECT\nwait 10");
+            run.Until("開催する", "wait 5\nkey SELECT");
+            run.Send("key DOWN\nwait 3\nkey DOWN\nwait 3\nkey SELECT\nwait 10");
+            run.Until("開催中", "wait 5");
+            string list = run.Until("参加者一覧", "wait 40\nkey SELECT");
+            var after = Guests(run);
+            int raised = 0;
+            foreach (Match m in Regex.Matches(list, @"\d+,\d+ (\S+)"))
+            {
+                if (!before.ContainsKey(m.Groups[1].Value)) continue;
+                Assert.True(after[m.Groups[1].Value][0] > before[m.Groups[1].Value][0], m.Groups[1].Value);
+                Assert.True(after[m.Groups[1].Value][1] > before[m.Groups[1].Value][1], m.Groups[1].Value);
+                raised++;
+            }
+            Assert.True(raised >= 2, list);
+
+            // 同じ顔ぶれでもう一度: 満足ポイントが足りない
+            run.Send("key SELECT\nwait 10");
+            run.Until("開催する", "wait 5\nkey SELECT");
+            run.Send("key SELECT\nwait 10");
+            string refused = run.Screen();
+            Assert.DoesNotContain("開催中", refused);
+            var again = Guests(run);
+            foreach (var g in after) Assert.Equal(g.Value[0], again[g.Key][0]);
+            run.Quit();
+        }
+
         // ｼｮｯﾌﾟ(ランク4で開く): 買うと代金が減り、アイテム一覧に載る。お金が足りなければ買えない
         [Fact]
         public void ShopSellsAnItemForItsPriceAndRefusesWithoutMoney()
@@ -69,6 +105,97 @@ namespace Game.Tests
             string refused = run.Screen();
             Assert.DoesNotContain("購入数を決めてね", refused);
             Assert.Equal(100, GameTests.Money(refused));
+            run.Quit();
+        }
+        // 情報: 置いたゲーム機がゲーム機一覧に、店に来たお客がお客一覧に出る
+        [Fact]
+        public void InfoScreensShowThePlacedMachineAndTheGuests()
+        {
+            using var run = new GameRun();
+            GameTests.NewGame(run);
+            run.Send("setup Money1M");
+            run.Send("key SOFT1\nwait 5\nkey UP\nwait 2\nkey UP\nwait 2\nkey SELECT\nwait 10\nkey DOWN\nwait 2\nkey DOWN\nwait 2\nkey DOWN\nwait 2\nkey SELECT\nwait 10");
+            Assert.DoesNotContain("ぬいぐるみキャッチャー", run.Until("ｹﾞｰﾑ機一覧", "wait 5"));
+            run.Send("key SOFT2\nwait 10");
+            Place(run, 2);
+            run.Send("wait 400");
+            CloseTalks(run);
+            MenuUp(run, 2);
+            run.Send("key DOWN\nwait 2\nkey DOWN\nwait 2\nkey DOWN\nwait 2\nkey SELECT\nwait 10");
+            run.Until("ｹﾞｰﾑ機一覧", "wait 5");
+            run.Until("ぬいぐるみキャッチャー", "key DOWN\nwait 2", 10);
+            run.Send("key SOFT2\nwait 10");
+            MenuUp(run, 2);
+            run.Send("key DOWN\nwait 2\nkey SELECT\nwait 10");
+            var guests = Guests(run);
+            string list = run.Until("お客一覧", "wait 5");
+            Assert.Contains("タロウ", list);
+            foreach (Match m in Regex.Matches(list, @"^48,\d+ (\S+)", RegexOptions.Multiline))
+                Assert.True(guests.ContainsKey(m.Groups[1].Value), m.Groups[1].Value);
+            run.Quit();
+        }
+
+        // ｼｽﾃﾑ > 設定変更: 変えた設定はセーブして再起動しても同じ
+        [Fact]
+        public void SystemSettingIsKeptAfterRestart()
+        {
+            using var run = new GameRun();
+            GameTests.NewGame(run);
+            MenuUp(run, 1);
+            run.Send("key DOWN\nwait 2\nkey SELECT\nwait 10");
+            string before = run.Until("設定", "wait 5");
+            Assert.Contains("速度優先", before);
+            Assert.Contains("157,164 3", before);
+            run.Send("key RIGHT\nwait 3\nkey DOWN\nwait 2\nkey DOWN\nwait 2\nkey LEFT\nwait 3");
+            string changed = run.Screen();
+            Assert.Contains("描画優先", changed);
+            Assert.Contains("157,164 2", changed);
+            run.Send("key SOFT2\nwait 10");
+            MenuUp(run, 1);
+            run.Send("key SELECT\nwait 5");
+            run.Until("ゲームセーブ完了", "wait 5");
+            run.Quit();
+
+            run.Start();
+            run.Until("スタート", "wait 20");
+            run.Send("key SELECT\nwait 5\nkey SELECT\nwait 10");
+            run.Until("続きから", "wait 5");
+            run.Send("key SELECT");
+            run.Until("[soft1] ﾒﾆｭｰ", "wait 20");
+            MenuUp(run, 1);
+            run.Send("key DOWN\nwait 2\nkey SELECT\nwait 10");
+            string after = run.Until("設定", "wait 5");
+            Assert.Contains("描画優先", after);
+            Assert.Contains("157,164 2", after);
+            run.Quit();
+        }
+
+        // タイトル > スタート > セーブのあるスロット > 削除する > はい で、スロットが空く
+        [Fact]
+        public void DeleteOnTheTitleEmptiesTheSlot()
+        {
+            using var run = new GameRun();
+            GameTests.NewGame(run);
+            MenuUp(run, 1);
+            run.Send("key SELECT\nwait 5");
+            run.Until("ゲームセーブ完了", "wait 5");
+            run.Quit();
+
+            run.Start();
+            run.Until("スタート", "wait 20");
+            run.Send("key SELECT\nwait 5\nkey SELECT\nwait 10");
+            Assert.Contains("ゲーセン", run.Until("削除する", "wait 5"));
+            run.Send("key DOWN\nwait 2\nkey DOWN\nwait 2\nkey SELECT\nwait 5");
+            run.Until("はい", "wait 5");
+            run.Send("key LEFT\nwait 2\nkey SELECT\nwait 10");
+            string slot = run.Until("空きスロット", "wait 5");
+            Assert.DoesNotContain("ゲーセン", slot);
+            run.Quit();
+
+            run.Start();
+            run.Until("スタート", "wait 20");
+            run.Send("key SELECT\nwait 5");
+            Assert.DoesNotContain("ゲーセン", run.Until("空きスロット", "wait 5"));
             run.Quit();
         }
     }

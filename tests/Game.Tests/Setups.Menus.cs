@@ -19,13 +19,15 @@ namespace Game.Tests
 
         public static void Money100() { AppData.GetInstance().save_.lngs[0] = 100; }
 
-        // 画面の数字は絵(空の代わり)なので、お客のﾊﾟﾗﾒｰﾀと仲良しの数を1行ずつ書き出す
+        // 画面の数字は絵(空の代わり)なので、お客のﾊﾟﾗﾒｰﾀの合計と仲良しﾎﾟｲﾝﾄの合計を1行ずつ書き出す
         public static void PrintGuests()
         {
             foreach (GuestData g in AppData.GetInstance().guestData_)
             {
                 if (g.state_ != 1) continue;
-                Console.WriteLine("[guest] " + g.name_ + " " + (g.GetParam(0) + g.GetParam(1) + g.GetParam(2) + g.GetParam(3)) + " " + g.GetGoodFriendNum());
+                int friend = 0;
+                foreach (int p in g.goodFriend_) friend += p;
+                Console.WriteLine("[guest] " + g.name_ + " " + (g.GetParam(0) + g.GetParam(1) + g.GetParam(2) + g.GetParam(3)) + " " + friend);
             }
         }
     }
