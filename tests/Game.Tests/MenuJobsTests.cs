@@ -107,6 +107,51 @@ namespace Game.Tests
             Assert.Equal(100, GameTests.Money(refused));
             run.Quit();
         }
+        static string[] Crane(GameRun run)
+        {
+            int from = run.Log.Length;
+            run.Send("setup PrintCranes");
+            run.Screen();
+            return Regex.Match(run.Log.ToString(from, run.Log.Length - from), @"\[crane\] (.*)").Groups[1].Value.Split(' ');
+        }
+
+        // クレーンゲーム機: ゲーム機情報 > 景品変更 で景品(取れたときにもらえるもの)が、行動 > 設定変更 でアームの強さ(取れやすさ)が変わる
+        [Fact]
+        public void CranePrizeAndArmStrengthChangeWhatAPlayGives()
+        {
+            using var run = new GameRun();
+            GameTests.NewGame(run);
+            run.Send("setup Money1M");
+            Place(run, 2);
+            string[] before = Crane(run);
+            Assert.Equal("くまのぬいぐるみ", before[3]);
+
+            run.Send("key SELECT\nwait 10");
+            run.Until("景品変更", "wait 5");
+            run.Send("key SELECT\nwait 10");
+            Assert.Contains("満足ﾎﾟｲﾝﾄ", run.Until("景品の選択", "wait 5"));
+            run.Send("key DOWN\nwait 3");
+            Assert.DoesNotContain("満足ﾎﾟｲﾝﾄ", run.Screen());
+            run.Send("key SELECT\nwait 10");
+            run.Until("景品変更", "wait 5\nkey SELECT");
+            run.Send("key SOFT2\nwait 10");
+            string[] prize = Crane(run);
+            Assert.Equal("ロボットのおもちゃ", prize[3]);
+            Assert.NotEqual(before[4], prize[4]);
+
+            run.Send("key SOFT1\nwait 5\nkey DOWN\nwait 2\nkey DOWN\nwait 2\nkey SELECT\nwait 10\nkey DOWN\nwait 2\nkey SELECT\nwait 10");
+            run.Until("設定の変更", "wait 5\nkey SELECT");
+            Assert.Contains("普通", run.Until("アームの強さ", "key DOWN\nwait 3", 10));
+            run.Send("key RIGHT\nwait 3\nkey RIGHT\nwait 3");
+            Assert.Contains("最高", run.Screen());
+            run.Send("key SOFT2\nwait 10");
+            string[] strong = Crane(run);
+            Assert.Equal("4", strong[0]);
+            Assert.True(int.Parse(strong[1]) < int.Parse(before[1]), "catching is easier with the strongest arm");
+            Assert.NotEqual(before[2], strong[2]);
+            run.Quit();
+        }
+
         // 情報: 置いたゲーム機がゲーム機一覧に、店に来たお客がお客一覧に出る
         [Fact]
         public void InfoScreensShowThePlacedMachineAndTheGuests()

@@ -30,5 +30,17 @@ namespace Game.Tests
                 Console.WriteLine("[guest] " + g.name_ + " " + (g.GetParam(0) + g.GetParam(1) + g.GetParam(2) + g.GetParam(3)) + " " + friend);
             }
         }
+
+        // クレーンゲーム機の設定と、1ﾌﾟﾚｲで使う値(取れやすさを決める難しさの評価、景品とその中身、経験値)を書き出す
+        public static void PrintCranes()
+        {
+            AppData apdat = AppData.GetInstance();
+            foreach (game.GameMachine m in game.UserData.GetInstance().gameMachineList_)
+            {
+                if (m.GetBaseGameData().playHow_ != 4) continue;
+                ItemData prize = apdat.itemData_[m.GetUfoItem()];
+                Console.WriteLine("[crane] " + m.gameDifficult_ + " " + m.GetGameMachineDifficultEva() + " " + m.GetAddExp() + " " + prize.name_ + " " + prize.ufoItemGetParam_[0]);
+            }
+        }
     }
 }
