@@ -40,7 +40,7 @@ namespace Game.Tests
             return d;
         }
 
-        // 交流 > ゲーム交流会: ゲーム機と参加者で開くと満足ポイントを払い、参加者のﾊﾟﾗﾒｰﾀと仲良しが上がる。ポイントが足りなければ開けない
+        // 交流 > ゲーム交流会: ゲーム機と選んだ参加者で開くと満足ポイントを払い、参加者のﾊﾟﾗﾒｰﾀと仲良しが上がる。ポイントが足りなければ開けない
         [Fact]
         public void GameMeetingRaisesTheGuestsAndNeedsPoints()
         {
@@ -51,7 +51,12 @@ namespace Game.Tests
             run.Until("使うゲーム機を選びましょう", "wait 5");
             run.Send("key SELECT\nwait 10");
             run.Until("開催する", "wait 5\nkey SELECT");
-            run.Send("key DOWN\nwait 3\nkey DOWN\nwait 3\nkey SELECT\nwait 10");
+            // 参加希望者から先頭の1人を外して開く
+            run.Send("key DOWN\nwait 3\nkey SELECT\nwait 10");
+            string left = Regex.Match(run.Until("参加希望者", "wait 5"), @"(?m)^48,\d+ (\S+)").Groups[1].Value;
+            run.Send("key SOFT1\nwait 5");
+            Assert.DoesNotContain(left, run.Screen());
+            run.Send("key SOFT2\nwait 10\nkey DOWN\nwait 3\nkey SELECT\nwait 10");
             run.Until("開催中", "wait 5");
             string list = run.Until("参加者一覧", "wait 40\nkey SELECT");
             var after = Guests(run);
@@ -64,6 +69,8 @@ namespace Game.Tests
                 raised++;
             }
             Assert.True(raised >= 2, list);
+            Assert.DoesNotContain(left, list);
+            Assert.Equal(before[left][0], after[left][0]);
 
             // 同じ顔ぶれでもう一度: 満足ポイントが足りない
             run.Send("key SELECT\nwait 10");
