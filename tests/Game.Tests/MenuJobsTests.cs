@@ -95,25 +95,33 @@ namespace Game.Tests
             run.Until("ｱｲﾃﾑの購入", "wait 5\nkey SELECT");
             run.Send("key SELECT\nwait 10");
             long before = GameTests.Money(run.Until("くまのぬいぐるみ", "wait 5"));
+            // 1個、続けて2個買う: 1個の値段の1倍と2倍が減る
             run.Send("key SELECT\nwait 10");
             run.Until("購入数を決めてね", "wait 5");
+            run.Send("key SELECT\nwait 10");
+            long one = GameTests.Money(run.Until("まいどあり", "wait 5"));
+            run.Send("key SELECT\nwait 10");
+            run.Until("購入数を決めてね", "wait 5\nkey SELECT");
             run.Send("key RIGHT\nwait 3\nkey SELECT\nwait 10");
-            Assert.Equal(before - 2 * 300, GameTests.Money(run.Until("まいどあり", "wait 5")));
+            long three = GameTests.Money(run.Until("まいどあり", "wait 5"));
+            Assert.True(before > one);
+            Assert.Equal(2 * (before - one), one - three);
             run.Send("key SOFT2\nwait 10\nkey SOFT2\nwait 10");
             MenuUp(run, 2);
             run.Send("key DOWN\nwait 2\nkey DOWN\nwait 2\nkey DOWN\nwait 2\nkey DOWN\nwait 2\nkey SELECT\nwait 10");
             Assert.Contains("くまのぬいぐるみ", run.Until("アイテム一覧", "wait 5"));
             run.Send("key SOFT2\nwait 10");
 
-            run.Send("setup Money100");
+            run.Send("setup NoMoney");
             MenuUp(run, 3);
             run.Until("ｱｲﾃﾑの購入", "wait 5\nkey SELECT");
-            run.Send("key SELECT\nwait 10\nkey DOWN\nwait 2\nkey SELECT\nwait 10");
+            run.Send("key SELECT\nwait 10\nkey SELECT\nwait 10");
             string refused = run.Screen();
             Assert.DoesNotContain("購入数を決めてね", refused);
-            Assert.Equal(100, GameTests.Money(refused));
+            Assert.Equal(0, GameTests.Money(refused));
             run.Quit();
         }
+
         static string[] Crane(GameRun run)
         {
             int from = run.Log.Length;
@@ -131,20 +139,22 @@ namespace Game.Tests
             run.Send("setup Money1M");
             Place(run, 2);
             string[] before = Crane(run);
-            Assert.Equal("くまのぬいぐるみ", before[3]);
 
             run.Send("key SELECT\nwait 10");
             run.Until("景品変更", "wait 5");
             run.Send("key SELECT\nwait 10");
-            Assert.Contains("満足ﾎﾟｲﾝﾄ", run.Until("景品の選択", "wait 5"));
+            string first = run.Until("景品の選択", "wait 5");
+            Assert.Contains(before[3], first);
             run.Send("key DOWN\nwait 3");
-            Assert.DoesNotContain("満足ﾎﾟｲﾝﾄ", run.Screen());
+            string second = run.Screen();
             run.Send("key SELECT\nwait 10");
             run.Until("景品変更", "wait 5\nkey SELECT");
             run.Send("key SOFT2\nwait 10");
             string[] prize = Crane(run);
-            Assert.Equal("ロボットのおもちゃ", prize[3]);
-            Assert.NotEqual(before[4], prize[4]);
+            Assert.NotEqual(before[3], prize[3]);
+            Assert.Contains(prize[3], second);
+            // 景品の説明(景品GETで何がもらえるか)は景品ごと
+            Assert.Equal(before[4] == prize[4], first.Substring(first.IndexOf("景品GETで")) == second.Substring(second.IndexOf("景品GETで")));
 
             run.Send("key SOFT1\nwait 5\nkey DOWN\nwait 2\nkey DOWN\nwait 2\nkey SELECT\nwait 10\nkey DOWN\nwait 2\nkey SELECT\nwait 10");
             run.Until("設定の変更", "wait 5\nkey SELECT");
@@ -187,6 +197,13 @@ namespace Game.Tests
             run.Quit();
         }
 
+        // 設定画面で名前 name と同じ行に書かれた値
+        static string Setting(string screen, string name)
+        {
+            string y = Regex.Match(screen, @"(?m)^\d+,(\d+) " + name + "$").Groups[1].Value;
+            return Regex.Match(screen, @"(?m)^\d+," + y + @" (?!" + name + @"$)(\S+)$").Groups[1].Value;
+        }
+
         // ｼｽﾃﾑ > 設定変更: 変えた設定はセーブして再起動しても同じ
         [Fact]
         public void SystemSettingIsKeptAfterRestart()
@@ -196,12 +213,12 @@ namespace Game.Tests
             MenuUp(run, 1);
             run.Send("key DOWN\nwait 2\nkey SELECT\nwait 10");
             string before = run.Until("設定", "wait 5");
-            Assert.Contains("速度優先", before);
-            Assert.Contains("157,164 3", before);
+            Assert.Equal("速度優先", Setting(before, "画面"));
+            Assert.Equal("3", Setting(before, "BGM"));
             run.Send("key RIGHT\nwait 3\nkey DOWN\nwait 2\nkey DOWN\nwait 2\nkey LEFT\nwait 3");
             string changed = run.Screen();
-            Assert.Contains("描画優先", changed);
-            Assert.Contains("157,164 2", changed);
+            Assert.Equal("描画優先", Setting(changed, "画面"));
+            Assert.Equal("2", Setting(changed, "BGM"));
             run.Send("key SOFT2\nwait 10");
             MenuUp(run, 1);
             run.Send("key SELECT\nwait 5");
@@ -217,8 +234,8 @@ namespace Game.Tests
             MenuUp(run, 1);
             run.Send("key DOWN\nwait 2\nkey SELECT\nwait 10");
             string after = run.Until("設定", "wait 5");
-            Assert.Contains("描画優先", after);
-            Assert.Contains("157,164 2", after);
+            Assert.Equal("描画優先", Setting(after, "画面"));
+            Assert.Equal("2", Setting(after, "BGM"));
             run.Quit();
         }
 

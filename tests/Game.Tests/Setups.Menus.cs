@@ -17,7 +17,7 @@ namespace Game.Tests
             }
         }
 
-        public static void Money100() { AppData.GetInstance().save_.lngs[0] = 100; }
+        public static void NoMoney() { AppData.GetInstance().save_.lngs[0] = 0; }
 
         // 画面の数字は絵(空の代わり)なので、お客のﾊﾟﾗﾒｰﾀの合計と仲良しﾎﾟｲﾝﾄの合計を1行ずつ書き出す
         public static void PrintGuests()
