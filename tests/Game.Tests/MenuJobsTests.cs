@@ -94,7 +94,10 @@ namespace Game.Tests
             MenuUp(run, 3);
             run.Until("ｱｲﾃﾑの購入", "wait 5\nkey SELECT");
             run.Send("key SELECT\nwait 10");
-            long before = GameTests.Money(run.Until("くまのぬいぐるみ", "wait 5"));
+            string shop = run.Until("価格", "wait 5");
+            long before = GameTests.Money(shop);
+            string item = Regex.Match(shop, @"(?m)^50,137 (\S+)$").Groups[1].Value;
+            Assert.NotEqual("", item);
             // 1個、続けて2個買う: 1個の値段の1倍と2倍が減る
             run.Send("key SELECT\nwait 10");
             run.Until("購入数を決めてね", "wait 5");
@@ -109,7 +112,7 @@ namespace Game.Tests
             run.Send("key SOFT2\nwait 10\nkey SOFT2\nwait 10");
             MenuUp(run, 2);
             run.Send("key DOWN\nwait 2\nkey DOWN\nwait 2\nkey DOWN\nwait 2\nkey DOWN\nwait 2\nkey SELECT\nwait 10");
-            Assert.Contains("くまのぬいぐるみ", run.Until("アイテム一覧", "wait 5"));
+            Assert.Contains(item, run.Until("アイテム一覧", "wait 5"));
             run.Send("key SOFT2\nwait 10");
 
             run.Send("setup NoMoney");
@@ -164,8 +167,8 @@ namespace Game.Tests
             run.Send("key SOFT2\nwait 10");
             string[] strong = Crane(run);
             Assert.Equal("4", strong[0]);
-            Assert.True(int.Parse(strong[1]) < int.Parse(before[1]), "catching is easier with the strongest arm");
-            Assert.NotEqual(before[2], strong[2]);
+            Assert.True(int.Parse(strong[1]) < int.Parse(prize[1]), "catching is easier with the strongest arm");
+            Assert.NotEqual(prize[2], strong[2]);
             run.Quit();
         }
 
