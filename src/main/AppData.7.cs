@@ -228,8 +228,9 @@ public partial class AppData {
 			new int[] { 1, -16, 12, 30 } };	// 43 数字
 	}
 
-	public static int Clamp(int v, int min, int max) { return v < min ? min : (v > max ? max : v); }
-	public static long Clamp(long v, long min, long max) { return v < min ? min : (v > max ? max : v); }
+	// max < min (要素が窓より少ないリスト) なら min
+	public static int Clamp(int v, int min, int max) { v = v > max ? max : v; return v < min ? min : v; }
+	public static long Clamp(long v, long min, long max) { v = v > max ? max : v; return v < min ? min : v; }
 	public static int ClampMax(int v, int max) { return v > max ? max : v; }
 	public static long ClampMax(long v, long max) { return v > max ? max : v; }
 	public static int ClampMin(int v, int min) { return v < min ? min : v; }
