@@ -79,6 +79,8 @@ namespace Game.Tests
                 if (s.Contains(text)) return s;
                 if (i == tries) throw new Exception("no \"" + text + "\" on the screen:\n" + s + "\n" + Log);
                 Send(keys);
+                // the frames run on the game's own clock; what runs on a real thread (the server's replies) gets real time
+                if (i >= 20) System.Threading.Thread.Sleep(50);
             }
         }
 

@@ -11,7 +11,7 @@ namespace Game.Tests
         internal static string NewGame(GameRun run)
         {
             run.Start();
-            run.Until("スタート", "wait 20");
+            run.Until("スタート", "wait 20", 400);
             run.Send("key SELECT\nwait 5\nkey SELECT\nwait 20");
             run.Until("お店の名前", "wait 5");
             run.Send("key SELECT\nwait 3\ntext ゲーセン\nwait 3\nkey DOWN\nkey DOWN\nkey DOWN\nkey DOWN\nkey SELECT");
@@ -34,7 +34,7 @@ namespace Game.Tests
             run.Quit();
 
             run.Start();
-            run.Until("スタート", "wait 20");
+            run.Until("スタート", "wait 20", 400);
             run.Send("key SELECT\nwait 5\nkey SELECT\nwait 10");
             run.Until("続きから", "wait 5");
             run.Send("key SELECT");
