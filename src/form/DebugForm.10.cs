@@ -4,7 +4,7 @@ namespace form {
 		// データの入手状態
 		static class ResourceState
 		{
-			public const int UNMINED = 0; // 未入手
+			public const int UNMINED = 1; // 入手済み
 		}
 	}
 }

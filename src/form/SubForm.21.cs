@@ -218,12 +218,12 @@ namespace form {
 			int dy = 92;
 			g.SetColor(SC_WINDOW_BLACK);
 			if (page == 0) {
+				// お店の記録 (ゲーム機の売上・維持費・購入、ショップ、入金 すべて)
 				long[] sum = new long[2];
-				for (int i = 0; i < udat_.gameMachineList_.Size(); i++) {
-					GameMachine gm = (GameMachine)udat_.gameMachineList_.ElementAt(i);
-					for (int m = 0; m < gm.records_.Length; m++) {
-						sum[0] += gm.records_[m][0];
-						sum[1] += gm.records_[m][1];
+				for (int m = 0; m < udat_.records_.Length; m++) {
+					for (int r = 0; r < udat_.records_[m].Length; r++) {
+						sum[0] += udat_.records_[m][r][0];
+						sum[1] += udat_.records_[m][r][1];
 					}
 				}
 				g.DrawString(LT("今年の収支"), 120, dy, 2);
