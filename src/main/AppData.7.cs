@@ -73,8 +73,8 @@ public partial class AppData {
 	private static readonly int[] ICON_EP_LEN = new int[] { 16, 16, 16, 16, 16, 16, 16, 16 };
 	private static readonly int[][] TBDATA_CONNER = new int[][] { new int[] { 0, 0, 8, 8 }, new int[] { 8, 0, 8, 8 }, new int[] { 0, 8, 8, 8 }, new int[] { 8, 8, 8, 8 } };
 	private static readonly int[][] DIRECT1 = new int[][] { new int[] { 0, -1 }, new int[] { 1, 0 }, new int[] { 0, 1 }, new int[] { -1, 0 } };
-	public const int EVENT_TOURNAMENT_BEFOREMORNING = 12;
-	public const int EV_ATR2_EVENT = 200, EV_TM_EXHIBITIONMATCH2 = 201, EVENTIDX_THE_SECOND_DEBUT_REAL_FIRST_LINE = 202;
+	public const int EVENT_TOURNAMENT_BEFOREMORNING = 236;
+	public const int EV_ATR2_EVENT = 200, EV_TM_EXHIBITIONMATCH2 = 203, EVENTIDX_THE_SECOND_DEBUT_REAL_FIRST_LINE = 204;
 	private const int EVENT_GAMEDEVEL_ITEM0 = 97, EVENT_GAMEDEVEL_CAPACITY_MAX = 98;
 
 	// 逆コンパイルで名前に置き換わった数値
@@ -86,12 +86,12 @@ public partial class AppData {
 
 	// ソフトキーのラベル
 	public static readonly string[] softLabels_ = new string[] {
-		"", "決定", "はい", "戻る", "いいえ", "次へ", "前へ", "切替", "閉じる", "OK",
-		"ｷｬﾝｾﾙ", "終了", "中止", "ｻｲﾄ", "ﾒﾆｭｰ", "情報", "一覧", "詳細", "建設", "解除",
-		"移動", "売却", "開始", "購入", "雇用", "解雇", "開発", "発売", "入替", "選択",
+		"", "決定", "はい", "戻る", "いいえ", "次へ", "前へ", "セーブ", "閉じる", "OK",
+		"ｷｬﾝｾﾙ", "終了", "中止", "ｻｲﾄ", "ﾒﾆｭｰ", "情報", "一覧", "ﾋﾝﾄ", "建設", "解除",
+		"移動", "情報", "開始", "購入", "雇用", "解雇", "開発", "発売", "入替", "選択",
 		"確認", "追跡", "表示", "全体", "拡大", "縮小", "回転", "ｽｷｯﾌﾟ", "早送り", "ｵｰﾄ",
 		"攻撃", "防御", "必殺", "降参", "再戦", "観戦", "出場", "ｴﾝﾄﾘｰ", "ﾗﾝｷﾝｸﾞ", "大会",
-		"ﾎﾞｰﾅｽ", "景品", "ｱｲﾃﾑ", "使う", "捨てる", "ﾍﾙﾌﾟ", "記録", "ﾘｽﾄ", "ﾊﾟﾗﾒｰﾀ", "ﾀｲﾄﾙ" };
+		"ﾎﾞｰﾅｽ", "全体", "ﾎﾞｰﾅｽ", "解雇", "入替", "入荷", "ﾘｻｲｸﾙ", "ｺｰﾅｰ", "場所", "ﾀｲﾄﾙ" };
 
 	public static JRandom random = new JRandom();
 	public static bool smallFlag;
