@@ -120,7 +120,7 @@ public partial class AppData {
 	public int[] eventNum_;
 	public string platform_ = "an";
 	private int sendState_;
-	private string newsName = string.Empty;
+	private string newsName = "ｱﾐｭｰｽﾞﾒﾝﾄ通信";	// ニュースのダイアログに出す名前
 	private int nowStoreIndex_;
 
 	// リソース

@@ -23,7 +23,7 @@ namespace Game.Tests
             string first = run.Until("つづきまして…", "wait 10\nkey SELECT");
             Assert.Matches(@"\d+,118 " + ((long)(money * 0.005f)).ToString("N0", CultureInfo.InvariantCulture) + "点", first);
             run.Until("ハイスコア更新！", "wait 10\nkey SELECT", 200);
-            run.Until("称号は銅の", "key SELECT\nwait 20");
+            run.Until("銅のﾄﾛﾌｨｰ", "key SELECT\nwait 20");
             Assert.Contains("2年1月", run.Until("[soft1] ﾒﾆｭｰ", "wait 20\nkey SELECT"));
 
             // ｼｽﾃﾑ > 設定変更 > ｽﾋﾟｰﾄﾞ
