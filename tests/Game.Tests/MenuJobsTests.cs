@@ -147,7 +147,7 @@ namespace Game.Tests
             CloseTalks(run);
             Menu(run, "ｼｮｯﾌﾟ");
             run.Until("ｱｲﾃﾑの購入", "wait 5\nkey SELECT");
-            run.Send("key SELECT\nwait 10");
+            Pick(run, "ｱｲﾃﾑの購入");
             string shop = run.Until("価格", "wait 5");
             long before = GameTests.Money(shop);
             string item = Regex.Match(shop, @"(?m)^50,137 (\S+)$").Groups[1].Value;
@@ -170,8 +170,8 @@ namespace Game.Tests
 
             run.Send("setup NoMoney");
             Menu(run, "ｼｮｯﾌﾟ");
-            run.Until("ｱｲﾃﾑの購入", "wait 5\nkey SELECT");
-            run.Send("key SELECT\nwait 10\nkey SELECT\nwait 10");
+            Pick(run, "ｱｲﾃﾑの購入");
+            run.Send("key SELECT\nwait 10");
             string refused = run.Screen();
             Assert.DoesNotContain("購入数を決めてね", refused);
             Assert.Equal(0, GameTests.Money(refused));
@@ -303,7 +303,7 @@ namespace Game.Tests
             run.Until("スタート", "wait 20");
             run.Send("key SELECT\nwait 5\nkey SELECT\nwait 10");
             Assert.Contains("ゲーセン", run.Until("削除する", "wait 5"));
-            run.Send("key DOWN\nwait 2\nkey DOWN\nwait 2\nkey SELECT\nwait 5");
+            Pick(run, "削除する");
             run.Until("はい", "wait 5");
             run.Send("key LEFT\nwait 2\nkey SELECT\nwait 10");
             string slot = run.Until("空きスロット", "wait 5");
