@@ -1000,6 +1000,7 @@ namespace form {
 				value1_--;
 			}
 			if (canvas_.CheckKeyPulse(1048576)) {
+				udat_.SubHeart(hscData_.GetCost());
 				SubForm sf = new SubForm(TYPE_ASSO_CHALLENGE_ANIME_NEWVER);
 				sf.hscData_ = hscData_;
 				apdat_.Push(sf);
