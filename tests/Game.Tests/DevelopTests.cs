@@ -70,5 +70,68 @@ namespace Game.Tests
             Assert.DoesNotContain("挑戦する3人", refused);
             run.Quit();
         }
+        // (カーソルが select の行から) アイテムを選んで開発 > 進み具合 > 開発が終わる (ﾛｹｰｼｮﾝﾃｽﾄを待つところまで)
+        static void Develop(GameRun run, int select)
+        {
+            for (int i = select; i < 2; i++) run.Send("key DOWN\nwait 1");
+            run.Send("key SELECT\nwait 20");
+            run.Until("アイテムの選択", "wait 5");
+            run.Send("key SELECT\nwait 10\ntouch 120 262\nwait 5\ntouch 120 262\nwait 20");
+            run.Until("開発する!", "wait 5");
+            run.Send("key DOWN\nwait 1\nkey SELECT\nwait 20");
+            Assert.Contains("を改良中", run.Until("の開発が終わりました", "wait 20"));
+            run.Until("ﾛｹｰｼｮﾝﾃｽﾄを実行", "key SELECT\nwait 30", 20);
+        }
+
+        // 行動 > ゲーム開発: 開発者とアイテムを選んで開発し、ﾛｹｰｼｮﾝﾃｽﾄの台を置き、期間が過ぎると完成して
+        // 設置できるゲーム機になる。同じゲームをもう一度開発する(ﾊﾞｰｼﾞｮﾝｱｯﾌﾟ)こともできる
+        [Fact]
+        public void DevelopedGameBecomesAMachineAfterItsLocationTest()
+        {
+            using var run = new GameRun();
+            GameTests.NewGame(run);
+            run.Send("setup Rank3\nsetup DevelStock\nsetup Money1M\nwait 5");
+            ToMap(run);
+            Action(run, 0);
+            Assert.Contains("店長", run.Until("新しいゲームを開発", "wait 5"));
+            run.Send("key DOWN\nwait 1\nkey SELECT\nwait 20");
+            run.Until("開発者を選択", "wait 5");
+            run.Send("key DOWN\nwait 1\nkey SELECT\nwait 20");
+            Assert.Contains("サナエ", run.Until("新しいゲームを開発", "wait 5"));
+            Develop(run, 1);
+            run.Send("key SELECT\nwait 20");
+            long before = GameTests.Money(run.Until("どこに設置しますか", "wait 5"));
+            run.Send("key SELECT\nwait 20");
+            Assert.True(GameTests.Money(ToMap(run)) < before);
+
+            // ﾛｹｰｼｮﾝﾃｽﾄの期間 (4週) が過ぎると結果
+            for (int i = 0; ; i++)
+            {
+                string s = run.Screen();
+                if (s.Contains("ﾛｹｰｼｮﾝﾃｽﾄ")) break;
+                Assert.True(i < 100, "no location test result:\n" + s);
+                run.Send(s.Contains("[soft1] ﾒﾆｭｰ") ? "wait 100" : s.Contains("[soft2] 戻る") ? "key SOFT2\nwait 10" : "key SELECT\nwait 20");
+            }
+            Assert.Contains("ジャンプマン", run.Until("ﾛｹｰｼｮﾝﾃｽﾄが完了しました", "key SELECT\nwait 30", 20));
+            run.Send("key SELECT\nwait 20");
+            ToMap(run);
+
+            // 設置 > ｹﾞｰﾑ機: 元のジャンプマンと開発したジャンプマン。開発した方を置く
+            run.Send("key SOFT1\nwait 5\nkey SELECT\nwait 20");
+            string list = run.Until("ｹﾞｰﾑ機", "wait 5");
+            Assert.Equal(2, Regex.Matches(list, " ジャンプマン\n").Count);
+            run.Send("key DOWN\nwait 1\nkey DOWN\nwait 1\nkey RIGHT\nwait 1\nkey SELECT\nwait 20");
+            before = GameTests.Money(run.Until("どこに設置しますか", "wait 5"));
+            run.Send("key DOWN\nwait 2\nkey DOWN\nwait 2\nkey SELECT\nwait 20");
+            Assert.True(GameTests.Money(run.Screen()) < before);
+            ToMap(run);
+
+            // もう一度開発 (ﾊﾞｰｼﾞｮﾝｱｯﾌﾟ)
+            Action(run, 0);
+            run.Until("新しいゲームを開発", "wait 5");
+            Develop(run, 0);
+            run.Quit();
+            Assert.DoesNotContain("[exception]", run.Log.ToString());
+        }
     }
 }
