@@ -875,7 +875,7 @@ namespace form
 			this.udat_.Draw_afterZSort(g);
 		}
 
-		// 上部のステータスバー (店名、日付、所持金)
+		// 上部のステータスバー (店名、日付、満足ﾎﾟｲﾝﾄ、所持金)
 		private void Draw_statusBar(Graphics g, int w)
 		{
 			int[] ints = this.apdat_.save_.ints;
@@ -887,6 +887,7 @@ namespace form
 			g.SetColor(SubForm.SC_WINDOW_BLACK);
 			g.DrawString(this.apdat_.save_.strs[0], 4, 1);
 			g.DrawString(LT("<0>年<1>月<2>週", (ints[1] + 1) + "\t" + (ints[2] + 1) + "\t" + (ints[3] + 1)), w - 4, 1, 4);
+			g.DrawString(LT(UserData.HEART_NAME_SHORT) + " " + this.udat_.heartNum_, 4, 12);
 			string unit = Jp() ? LT("円") : LT("G");
 			g.SetColor(this.apdat_.save_.lngs[0] >= 0 ? SubForm.SC_WINDOW_BLACK : SubForm.SC_WINDOW_RED);
 			g.DrawString(AppData.CommaSeparate(this.apdat_.save_.lngs[0]) + unit, w - 4, 12, 4);

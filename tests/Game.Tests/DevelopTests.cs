@@ -48,9 +48,12 @@ namespace Game.Tests
             string members = Challenge(run);
             Assert.Contains("挑戦する3人", members);
             Assert.Contains("目標 50", members);
+            Assert.Contains("満足 20", members);
             run.Send("key SELECT\nwait 20");
             Assert.Contains("やりました", run.Until("ﾊｲｽｺｱ更新", "key SELECT\nwait 50", 20));
-            Assert.Contains("パズルゲーム", run.Until("達成ﾎﾞｰﾅｽ", "key SELECT\nwait 50"));
+            string bonus = run.Until("達成ﾎﾞｰﾅｽ", "key SELECT\nwait 50");
+            Assert.Contains("パズルゲーム", bonus);
+            Assert.Contains("満足 10", bonus);
             ToMap(run);
             Assert.Contains("満足ポイントが足りません", Challenge(run));
             run.Quit();
