@@ -1,4 +1,3 @@
-using System.Text.RegularExpressions;
 using Xunit;
 
 namespace Game.Tests
@@ -87,7 +86,7 @@ namespace Game.Tests
         }
 
         // 行動 > ゲーム開発: 開発者とアイテムを選んで開発し、ﾛｹｰｼｮﾝﾃｽﾄの台を置き、期間が過ぎると完成して
-        // 設置できるゲーム機になる。同じゲームをもう一度開発する(ﾊﾞｰｼﾞｮﾝｱｯﾌﾟ)こともできる
+        // 名前を付けて設置できるゲーム機になる。同じゲームをもう一度開発する(ﾊﾞｰｼﾞｮﾝｱｯﾌﾟ)こともできる
         [Fact]
         public void DevelopedGameBecomesAMachineAfterItsLocationTest()
         {
@@ -116,13 +115,17 @@ namespace Game.Tests
                 run.Send(s.Contains("[soft1] ﾒﾆｭｰ") ? "wait 100" : s.Contains("[soft2] 戻る") ? "key SOFT2\nwait 10" : "key SELECT\nwait 20");
             }
             Assert.Contains("ジャンプマン", run.Until("ﾛｹｰｼｮﾝﾃｽﾄが完了しました", "key SELECT\nwait 30", 20));
-            run.Send("key SELECT\nwait 20");
+            // 名前変更して了解
+            run.Send("key DOWN\nwait 2\nkey SELECT\nwait 10\ntext ジャンプマン2\nwait 10");
+            run.Until("ジャンプマン2", "wait 5");
+            run.Send("key UP\nwait 2\nkey SELECT\nwait 20");
             ToMap(run);
 
-            // 設置 > ｹﾞｰﾑ機: 元のジャンプマンと開発したジャンプマン。開発した方を置く
+            // 設置 > ｹﾞｰﾑ機: 元のジャンプマンと開発したジャンプマン2。開発した方を置く
             run.Send("key SOFT1\nwait 5\nkey SELECT\nwait 20");
             string list = run.Until("ｹﾞｰﾑ機", "wait 5");
-            Assert.Equal(2, Regex.Matches(list, " ジャンプマン\n").Count);
+            Assert.Contains(" ジャンプマン\n", list);
+            Assert.Contains(" ジャンプマン2\n", list);
             run.Send("key DOWN\nwait 1\nkey DOWN\nwait 1\nkey RIGHT\nwait 1\nkey SELECT\nwait 20");
             before = GameTests.Money(run.Until("どこに設置しますか", "wait 5"));
             run.Send("key DOWN\nwait 2\nkey DOWN\nwait 2\nkey SELECT\nwait 20");
