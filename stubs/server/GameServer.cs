@@ -10,16 +10,19 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Collections.Specialized;
 using System.Net;
+using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using System.Web;
 
 namespace bririlin.unity.server
 {
     public static class GameServer
     {
         private static readonly object lock_ = new object();
-        private static HttpListener listener_;
+        private static TcpListener listener_;
 
         public static string Prefix
         {
@@ -54,8 +57,8 @@ namespace bririlin.unity.server
             lock (lock_)
             {
                 if (listener_ != null) return;
-                HttpListener l = new HttpListener();
-                l.Prefixes.Add(Prefix);
+                Uri u = new Uri(Prefix);
+                TcpListener l = new TcpListener(IPAddress.TryParse(u.Host, out IPAddress a) ? a : IPAddress.Loopback, u.Port);
                 try
                 {
                     l.Start();
@@ -70,32 +73,56 @@ namespace bririlin.unity.server
             }
         }
 
+        // One request a connection (HTTP/1.1, Connection: close): the request line, the headers, a body of
+        // Content-Length bytes; the reply is the CGI's answer.
         private static void Loop()
         {
             while (true)
             {
-                HttpListenerContext c;
-                try { c = listener_.GetContext(); }
+                TcpClient c;
+                try { c = listener_.AcceptTcpClient(); }
                 catch (Exception) { return; }
-                try
+                using (c)
+                using (NetworkStream st = c.GetStream())
                 {
                     byte[] reply;
                     int status = 200;
-                    lock (lock_) reply = Answer(c.Request, ref status);
-                    c.Response.StatusCode = status;
-                    c.Response.ContentType = "application/octet-stream";
-                    c.Response.OutputStream.Write(reply, 0, reply.Length);
-                }
-                catch (Exception e)
-                {
-                    Console.Error.WriteLine("GameServer: " + e);
-                    c.Response.StatusCode = 500;
-                }
-                finally
-                {
-                    try { c.Response.Close(); } catch (Exception) { }
+                    try
+                    {
+                        string[] head = ReadHead(st).Split("\r\n");
+                        string target = head[0].Split(' ')[1];
+                        int length = 0;
+                        foreach (string h in head)
+                            if (h.StartsWith("Content-Length:", StringComparison.OrdinalIgnoreCase)) length = int.Parse(h.Substring(15).Trim());
+                        byte[] body = new byte[length];
+                        for (int n = 0; n < length; ) n += Math.Max(st.Read(body, n, length - n), 1);
+                        int qi = target.IndexOf('?');
+                        string path = qi < 0 ? target : target.Substring(0, qi);
+                        lock (lock_) reply = Answer(path, HttpUtility.ParseQueryString(qi < 0 ? string.Empty : target.Substring(qi + 1)), body, ref status);
+                    }
+                    catch (Exception e)
+                    {
+                        Console.Error.WriteLine("GameServer: " + e);
+                        status = 500;
+                        reply = new byte[0];
+                    }
+                    try
+                    {
+                        byte[] h = Encoding.ASCII.GetBytes("HTTP/1.1 " + status + (status == 200 ? " OK" : " Error") + "\r\nContent-Type: application/octet-stream\r\nContent-Length: " + reply.Length + "\r\nConnection: close\r\n\r\n");
+                        st.Write(h, 0, h.Length);
+                        st.Write(reply, 0, reply.Length);
+                    }
+                    catch (Exception) { }
                 }
             }
+        }
+
+        private static string ReadHead(Stream st)
+        {
+            StringBuilder b = new StringBuilder();
+            int ch;
+            while (!b.ToString().EndsWith("\r\n\r\n") && (ch = st.ReadByte()) >= 0) b.Append((char)ch);
+            return b.ToString();
         }
 
         private static byte[] Text(string s) { return Encoding.UTF8.GetBytes(s); }
@@ -106,10 +133,9 @@ namespace bririlin.unity.server
             return new string((s ?? string.Empty).Where(char.IsLetterOrDigit).ToArray());
         }
 
-        private static byte[] Answer(HttpListenerRequest req, ref int status)
+        private static byte[] Answer(string path, NameValueCollection q, byte[] body, ref int status)
         {
-            string cgi = req.Url.AbsolutePath.Substring(req.Url.AbsolutePath.LastIndexOf('/') + 1);
-            var q = req.QueryString;
+            string cgi = path.Substring(path.LastIndexOf('/') + 1);
             string uid = Safe(q["uid"]);
             Directory.CreateDirectory(DataDir);
             switch (cgi)
@@ -134,10 +160,8 @@ namespace bririlin.unity.server
                 {
                     string dir = Path.Combine(DataDir, "saves", uid, Safe(q["date"]));
                     Directory.CreateDirectory(dir);
-                    MemoryStream body = new MemoryStream();
-                    req.InputStream.CopyTo(body);
-                    File.WriteAllBytes(Path.Combine(dir, Safe(q["file"]) + "_" + int.Parse(q["index"] ?? "0")), body.ToArray());
-                                        return Text("0\n");
+                    File.WriteAllBytes(Path.Combine(dir, Safe(q["file"]) + "_" + int.Parse(q["index"] ?? "0")), body);
+                    return Text("0\n");
                 }
                 case "selfsite.php":
                 {

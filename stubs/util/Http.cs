@@ -31,6 +31,7 @@ namespace bririlin.unity.util
             catch (Exception e)
             {
                 errorCode_ = -1;
+                Console.Error.WriteLine("[http] no reply: " + url + ": " + e);
                 throw new System.IO.IOException("http: " + url + ": " + e.Message, e);
             }
             byte[] body = res.Content.ReadAsByteArrayAsync().GetAwaiter().GetResult();

@@ -38,7 +38,7 @@ namespace Game.Tests
         {
             var psi = new ProcessStartInfo("dotnet", "\"" + typeof(GameRun).Assembly.Location + "\"")
             {
-                RedirectStandardInput = true, RedirectStandardOutput = true, StandardOutputEncoding = Encoding.UTF8
+                RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true, StandardOutputEncoding = Encoding.UTF8
             };
             psi.Environment["ARCADE_SAVE_DIR"] = Path.Combine(Dir, "save");
             psi.Environment["ARCADE_SERVER_DATA"] = Path.Combine(Dir, "server");
@@ -46,6 +46,8 @@ namespace Game.Tests
             psi.Environment["ARCADE_FRAME_MS"] = "0";
             foreach (var e in Env) psi.Environment[e.Key] = e.Value;
             p_ = Process.Start(psi);
+            p_.ErrorDataReceived += (sender, e) => { if (e.Data != null) lock (Log) Log.AppendLine("[stderr] " + e.Data); };
+            p_.BeginErrorReadLine();
             p_.StandardInput.AutoFlush = true;
         }
 
@@ -62,7 +64,7 @@ namespace Game.Tests
             string line;
             while ((line = p_.StandardOutput.ReadLine()) != null)
             {
-                Log.AppendLine(line);
+                lock (Log) Log.AppendLine(line);
                 if (line.StartsWith("--- screen")) s = new StringBuilder();
                 else if (s != null && line == "---") return s.ToString();
                 else s?.AppendLine(line);
@@ -89,14 +91,16 @@ namespace Game.Tests
         {
             bool ended = p_.WaitForExit(20000);
             if (!ended) p_.Kill();
-            Log.Append(p_.StandardOutput.ReadToEnd());
+            string rest = p_.StandardOutput.ReadToEnd();
+            lock (Log) Log.Append(rest);
             return ended;
         }
 
         public void Quit()
         {
             Send("quit");
-            Log.Append(p_.StandardOutput.ReadToEnd());
+            string rest = p_.StandardOutput.ReadToEnd();
+            lock (Log) Log.Append(rest);
             p_.WaitForExit();
             p_.Dispose();
             p_ = null;
