@@ -35,7 +35,7 @@ public partial class AppData {
 	private const int SYSSAVES_UID = 11;
 	private const int RSSYS_SIZE_SYSSAME = 8192;
 	// 新規ゲームの所持金
-	private const long INIT_MONEY = 500L;
+	private const long INIT_MONEY = 5000L;
 
 	// store 0, 1 のファイル名 (store 1 の 8 番 = サウンド)
 	public static readonly string[][] RSFILENAMESS = new string[][] {
