@@ -181,15 +181,51 @@ public partial class AppData {
 	}
 
 	private static int[][] MakeEffectData() {
-		int[][] d = new int[44][];
-		for (int i = 0; i < d.Length; i++) {
-			d[i] = new int[] { 1, -16, 12, 30 };
-		}
-		d[17] = new int[] { 9, -20, 20, 40 };
-		d[24] = new int[] { 1, -16, 12, 60 };
-		d[39] = new int[] { 0, 0, 0, 6 };
-		d[40] = new int[] { 0, 0, 0, 6 };
-		return d;
+		return new int[][] {
+			new int[] { 1, -16, 12, 30 },	// 0 お金
+			new int[] { 1, -16, 12, 30 },	// 1 お金 (ゲーム機の収入 1～7)
+			new int[] { 1, -16, 12, 30 },	// 2
+			new int[] { 1, -16, 12, 30 },	// 3
+			new int[] { 1, -16, 12, 30 },	// 4
+			new int[] { 1, -16, 12, 30 },	// 5
+			new int[] { 1, -16, 12, 30 },	// 6
+			new int[] { 1, -16, 12, 30 },	// 7
+			new int[] { 1, -16, 12, 30 },	// 8 メダル増減
+			new int[] { 1, -16, 12, 30 },	// 9 メダル
+			new int[] { 0, 0, 0, 16 },	// 10 撤去の煙 (EFTIME_SMOKE)
+			new int[] { 0, 0, 0, 30 },	// 11
+			new int[] { 0, 0, 0, 30 },	// 12
+			new int[] { 6, 0, 0, 0 },	// 13 ジャンルのフキダシ (表示時間は値)
+			new int[] { 0, 0, 0, 30 },	// 14
+			new int[] { 8, 0, 0, 24 },	// 15 ハート (EFTIME_HEART)
+			new int[] { 1, -16, 12, 30 },	// 16 コイン
+			new int[] { 9, -20, 20, 40 },	// 17 まわりに散るコイン
+			new int[] { 0, 0, 0, 10 },	// 18
+			new int[] { 1, -16, 12, 30 },	// 19 アイコン+値
+			new int[] { 1, -16, 12, 30 },	// 20 アイコン
+			new int[] { 1, 16, 12, 30 },	// 21 アイコン (SubForm)
+			new int[] { 0, 0, 0, 30 },	// 22
+			new int[] { 1, 16, 12, 30 },	// 23 アイコン+値 (SubForm)
+			new int[] { 1, 16, 12, 60 },	// 24 UFOの景品 (人の上)
+			new int[] { 1, 16, 12, 30 },	// 25 アイコン+増減値 (SubForm)
+			new int[] { 0, 0, 0, 30 },	// 26
+			new int[] { 10, 0, 0, 20 },	// 27 アイコン移動
+			new int[] { 11, 0, 0, 0 },	// 28 アイテムの放物線移動 (時間は値)
+			new int[] { 0, 0, 0, 24 },	// 29 開発の満足 (EFTIME_DEVELSAT)
+			new int[] { 1, 16, 12, 30 },	// 30 スコア
+			new int[] { 2, 16, 12, 30 },	// 31 右へ移動する値
+			new int[] { 32, 16, 20, 20 },	// 32 放物線の値
+			new int[] { 0, 0, 0, 16 },	// 33 回復 (EFF_RECOVER02_TIME)
+			new int[] { 0, 0, 0, 16 },	// 34 回復 (EFF_RECOVER00_TIME)
+			new int[] { 0, 0, 0, 16 },	// 35 回復 (EFF_RECOVER01_TIME)
+			new int[] { 0, 0, 0, 24 },	// 36 大会の結果
+			new int[] { 0, 0, 0, 18 },	// 37
+			new int[] { 0, 0, 0, 16 },	// 38
+			new int[] { 0, 0, 0, 6 },	// 39 大会のヒット
+			new int[] { 0, 0, 0, 6 },	// 40 大会のガード
+			new int[] { 0, 0, 0, 16 },	// 41 ハート獲得 (COMMON_GAME_HEARTGET_DATA)
+			new int[] { 0, 0, 0, 60 },	// 42 熱中ゲージ (Human.FIREBAR_ANIME)
+			new int[] { 1, -16, 12, 30 } };	// 43 数字
 	}
 
 	public static int Clamp(int v, int min, int max) { return v < min ? min : (v > max ? max : v); }
