@@ -23,8 +23,7 @@ namespace Game.Tests
         public void SupportUploadSendsTheSlotLastUsed()
         {
             using var run = new GameRun();
-            run.Start();
-            run.Until("スタート", "wait 20");
+            run.Boot();
             run.Send("key SELECT\nwait 5\nkey RIGHT\nwait 3\nkey SELECT\nwait 20");
             run.Until("お店の名前", "wait 5");
             run.Send("key SELECT\nwait 3\ntext ニゴウ\nwait 3\nkey DOWN\nkey DOWN\nkey DOWN\nkey DOWN\nkey SELECT");
@@ -33,8 +32,7 @@ namespace Game.Tests
             run.Until("ゲームセーブ完了", "wait 5");
             run.Quit();
 
-            run.Start();
-            run.Until("スタート", "wait 20");
+            run.Boot();
             run.Send("hold POUND 90\nwait 5");
             run.Until("ｾｰﾌﾞﾃﾞｰﾀ", "wait 5");
             run.Send("key SELECT\nwait 3\nkey SELECT\nwait 20");

@@ -51,6 +51,13 @@ namespace Game.Tests
             p_.StandardInput.AutoFlush = true;
         }
 
+        // Start, and wait for the title (registration with the server comes first)
+        public void Boot()
+        {
+            Start();
+            Until("スタート", "wait 20", 400);
+        }
+
         public void Send(string commands)
         {
             foreach (string c in commands.Split('\n')) p_.StandardInput.WriteLine(c);

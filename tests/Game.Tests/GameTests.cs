@@ -10,8 +10,7 @@ namespace Game.Tests
         // タイトル > スタート > 最初から(店名を入れる) > メインの画面
         internal static string NewGame(GameRun run)
         {
-            run.Start();
-            run.Until("スタート", "wait 20", 400);
+            run.Boot();
             run.Send("key SELECT\nwait 5\nkey SELECT\nwait 20");
             run.Until("お店の名前", "wait 5");
             run.Send("key SELECT\nwait 3\ntext ゲーセン\nwait 3\nkey DOWN\nkey DOWN\nkey DOWN\nkey DOWN\nkey SELECT");
@@ -33,8 +32,7 @@ namespace Game.Tests
             long money = Money(saved);
             run.Quit();
 
-            run.Start();
-            run.Until("スタート", "wait 20", 400);
+            run.Boot();
             run.Send("key SELECT\nwait 5\nkey SELECT\nwait 10");
             run.Until("続きから", "wait 5");
             run.Send("key SELECT");

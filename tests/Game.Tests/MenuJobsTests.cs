@@ -276,8 +276,7 @@ namespace Game.Tests
             run.Until("ゲームセーブ完了", "wait 5");
             run.Quit();
 
-            run.Start();
-            run.Until("スタート", "wait 20");
+            run.Boot();
             run.Send("key SELECT\nwait 5\nkey SELECT\nwait 10");
             run.Until("続きから", "wait 5");
             run.Send("key SELECT");
@@ -299,8 +298,7 @@ namespace Game.Tests
             run.Until("ゲームセーブ完了", "wait 5");
             run.Quit();
 
-            run.Start();
-            run.Until("スタート", "wait 20");
+            run.Boot();
             run.Send("key SELECT\nwait 5\nkey SELECT\nwait 10");
             Assert.Contains("ゲーセン", run.Until("削除する", "wait 5"));
             Pick(run, "削除する");
@@ -310,8 +308,7 @@ namespace Game.Tests
             Assert.DoesNotContain("ゲーセン", slot);
             run.Quit();
 
-            run.Start();
-            run.Until("スタート", "wait 20");
+            run.Boot();
             run.Send("key SELECT\nwait 5");
             Assert.DoesNotContain("ゲーセン", run.Until("空きスロット", "wait 5"));
             run.Quit();

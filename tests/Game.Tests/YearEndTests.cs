@@ -35,8 +35,7 @@ namespace Game.Tests
             run.Until("[soft1] ﾒﾆｭｰ", "wait 5");
             run.Quit();
 
-            run.Start();
-            run.Until("スタート", "wait 20");
+            run.Boot();
             run.Send("setup PrintTargetFps");
             run.Screen();
             Assert.Contains("[fps] 30", run.Log.ToString());
