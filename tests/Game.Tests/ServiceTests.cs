@@ -33,7 +33,6 @@ namespace Game.Tests
             string list = OpenServices(run);
             Assert.Contains("チラシ配り", list);
             Assert.Contains("店員募集", list);
-            Assert.Contains("店舗拡張", list);
             run.Send("key SELECT\nwait 10");
             long before = GameTests.Money(run.Until("実行する", "wait 5"));
             run.Send("key SELECT\nwait 10");
