@@ -237,6 +237,7 @@ namespace form
 						for(int i = 0; i < apdat_.baseGameData_.Length; ++i) {
 							BaseGameData bgd	= apdat_.baseGameData_[i];
 							bgd.ChangeState( ResourceState.UNMINED);
+							if (bgd.type_ == 0 && GameData.GetPlainGameData(bgd.id_) == null) GameData.CreatePlainGameData(bgd.id_);
 						}
 					}
 				}
