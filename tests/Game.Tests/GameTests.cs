@@ -42,20 +42,21 @@ namespace Game.Tests
             run.Quit();
         }
 
-        // メニュー > 設置 > ゲーム機を選んで置くと、その代金が減る
+        // 開店の日、最初の所持金で メニュー > 設置 > 一番安いゲーム機を選んで置くと、その代金が減る
         [Fact]
         public void PlacingAMachineCostsMoney()
         {
             using var run = new GameRun();
             NewGame(run);
-            run.Until("1年2月", "wait 200\nkey SOFT2");
-            run.Until("[soft1] ﾒﾆｭｰ", "wait 20\nkey SELECT\nwait 20\nkey SOFT2");
-            run.Send("key SOFT1\nwait 5\nkey SELECT\nwait 10\nkey SELECT\nwait 20");
-            run.Until("ｹﾞｰﾑ機", "wait 5");
-            run.Send("key SELECT\nwait 20");
+            run.Send("key SOFT1\nwait 5\nkey SELECT\nwait 10");
+            run.Until("ｹﾞｰﾑ機", "key SELECT\nwait 10");
+            run.Send("key RIGHT\nkey DOWN\nkey SELECT\nwait 10");
             long before = Money(run.Until("どこに設置しますか", "wait 5"));
-            run.Send("key SELECT\nwait 20");
-            Assert.True(Money(run.Screen()) < before);
+            run.Send("key SELECT\nwait 10");
+            string placed = run.Screen();
+            Assert.Contains("1年1月1週", placed);
+            Assert.DoesNotContain("お金が足りません", placed);
+            Assert.True(Money(placed) < before);
             run.Quit();
         }
 

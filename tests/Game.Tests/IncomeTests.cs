@@ -23,12 +23,7 @@ namespace Game.Tests
             long start = GameTests.Money(GameTests.NewGame(run));
             run.Until("1年1月2週", "wait 20");
             run.Until("[soft1] ﾒﾆｭｰ", "wait 20\nkey SELECT\nwait 20\nkey SOFT2");
-            run.Send("key SOFT1\nwait 5\nkey SELECT\nwait 10\nkey SELECT\nwait 20");
-            run.Until("ｹﾞｰﾑ機", "wait 5");
-            run.Send("key SELECT\nwait 20");
-            run.Until("どこに設置しますか", "wait 5");
-            run.Send("key SELECT\nwait 20");
-            run.Until("[soft1] ﾒﾆｭｰ", "key SOFT2\nwait 10");
+            MenuJobsTests.Place(run, "ジャンプマン");
             run.Send("wait 200");
             run.Until("[soft1] ﾒﾆｭｰ", "key SOFT2\nwait 10");
             run.Send("key SOFT1\nwait 10\nkey DOWN\nkey DOWN\nkey DOWN\nkey SELECT\nwait 10\nkey SELECT\nwait 10\nkey RIGHT\nwait 5\nkey RIGHT\nwait 5");

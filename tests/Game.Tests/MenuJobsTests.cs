@@ -47,7 +47,7 @@ namespace Game.Tests
         }
 
         // ﾒﾆｭｰ > menu > item
-        static void Menu(GameRun run, string menu, string item = null)
+        internal static void Menu(GameRun run, string menu, string item = null)
         {
             run.Send("key SOFT1\nwait 5");
             Pick(run, menu);
@@ -57,7 +57,7 @@ namespace Game.Tests
         static void CloseTalks(GameRun run) { run.Until("[soft1] ﾒﾆｭｰ", "wait 10\nkey SELECT"); }
 
         // 設置 > ｹﾞｰﾑ機 で name を置き、マップに戻る(マップではそのゲーム機が選ばれている)
-        static void Place(GameRun run, string name)
+        internal static void Place(GameRun run, string name)
         {
             Menu(run, "設置");
             run.Send("key SELECT\nwait 20");

@@ -46,23 +46,5 @@ namespace Game.Tests
             Assert.DoesNotContain("大会", menu);
             run.Quit();
         }
-
-        // 開店の日、最初の所持金で一番安いゲーム機が置ける
-        [Fact]
-        public void FirstMachineCanBePlacedOnTheFirstDay()
-        {
-            using var run = new GameRun();
-            GameTests.NewGame(run);
-            run.Send("key SOFT1\nwait 5\nkey SELECT\nwait 10");
-            run.Until("ｹﾞｰﾑ機", "key SELECT\nwait 10");
-            run.Send("key RIGHT\nkey DOWN\nkey SELECT\nwait 10");
-            long before = GameTests.Money(run.Until("どこに設置しますか", "wait 5"));
-            run.Send("key SELECT\nwait 10");
-            string placed = run.Screen();
-            Assert.Contains("1年1月1週", placed);
-            Assert.DoesNotContain("お金が足りません", placed);
-            Assert.True(GameTests.Money(placed) < before);
-            run.Quit();
-        }
     }
 }

@@ -10,12 +10,10 @@ namespace Game.Tests
         {
             using var run = new GameRun();
             GameTests.NewGame(run);
-            run.Send("setup Money1M\nkey SOFT1\nwait 5\nkey SELECT\nwait 10\nkey SELECT\nwait 20");
-            run.Until("ｹﾞｰﾑ機", "wait 5");
-            run.Send("key SELECT\nwait 20");
-            run.Until("どこに設置しますか", "wait 5");
-            run.Send("key SELECT\nwait 20");
-            run.Until("撤去・移動", "key SOFT2\nwait 5");
+            run.Send("setup Money1M");
+            MenuJobsTests.Place(run, "ジャンプマン");
+            MenuJobsTests.Menu(run, "設置");
+            run.Until("撤去・移動", "wait 5");
             run.Send("key LEFT\nwait 3\nkey LEFT\nwait 5\nkey SELECT\nwait 10");
             run.Until("を撤去します", "wait 5", 5);
             run.Send("key SELECT\nwait 10");
