@@ -596,10 +596,11 @@ namespace form
 				ActivityData activityData = this.apdat_.activityData_[i];
 				int root = activityData.effect_[ActivityData.EFFECTIDX_ROOT];
 				int value = activityData.effect_[ActivityData.EFFECTIDX_VALUE];
-				if (activityData.actState_ == ActivityData.ACTSTATE_FINISH && root == ActivityData.EFFECTROOT_CLERKRECRUIT)
+				if (activityData.actState_ == ActivityData.ACTSTATE_FINISH && root != ActivityData.EFFECTROOT_EXTENSION)
 				{
-					// 店員募集は CLERKRECRUIT_REUP_WEEKNUM 週後にまた実行できる
-					if (++activityData.actStateCnt_ % weekFrame == 0 && ++activityData.actStateFinishWeek_ >= ActivityData.CLERKRECRUIT_REUP_WEEKNUM)
+					// 終わった活動は ACTIVITYPLAN_INTERVAL 週後 (店員募集は CLERKRECRUIT_REUP_WEEKNUM 週後) にまた実行できる
+					int reupWeek = root == ActivityData.EFFECTROOT_CLERKRECRUIT ? ActivityData.CLERKRECRUIT_REUP_WEEKNUM : ActivityData.ACTIVITYPLAN_INTERVAL;
+					if (++activityData.actStateCnt_ % weekFrame == 0 && ++activityData.actStateFinishWeek_ >= reupWeek)
 					{
 						activityData.ChangeActState(ActivityData.ACTSTATE_YET);
 					}

@@ -199,6 +199,7 @@ public partial class SubForm: MyFormBase {
                 GuestData selectGuestData = (GuestData)ary1.ElementAt(select_);
                 SubForm subForm = new SubForm(TYPE_CLERK_INFO2);
                 subForm.guestData_ = selectGuestData;
+                subForm.charaInfoChase_ = CHARAINFO_CHASE_OK;	// 店員一覧からは解雇・追跡ができる
                 Push(subForm);
 
             } else if (type == TYPE_GAMEROOM2_FINISH_BONUS) {

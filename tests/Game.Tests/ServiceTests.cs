@@ -23,6 +23,35 @@ namespace Game.Tests
             }
         }
 
+        // 地図から 行動 > サービス の一覧を見て地図に戻る (1月2週からは行動の先頭にお店のﾗﾝｸｱｯﾌﾟ)
+        static string ListServices(GameRun run)
+        {
+            Reach(run, "[soft1] ﾒﾆｭｰ");
+            run.Send("key SOFT1\nwait 5\nkey DOWN\nkey DOWN\nkey SELECT\nwait 10\nkey DOWN\nkey SELECT\nwait 10");
+            string list = run.Until("サービスの提供", "wait 5");
+            run.Send("key SOFT2\nwait 5\nkey SOFT2\nwait 5\nkey SOFT2\nwait 5");
+            return list;
+        }
+
+        // 終わったチラシ配りは一覧から消え、ACTIVITYPLAN_INTERVAL (3) 週後にまた並ぶ
+        // (1月1週の半ばに始めると1月2週の半ばに終わり、2月1週の半ばに戻る)
+        [Fact]
+        public void AFinishedServiceComesBackAfterThreeWeeks()
+        {
+            using var run = new GameRun();
+            GameTests.NewGame(run);
+            run.Send("wait 150");
+            OpenServices(run);
+            run.Send("key SELECT\nwait 10\nkey SELECT\nwait 10");
+            Reach(run, "お店の人気が10ｱｯﾌﾟしました");
+            Reach(run, "1年2月1週");
+            Assert.DoesNotContain("チラシ配り", ListServices(run));
+            Reach(run, "1年2月2週");
+            Assert.Contains("チラシ配り", ListServices(run));
+            run.Quit();
+            Assert.DoesNotContain("[exception]", run.Log.ToString());
+        }
+
         // サービスの一覧に活動が並び、チラシ配りは費用を払って準備し、1週後にお店の人気が上がる
         [Fact]
         public void ServicesAreListedAndFlyersRaisePopularity()
@@ -43,9 +72,10 @@ namespace Game.Tests
             Assert.DoesNotContain("[exception]", run.Log.ToString());
         }
 
-        // 店員募集が終わると雇用していない店員から選んで雇え、その店員は店員一覧に並び、ﾌﾟﾛﾌｨｰﾙで左右を押せる
+        // 店員募集が終わると雇用していない店員から選んで雇え、その店員は店員一覧に並び、ﾌﾟﾛﾌｨｰﾙで左右を押せる。
+        // 店員一覧からのﾌﾟﾛﾌｨｰﾙには解雇があり、解雇した店員は店員一覧から外れる
         [Fact]
-        public void TheRecruitServiceHiresAClerk()
+        public void TheRecruitServiceHiresAClerkAndTheClerkListFiresHim()
         {
             using var run = new GameRun();
             GameTests.NewGame(run);
@@ -59,10 +89,19 @@ namespace Game.Tests
             run.Until("ケンジさんを", "wait 5");
             run.Send("key SELECT\nwait 10");
             Reach(run, "ケンジさんを雇用しました");
-            run.Send("key SOFT1\nwait 5\nkey DOWN\nkey DOWN\nkey DOWN\nkey SELECT\nwait 10\nkey DOWN\nkey DOWN\nkey SELECT\nwait 10");
+            const string clerks = "key SOFT1\nwait 5\nkey DOWN\nkey DOWN\nkey DOWN\nkey SELECT\nwait 10\nkey DOWN\nkey DOWN\nkey SELECT\nwait 10";
+            run.Send(clerks);
             Assert.Contains("ケンジ", run.Until("店員編成", "wait 5"));
             run.Send("key DOWN\nkey DOWN\nkey SELECT\nwait 10\nkey LEFT\nwait 3\nkey RIGHT\nwait 3");
-            Assert.Contains("ケンジさんのﾌﾟﾛﾌｨｰﾙ", run.Screen());
+            string profile = run.Screen();
+            Assert.Contains("ケンジさんのﾌﾟﾛﾌｨｰﾙ", profile);
+            Assert.Contains("[soft1] 解雇", profile);
+            run.Send("key SOFT1\nwait 10");
+            run.Until("解雇しますか", "wait 5");
+            run.Send("key SELECT\nwait 10");
+            run.Until("[soft1] ﾒﾆｭｰ", "wait 5");
+            run.Send(clerks);
+            Assert.DoesNotMatch(@"(?m)^\d+,\d+ ケンジ$", run.Until("店員編成", "wait 5"));
             run.Quit();
             Assert.DoesNotContain("[exception]", run.Log.ToString());
         }
