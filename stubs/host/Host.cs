@@ -21,8 +21,9 @@ namespace bririlin.unity.host
     //   screen            print the text drawn in the last frame with its positions, and the soft labels
     //   text STRING       answer the open text prompt, then one frame
     //   quit              end (so does the end of the input)
-    // A frame takes at least ARCADE_FRAME_MS milliseconds (default 50: the game's 20 frames a second); with 0 the game
-    // runs as fast as it can on a clock that passes only as the game waits, so its frames keep their game time.
+    // The game's own form manager keeps its frame rate (20 or 30 frames a second, its ｽﾋﾟｰﾄﾞ setting); the host adds no
+    // wait of its own unless ARCADE_FRAME_MS gives a frame's least milliseconds. With 0 the game runs as fast as it can
+    // on a clock that passes only as the game waits, so its frames keep their game time.
     public static class Host
     {
         public static void Run(FormManagerBase manager, TextReader input, TextWriter output)
@@ -58,7 +59,7 @@ namespace bririlin.unity.host
                 manager_ = manager;
                 out_ = output;
                 string env = Environment.GetEnvironmentVariable("ARCADE_FRAME_MS");
-                periodMs_ = int.TryParse(env, out int ms) ? ms : 1000 / 20;
+                periodMs_ = int.TryParse(env, out int ms) ? ms : -1; // none: the game's own pace
                 if (periodMs_ == 0) java.lang.JSystem.UseVirtualClock(); // as fast as it can, on the game's own clock
             }
 
