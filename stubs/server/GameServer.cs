@@ -1,6 +1,7 @@
 // Stand-in for the maker's game server (the CGIs the game calls), run inside the host on this machine.
 // Address: $ARCADE_SERVER (default http://127.0.0.1:18080/); newest app version: $ARCADE_SERVER_APPVER (default 1);
-// what it keeps: $ARCADE_SERVER_DATA (default <out>/server). Paths are matched by their last part:
+// what it keeps: $ARCADE_SERVER_DATA (default <out>/server); with $ARCADE_SERVER_OFF=1 it is not started (a stopped
+// server: the game's requests get no reply). Paths are matched by their last part:
 //   regist.php?uid=ID            -> "0\n<newest version>\n<id>\n"   (ID -1 or unknown: a new id is given)
 //   setscore.php?uid=ID&kind=K&score=S -> "0\n"                       (keeps score S of kind K for ID)
 //   getscore.php?uid=ID&kinds=K1,K2 -> "0\n<S1>,<S2>\n"              (empty where nothing is kept)
@@ -56,7 +57,7 @@ namespace bririlin.unity.server
         {
             lock (lock_)
             {
-                if (listener_ != null) return;
+                if (listener_ != null || Environment.GetEnvironmentVariable("ARCADE_SERVER_OFF") == "1") return;
                 Uri u = new Uri(Prefix);
                 TcpListener l = new TcpListener(IPAddress.TryParse(u.Host, out IPAddress a) ? a : IPAddress.Loopback, u.Port);
                 try

@@ -75,6 +75,9 @@ namespace bririlin.unity.ui
             }
         }
 
+        // The keys of the input's next frame, for a wait inside a frame that paints nothing (a native dialog).
+        public void DecideKeyStateInFrame() { painted_ = true; DecideKeyState(); }
+
         // A key pressed for the current frame only (a touch on a key area).
         public void PressForFrame(int bits) { state_ |= bits; pulse_ |= bits; repeat_ |= bits; }
 
@@ -118,10 +121,10 @@ namespace bririlin.unity.ui
         public static void OpenBrowser(string url) { Console.WriteLine("[browser] " + url); }
     }
 
-    // Native message box; the host prints it. A yes/no box (type 3) answers "no" (8), others "ok" (1).
+    // Native message box; the host prints it each time it is shown. A yes/no box (type 3) waits inside the frame for
+    // its answer from the input (SELECT "yes" (4), SOFT2 "no" (8)); others answer "ok" (1) at once.
     public class Dialog
     {
-        static string lastShown_;
         readonly int type_;
         readonly string title_;
         string text_ = "";
@@ -131,10 +134,11 @@ namespace bririlin.unity.ui
 
         public int Show()
         {
-            string shown = "[dialog] " + title_ + ": " + text_.Replace("\n", " ");
-            if (shown != lastShown_) Console.WriteLine(shown);
-            lastShown_ = shown;
-            return type_ == 3 ? 8 : 1;
+            Console.WriteLine("[dialog] " + title_ + ": " + text_.Replace("\n", " "));
+            if (type_ != 3) return 1;
+            Canvas canvas = Canvas.GetInstance();
+            do canvas.DecideKeyStateInFrame(); while (!canvas.CheckKeyPulse(CanvasKey.SELECT | CanvasKey.SOFT2));
+            return canvas.CheckKeyPulse(CanvasKey.SELECT) ? 4 : 8;
         }
     }
 

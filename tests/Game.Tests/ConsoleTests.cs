@@ -41,5 +41,22 @@ namespace Game.Tests
             string sent = Directory.GetFiles(Path.Combine(run.Dir, "server", "saves"), "save_0", SearchOption.AllDirectories).Single();
             Assert.Equal(File.ReadAllBytes(Path.Combine(run.Dir, "save", "0_2.rec")), File.ReadAllBytes(sent));
         }
+
+        // 登録の後でサーバが止まる > # 長押し > ｾｰﾌﾞﾃﾞｰﾀ: 送信エラーでリトライを聞き、はい でもう一度送り、いいえ でタイトルへ
+        [Fact]
+        public void SupportUploadRetriesWhenChosen()
+        {
+            using var run = new GameRun();
+            run.Boot();
+            run.Quit();
+            run.Env["ARCADE_SERVER_OFF"] = "1";
+            run.Boot();
+            run.Send("hold POUND 90\nwait 5");
+            run.Until("ｾｰﾌﾞﾃﾞｰﾀ", "wait 5");
+            run.Send("key SELECT\nwait 3\nkey SELECT\nwait 3\nkey SELECT\nwait 3\nkey SOFT2");
+            run.Until("スタート", "wait 20");
+            run.Quit();
+            Assert.Equal(2, run.Log.ToString().Split("リトライしますか").Length - 1);
+        }
     }
 }
