@@ -18,9 +18,37 @@ namespace main {
 			return fm;
 		}
 
-		// ジングルを鳴らす間、流れている BGM を止める
+		// ジングルの後に鳴らし直す BGM (なし -1) と、それまでのフレーム数
+		private static int jingleBgm_ = -1, jingleWait_;
+
+		// ジングルを鳴らす間、流れている BGM を止め、wait フレーム後にまた鳴らす
 		public static void SetJingle(Sound jingle, int wait) {
+			if (PlayingBgm() >= 0) {
+				jingleBgm_ = PlayingBgm();
+			}
+			jingleWait_ = wait;
 			AppData.GetInstance().StopBgm();
+		}
+
+		// 毎フレーム (FormManager の更新後): wait が過ぎたら止めた BGM を鳴らす (その間に別の BGM が始まっていればそのまま)
+		public static void Update() {
+			if (jingleBgm_ < 0 || --jingleWait_ > 0) {
+				return;
+			}
+			if (PlayingBgm() < 0) {
+				AppData.GetInstance().PlayBgm(jingleBgm_);
+			}
+			jingleBgm_ = -1;
+		}
+
+		// 流れている BGM の番号 (なし -1)
+		private static int PlayingBgm() {
+			foreach (int bgm in AppData.BGM) {
+				if (AppData.GetInstance().resSound_.sound[bgm].GetState() == 2) {
+					return bgm;
+				}
+			}
+			return -1;
 		}
 	}
 
