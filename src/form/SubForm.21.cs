@@ -999,7 +999,7 @@ namespace form {
 			if (value1_ > 0) {
 				value1_--;
 			}
-			if (canvas_.CheckKeyPulse(1048576)) {
+			if (select_ == udat_.hscGuestAry_.Length && canvas_.CheckKeyPulse(1048576)) {
 				udat_.SubHeart(hscData_.GetCost());
 				SubForm sf = new SubForm(TYPE_ASSO_CHALLENGE_ANIME_NEWVER);
 				sf.hscData_ = hscData_;
