@@ -1683,7 +1683,6 @@ namespace form
 						
 						to2.ExtendValues(131072 | i);
 						to3.ExtendValues(131072 | i);
-						workI2_[i - 2] = new int[] { px - 40 - 5 + 6, (d + ph2 / 2) - 1, px + 40 + 7 - 15, (d + ph2 / 2) - 1 }; // 矢印エフェクトの位置
 						surface.GameView.AddTouch(g, 18, px - 40 - 5 + 6, (d + ph2 / 2) - 1, apdat_.resCom_.seb[1], 0, 16, to2);
 						surface.GameView.AddTouch(g, 18, px + 40 + 7 - 15, (d + ph2 / 2) - 1, apdat_.resCom_.seb[1], 1, 18, to3);
 					}

@@ -112,33 +112,6 @@ namespace game
 		}
 
 		//--------------------------------
-		// スクロール (画面のピクセルで dx,dy ドラッグした分)
-		//--------------------------------
-		public void Scroll(int dx, int dy)
-		{
-			if (state_ != STATE_FREE)
-			{
-				ChangeState(STATE_FREE);
-			}
-			float ox = pos.x_;
-			float oy = pos.y_;
-			SetPos(pos.x_ - dx, pos.y_ + dy);
-			cursor_pos.x_ += pos.x_ - ox;
-			cursor_pos.y_ += pos.y_ - oy;
-		}
-
-		//--------------------------------
-		// カーソルを画面のピクセル位置へ
-		//--------------------------------
-		public void SetCursor(int cx, int cy)
-		{
-			ConvertCameraToScreen(cx, cy, temp_spos);
-			cursor_pos.x_ = temp_spos[0];
-			cursor_pos.y_ = temp_spos[1];
-			ConvertScreenToAddress(temp_spos, camera_address);
-		}
-
-		//--------------------------------
 		// 表示位置をマップの範囲内で設定
 		//--------------------------------
 		public static void SetPos(float sx, float sy)
@@ -172,12 +145,6 @@ namespace game
 		{
 			cpos[0] = sx - (int)pos.x_ + GetCenterX();
 			cpos[1] = -(sy - (int)pos.y_) + GetCenterY();
-		}
-
-		public static void ConvertCameraToScreen(int cx, int cy, int[] spos)
-		{
-			spos[0] = cx + (int)pos.x_ - GetCenterX();
-			spos[1] = -(cy - GetCenterY()) + (int)pos.y_;
 		}
 
 		// 静的描画 (カメラ位置に依らない) 用の変換 奥行きの計算に使う
