@@ -36,13 +36,14 @@ namespace Game.Tests
             return run.Screen();
         }
 
-        // 満足ポイントを払って3人が挑戦し、目標に届けばﾊｲｽｺｱ更新と達成ﾎﾞｰﾅｽ。払ったので次の挑戦の分は足りない
+        // 満足ポイントを払って3人が挑戦し、目標に届けばﾊｲｽｺｱ更新と達成ﾎﾞｰﾅｽ。払ったので次の挑戦の分は足りず、挑戦できない
         [Fact]
         public void HighScoreChallengePaidInPointsGivesItsBonus()
         {
             using var run = new GameRun();
             GameTests.NewGame(run);
-            run.Send("setup Rank1\nsetup StrongGuests\nsetup Heart20\nwait 5");
+            RankUpTests.RankUp(run);
+            run.Send("setup StrongGuests\nsetup Heart20\nwait 5");
             ToMap(run);
             string members = Challenge(run);
             Assert.Contains("挑戦する3人", members);
@@ -54,23 +55,11 @@ namespace Game.Tests
             Assert.Contains("パズルゲーム", bonus);
             Assert.Contains("満足 10", bonus);
             ToMap(run);
-            Assert.Contains("満足ポイントが足りません", Challenge(run));
-            run.Quit();
-            Assert.DoesNotContain("[exception]", run.Log.ToString());
-        }
-
-        // 満足ポイントが費用に足りなければ挑戦できない
-        [Fact]
-        public void HighScoreChallengeRefusedWithTooFewPoints()
-        {
-            using var run = new GameRun();
-            GameTests.NewGame(run);
-            run.Send("setup Rank1\nsetup NoHeart\nwait 5");
-            ToMap(run);
             string refused = Challenge(run);
             Assert.Contains("満足ポイントが足りません", refused);
             Assert.DoesNotContain("挑戦する3人", refused);
             run.Quit();
+            Assert.DoesNotContain("[exception]", run.Log.ToString());
         }
         // (カーソルが select の行から) アイテムを選んで開発 > 進み具合 > 開発が終わる (ﾛｹｰｼｮﾝﾃｽﾄを待つところまで)
         static void Develop(GameRun run, int select)
@@ -92,7 +81,8 @@ namespace Game.Tests
         {
             using var run = new GameRun();
             GameTests.NewGame(run);
-            run.Send("setup Rank3\nsetup DevelStock\nsetup Money1M\nwait 5");
+            for (int i = 0; i < 3; i++) RankUpTests.RankUp(run);
+            run.Send("setup DevelStock\nsetup Money1M\nwait 5");
             ToMap(run);
             Action(run, 0);
             Assert.Contains("店長", run.Until("新しいゲームを開発", "wait 5"));

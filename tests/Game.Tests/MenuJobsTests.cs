@@ -143,8 +143,8 @@ namespace Game.Tests
         {
             using var run = new GameRun();
             GameTests.NewGame(run);
-            run.Send("setup Money1M\nsetup Rank4\nwait 5");
-            CloseTalks(run);
+            for (int i = 0; i < 4; i++) RankUpTests.RankUp(run);
+            run.Send("setup Money1M\nwait 5");
             Menu(run, "ｼｮｯﾌﾟ");
             run.Until("ｱｲﾃﾑの購入", "wait 5\nkey SELECT");
             Pick(run, "ｱｲﾃﾑの購入");
