@@ -1,15 +1,20 @@
+using data;
 using main;
 
 namespace Game.Tests
 {
     public static partial class Setups
     {
-        // お店のランク1 (イベント49: 大会とﾊｲｽｺｱﾁｬﾚﾝｼﾞが開く)、ランクアップの画面と同じ順で
-        public static void TmRank1()
+        static GuestData Guest(string name) { return System.Array.Find(AppData.GetInstance().guestData_, g => g.name_ == name); }
+
+        // 大会の出場者: ユミは鍛え抜かれ (ｹﾞｰﾑ 10000: 試合の強さが最高)、タロウは何も鍛えていない (ﾊﾟﾗﾒｰﾀがみな 0)
+        public static void TmEntrants()
         {
-            AppData apdat = AppData.GetInstance();
-            data.RankUpTerm.UpRank();
-            apdat.ExecEvent(49, apdat.save_.strs[0] + "\t" + game.UserData.GetInstance().nowRank_, null);
+            Guest("ユミ").param_[GuestData.PARAM_GAME] = 10000;
+            System.Array.Clear(Guest("タロウ").param_);
         }
+
+        // 学生ゲーム選手権はリベンジのたびにレベルアップを重ね、相手の強さに 1000 が乗っている
+        public static void TmLevelledUp() { AppData.GetInstance().tmData_[1].tm_[TMData.TM_LVUP_ADD_SUM] = 1000; }
     }
 }

@@ -36,48 +36,53 @@ namespace Game.Tests
             run.Send("key SELECT\nwait 10");
         }
 
-        // ランク1 > 大会 > 町内ゲーム大会 > お客を選んで出場 > 試合 > 勝敗・賞金 > マップ。そのお客は休養に入り、3週で戻る
+        // 画面の日付を週で数える
+        static int Week(string screen)
+        {
+            var d = Regex.Match(screen, @"(\d+)年(\d+)月(\d)週").Groups;
+            return (int.Parse(d[1].Value) * 12 + int.Parse(d[2].Value)) * 4 + int.Parse(d[3].Value);
+        }
+
+        // description の大会に name で出場し、試合を見届けてマップに戻る。開催の画面、その後マップまでに出た画面、
+        // マップの前の最後の画面 (マップで時が進み、お客が払う前のお金) を返す
+        static (string opening, string seen, string last) Fight(GameRun run, string description, string name)
+        {
+            Choose(run, EntryList(run, description), name);
+            Assert.Contains(name + "選手で", run.Until("選手で", "wait 5", 5));
+            string opening = run.Until("を開催します", "key SELECT\nwait 10"), seen = "", last = opening;
+            for (int i = 0; ; i++)
+            {
+                run.Send("key SELECT\nwait 20");
+                string s = run.Screen();
+                if (s.Contains("[soft1] ﾒﾆｭｰ")) return (opening, seen, last);
+                seen += last = s;
+                Assert.True(i < 300, run.Log.ToString());
+            }
+        }
+
+        // ランク1 > 大会: 鍛え抜かれたユミは町内ゲーム大会で優勝し、賞金がそのまま入る。何も鍛えていないタロウは
+        // レベルアップを重ねた学生ゲーム選手権で負け、お金は変わらない。出場したお客は休養に入り、3週で戻る
         [Fact]
         public void ATournamentIsFoughtPaysItsPrizeAndTheGuestRests()
         {
             using var run = new GameRun();
             GameTests.NewGame(run);
-            run.Send("setup Money1M\nsetup TmRank1");
-            string[] names = EntryList(run, "町内の腕自慢");
-            Choose(run, names, "ユミ");
-            Assert.Contains("ユミ選手で", run.Until("選手で", "wait 5", 5));
-            long joined = GameTests.Money(run.Until("を開催します", "key SELECT\nwait 10"));
-
-            // 試合を見届け、マップに戻るまで (優勝賞金のダイアログの前後でお金を見る)
-            string s;
-            long prizeBefore = -1, prizeAfter = -1;
-            for (int i = 0; ; i++)
-            {
-                run.Send("key SELECT\nwait 20");
-                s = run.Screen();
-                if (prizeBefore >= 0 && prizeAfter < 0 && !s.Contains("優勝賞金として")) prizeAfter = GameTests.Money(s);
-                if (s.Contains("優勝賞金として")) prizeBefore = GameTests.Money(s);
-                if (s.Contains("[soft1] ﾒﾆｭｰ")) break;
-                Assert.True(i < 300, run.Log.ToString());
-            }
-            string log = run.Log.ToString();
-            Assert.DoesNotContain("[exception]", log);
-            // 勝敗は試合の結果: 決勝で勝てば優勝して賞金、負ければ敗北で賞金なし
-            if (log.Contains("優勝おめでとう!"))
-            {
-                Assert.Contains("ユミ選手の勝利です!", log);
-                Assert.Equal(10000, prizeAfter - prizeBefore);
-            }
-            else
-            {
-                Assert.Contains("試合に敗北", log);
-                Assert.Equal(-1, prizeBefore);
-                Assert.Equal(joined, GameTests.Money(s));
-            }
+            RankUpTests.RankUp(run);
+            run.Send("setup Money1M\nsetup TmEntrants\nsetup TmLevelledUp");
+            var won = Fight(run, "町内の腕自慢", "ユミ");
+            Assert.Contains("ユミ選手の勝利です!", won.seen);
+            Assert.Contains("優勝賞金として", won.seen);
+            Assert.Equal(GameTests.Money(won.opening) + 10000, GameTests.Money(won.last));
+            var lost = Fight(run, "子供と学生", "タロウ");
+            Assert.Contains("試合に敗北", lost.seen);
+            Assert.DoesNotContain("優勝賞金として", lost.seen);
+            Assert.Equal(GameTests.Money(lost.opening), GameTests.Money(lost.last));
+            Assert.DoesNotContain("[exception]", run.Log.ToString());
 
             // 休養中: 選んでも出場できない
-            names = EntryList(run, "子供と学生");
+            string[] names = EntryList(run, "子供と学生");
             Choose(run, names, "ユミ");
+            string s;
             Assert.DoesNotContain("選手で", s = run.Screen());
             for (int i = 0; i < 5 && s.Contains("会話ウィンドウ"); i++)
             {
@@ -86,7 +91,11 @@ namespace Game.Tests
             }
             // 3週たつと戻る
             run.Until("[soft1] ﾒﾆｭｰ", "key SOFT2\nwait 5");
-            run.Until("4週", "wait 100\nkey SELECT\nwait 5\nkey SOFT2\nwait 5");
+            for (int i = 0; Week(run.Screen()) < Week(won.opening) + 3; i++)
+            {
+                Assert.True(i < 40, run.Log.ToString());
+                run.Send("wait 100\nkey SELECT\nwait 5\nkey SOFT2\nwait 5");
+            }
             names = EntryList(run, "子供と学生");
             Choose(run, names, "ユミ");
             Assert.Contains("ユミ選手で", run.Until("選手で", "wait 5", 5));
