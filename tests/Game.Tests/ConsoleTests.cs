@@ -6,18 +6,6 @@ namespace Game.Tests
 {
     public class ConsoleTests
     {
-        // メニュー > 設置: ゲーム機の値段(数字の画像)が screen にその位置で出る
-        [Fact]
-        public void BuildListShowsTheMachinesPrice()
-        {
-            using var run = new GameRun();
-            GameTests.NewGame(run);
-            run.Send("setup BuildCost12345\nkey SOFT1\nwait 5\nkey SELECT\nwait 10\nkey SELECT\nwait 20");
-            string list = run.Until("ｹﾞｰﾑ機", "wait 5");
-            Assert.Contains("\n66,95 12,345\n", list.Replace("\r", ""));
-            run.Quit();
-        }
-
         // スロット2で遊んでセーブ > 再起動 > タイトルで # 長押し > ｾｰﾌﾞﾃﾞｰﾀ: スロット2のデータが届く
         [Fact]
         public void SupportUploadSendsTheSlotLastUsed()

@@ -42,21 +42,22 @@ namespace Game.Tests
             run.Quit();
         }
 
-        // 開店の日、最初の所持金で メニュー > 設置 > 一番安いゲーム機を選んで置くと、その代金が減る
+        // 開店の日、最初の所持金で メニュー > 設置 > ゲーム機の一覧(2列)で2行目の右を選んで置くと、一覧に出ていたその値段だけ減る
         [Fact]
         public void PlacingAMachineCostsMoney()
         {
             using var run = new GameRun();
             NewGame(run);
             run.Send("key SOFT1\nwait 5\nkey SELECT\nwait 10");
-            run.Until("ｹﾞｰﾑ機", "key SELECT\nwait 10");
+            var items = Regex.Matches(run.Until("ｹﾞｰﾑ機", "key SELECT\nwait 10"), @"(?m)^\d+,\d+ (\S+)\r?\n\d+,\d+ ([\d,]+)\r?$");
+            long price = long.Parse(items[3].Groups[2].Value.Replace(",", ""));
             run.Send("key RIGHT\nkey DOWN\nkey SELECT\nwait 10");
             long before = Money(run.Until("どこに設置しますか", "wait 5"));
             run.Send("key SELECT\nwait 10");
             string placed = run.Screen();
             Assert.Contains("1年1月1週", placed);
             Assert.DoesNotContain("お金が足りません", placed);
-            Assert.True(Money(placed) < before);
+            Assert.Equal(before - price, Money(placed));
             run.Quit();
         }
 
