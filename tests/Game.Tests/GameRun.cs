@@ -7,7 +7,7 @@ using System.Text;
 
 namespace Game.Tests
 {
-    // The game as a user runs it (its start and host in Program, commands on standard input), with its own save folder and server port.
+    // ユーザーが動かすのと同じゲーム (Program の開始とホスト、標準入力のコマンド)。セーブの場所とサーバのポートはテストごとに別
     public sealed class GameRun : IDisposable
     {
         public readonly string Dir = Path.Combine(Path.GetTempPath(), "arcade-test-" + Guid.NewGuid().ToString("N"));
@@ -18,7 +18,7 @@ namespace Game.Tests
 
         public GameRun()
         {
-            // below the ephemeral ports, so that no connection of another test takes it before the server listens
+            // エフェメラルポートより下: サーバが待ち受ける前に、ほかのテストの接続がこのポートを取らないように
             var random = new Random();
             for (;;)
             {
@@ -51,7 +51,7 @@ namespace Game.Tests
             p_.StandardInput.AutoFlush = true;
         }
 
-        // Start, and wait for the title (registration with the server comes first)
+        // 起動してタイトルを待つ (その前にサーバへの登録がある)
         public void Boot()
         {
             Start();
@@ -63,7 +63,7 @@ namespace Game.Tests
             foreach (string c in commands.Split('\n')) p_.StandardInput.WriteLine(c);
         }
 
-        // The text of the last frame (the host's `screen` block).
+        // 最後のフレームの文字 (ホストの `screen` の出力)
         public string Screen()
         {
             Send("screen");
@@ -79,7 +79,7 @@ namespace Game.Tests
             throw new Exception("the game ended:\n" + Log);
         }
 
-        // Sends `keys` until the screen shows `text` (at most `tries` times); returns that screen.
+        // 画面に text が出るまで keys を送り (tries 回まで)、その画面を返す
         public string Until(string text, string keys, int tries = 40)
         {
             for (int i = 0; ; i++)
@@ -88,12 +88,12 @@ namespace Game.Tests
                 if (s.Contains(text)) return s;
                 if (i == tries) throw new Exception("no \"" + text + "\" on the screen:\n" + s + "\n" + Log);
                 Send(keys);
-                // the frames run on the game's own clock; what runs on a real thread (the server's replies) gets real time
+                // フレームはゲームの時計で進む。本物のスレッドで動くもの (サーバの返事) には実時間を待つ
                 if (i >= 20) System.Threading.Thread.Sleep(50);
             }
         }
 
-        // true when the game has ended by itself
+        // ゲームがひとりでに終わったら true
         public bool Ended()
         {
             bool ended = p_.WaitForExit(20000);

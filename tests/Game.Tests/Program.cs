@@ -4,8 +4,8 @@ using bririlin.unity.host;
 
 namespace Game.Tests
 {
-    // The game as its own start runs it (main.Main.Start and the host), with one more command for the tests:
-    // `setup NAME` calls Setups.NAME between frames, to set up a late state (a rank, money, flags) through the game's classes.
+    // ゲーム自身の開始 (main.Main.Start とホスト) で動かし、テスト用のコマンドを1つ足す: `setup NAME` はフレームの合間に
+    // Setups.NAME を呼び、先の状態 (お金、ポイント、満たした条件) をゲームのクラスで用意する
     public static class Program
     {
         public static void Main(string[] args)
