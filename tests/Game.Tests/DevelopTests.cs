@@ -36,7 +36,7 @@ namespace Game.Tests
             return run.Screen();
         }
 
-        // 満足ポイントを払って3人が挑戦し、目標に届けばﾊｲｽｺｱ更新と達成ﾎﾞｰﾅｽ。払ったので次の挑戦の分は足りず、挑戦できない
+        // 挑戦するの行で満足ポイントを払って3人が挑戦し、目標に届けばﾊｲｽｺｱ更新と達成ﾎﾞｰﾅｽ。払ったので次の挑戦の分は足りず、挑戦できない
         [Fact]
         public void HighScoreChallengePaidInPointsGivesItsBonus()
         {
@@ -49,7 +49,10 @@ namespace Game.Tests
             Assert.Contains("挑戦する3人", members);
             Assert.Contains("目標 50", members);
             Assert.Contains("満足 20", members);
+            // 3人の行で決定しても始まらず、払いもしない。挑戦するの行で始まる
             run.Send("key SELECT\nwait 20");
+            Assert.Contains("満足 20", run.Until("挑戦する3人", "wait 5"));
+            run.Send("key UP\nwait 2\nkey SELECT\nwait 20");
             Assert.Contains("やりました", run.Until("ﾊｲｽｺｱ更新", "key SELECT\nwait 50", 20));
             string bonus = run.Until("達成ﾎﾞｰﾅｽ", "key SELECT\nwait 50");
             Assert.Contains("パズルゲーム", bonus);
