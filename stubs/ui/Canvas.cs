@@ -121,8 +121,8 @@ namespace bririlin.unity.ui
         public static void OpenBrowser(string url) { Console.WriteLine("[browser] " + url); }
     }
 
-    // Native message box; the host prints it each time it is shown. A yes/no box (type 3) waits inside the frame for
-    // its answer from the input (SELECT "yes" (4), SOFT2 "no" (8)); others answer "ok" (1) at once.
+    // Native message box, modal; the host prints it each time it is shown. It waits inside the frame for its answer from
+    // the input: a yes/no box (type 3) SELECT "yes" (4), SOFT2 "no" (8); others SELECT "ok" (1).
     public class Dialog
     {
         readonly int type_;
@@ -135,10 +135,10 @@ namespace bririlin.unity.ui
         public int Show()
         {
             Console.WriteLine("[dialog] " + title_ + ": " + text_.Replace("\n", " "));
-            if (type_ != 3) return 1;
+            int answers = type_ == 3 ? CanvasKey.SELECT | CanvasKey.SOFT2 : CanvasKey.SELECT;
             Canvas canvas = Canvas.GetInstance();
-            do canvas.DecideKeyStateInFrame(); while (!canvas.CheckKeyPulse(CanvasKey.SELECT | CanvasKey.SOFT2));
-            return canvas.CheckKeyPulse(CanvasKey.SELECT) ? 4 : 8;
+            do canvas.DecideKeyStateInFrame(); while (!canvas.CheckKeyPulse(answers));
+            return type_ != 3 ? 1 : canvas.CheckKeyPulse(CanvasKey.SELECT) ? 4 : 8;
         }
     }
 

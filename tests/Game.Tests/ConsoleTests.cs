@@ -23,9 +23,10 @@ namespace Game.Tests
             run.Boot();
             run.Send("hold POUND 90\nwait 5");
             run.Until("ｾｰﾌﾞﾃﾞｰﾀ", "wait 5");
-            run.Send("key SELECT\nwait 3\nkey SELECT\nwait 20");
+            run.Send("key SELECT\nwait 3\nkey SELECT\nwait 20\nkey SELECT\nwait 20");
             run.Until("スタート", "wait 20");
             run.Quit();
+            Assert.Contains("[dialog] 完了: 送信を完了しました。", run.Log.ToString());
             string sent = Directory.GetFiles(Path.Combine(run.Dir, "server", "saves"), "save_0", SearchOption.AllDirectories).Single();
             Assert.Equal(File.ReadAllBytes(Path.Combine(run.Dir, "save", "0_2.rec")), File.ReadAllBytes(sent));
         }
