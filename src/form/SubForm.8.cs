@@ -54,8 +54,6 @@ namespace form
 						tm.ChangeState(0);
 					}
 					apdat_.PlayBgmMain();
-					// マップへ戻るのは、この後に積む結果の会話・賞金を閉じてから
-					Push(new SubForm(TYPE_CHANGE_MAINFORM));
 
 					TournamentManager tourMana			= TournamentManager.GetInstance();
 					bool						bGameWin					= tourMana.IsWin1P();
@@ -230,6 +228,7 @@ namespace form
 						}
 					}
 
+					Push(new SubForm(TYPE_CHANGE_MAINFORM));
 					return Pop();
 				}
 

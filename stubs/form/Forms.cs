@@ -1,5 +1,6 @@
 // Stand-in for the maker's screen framework (bririlin.unity.form: FormBase, FormManagerBase):
-// a real form stack; each frame the top form is updated and the forms from the topmost main window up are drawn.
+// a real form stack (a form is pushed just above its parent, so the forms that one form pushes come up in the order
+// pushed); each frame the top form is updated and the forms from the topmost main window up are drawn.
 using System.Collections.Generic;
 using bririlin.unity.surface;
 using bririlin.unity.ui;
@@ -49,22 +50,30 @@ namespace bririlin.unity.form
     {
         internal static FormManagerBase current_;
         readonly List<FormBase> forms_ = new List<FormBase>(); // index 0 = bottom
+        FormBase atWork_;
 
         public FormManagerBase() { current_ = this; }
 
         public int GetFormsNum() { return forms_.Count; }
         public FormBase GetForm(int index) { return forms_[index]; }
         public FormBase GetTopForm() { return forms_.Count > 0 ? forms_[forms_.Count - 1] : null; }
-        // The screen at the bottom of the stack.
-        public FormBase GetCurrentForm() { return forms_.Count > 0 ? forms_[0] : null; }
+        // The form at work: the one whose Init or Update runs now (once it has left the stack, the form below it or the
+        // screen that replaced it), else the top one.
+        public FormBase GetCurrentForm() { return atWork_ ?? GetTopForm(); }
 
         public bool Push(FormBase form) { return Push(GetTopForm(), form); }
 
+        // Just above its parent (a parent that has left the stack: the form at work), so the forms that one form pushes
+        // come up in the order pushed; the forms its Init pushes go on it.
         public bool Push(FormBase parent, FormBase form)
         {
             form.formMan_ = this;
-            forms_.Add(form);
+            int at = forms_.IndexOf(forms_.Contains(parent) ? parent : GetCurrentForm());
+            forms_.Insert(at < 0 ? forms_.Count : at + 1, form);
+            FormBase worker = atWork_;
+            atWork_ = form;
             form.Init();
+            atWork_ = worker;
             ShowLabels();
             return true;
         }
@@ -74,7 +83,10 @@ namespace bririlin.unity.form
         public bool Pop(FormBase form)
         {
             bool wasTop = form == GetTopForm();
-            if (!forms_.Remove(form)) return false;
+            int at = forms_.IndexOf(form);
+            if (at < 0) return false;
+            forms_.RemoveAt(at);
+            if (form == atWork_) atWork_ = at > 0 ? forms_[at - 1] : null;
             form.Finish();
             if (wasTop && forms_.Count > 0) GetTopForm().Resume();
             ShowLabels();
@@ -94,11 +106,14 @@ namespace bririlin.unity.form
                 return true;
             }
             RemoveAllForms();
-            return Push(null, form);
+            Push(null, form);
+            atWork_ = form;
+            return true;
         }
 
         public bool RemoveAllForms()
         {
+            atWork_ = null;
             while (forms_.Count > 0)
             {
                 FormBase top = GetTopForm();
@@ -135,7 +150,8 @@ namespace bririlin.unity.form
             }
             if (forms_.Count == 0) return;
             PreUpdate();
-            GetTopForm().Update();
+            atWork_ = GetTopForm();
+            try { atWork_.Update(); } finally { atWork_ = null; }
             Updated();
         }
 

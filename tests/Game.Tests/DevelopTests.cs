@@ -29,7 +29,7 @@ namespace Game.Tests
         static string Challenge(GameRun run)
         {
             Action(run, 0);
-            run.Until("挑戦するジャンル", "wait 5");
+            run.Until("挑戦するジャンル", "key SELECT\nwait 10"); // 初めてのﾊｲｽｺｱﾁｬﾚﾝｼﾞは会話の後で
             run.Send("key SELECT\nwait 20");
             run.Until("挑戦する!", "wait 5");
             run.Send("key SELECT\nwait 20");
@@ -88,7 +88,7 @@ namespace Game.Tests
             run.Send("setup DevelStock\nsetup Money1M\nwait 5");
             ToMap(run);
             Action(run, 0);
-            Assert.Contains("店長", run.Until("新しいゲームを開発", "wait 5"));
+            Assert.Contains("店長", run.Until("新しいゲームを開発", "key SELECT\nwait 10")); // 初めてのゲーム開発の会話の後で
             run.Send("key DOWN\nwait 1\nkey SELECT\nwait 20");
             run.Until("開発者を選択", "wait 5");
             run.Send("key DOWN\nwait 1\nkey SELECT\nwait 20");

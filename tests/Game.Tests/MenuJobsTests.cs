@@ -81,7 +81,7 @@ namespace Game.Tests
             using var run = new GameRun();
             GameTests.NewGame(run);
             Menu(run, "交流");
-            string card = run.Until("開催する", "wait 5");
+            string card = run.Until("開催する", "key SELECT\nwait 10"); // 初めての交流会の会話を閉じると交流会の画面
             string param = Regex.Match(card, @"(\S+)ﾊﾟﾗﾒｰﾀがアップ").Groups[1].Value;
             run.Send("key DOWN\nwait 3\nkey SELECT\nwait 10");
             // 参加希望者: 1ﾍﾟｰｼﾞ目の名前と4ﾍﾟｰｼﾞ目のﾊﾟﾗﾒｰﾀ
@@ -193,7 +193,7 @@ namespace Game.Tests
 
             // 景品の選択: カーソルは今の景品(先頭)。1ﾍﾟｰｼﾞ目は 1ﾌﾟﾚｲ、2ﾍﾟｰｼﾞ目は 難しさ の上乗せ
             run.Send("key SELECT\nwait 10");
-            string first = run.Until("景品の選択 1/2", "wait 5");
+            string first = run.Until("景品の選択 1/2", "key SELECT\nwait 10"); // 初めての景品変更の会話を閉じると景品の選択
             var plays = Rows(first);
             run.Send("key RIGHT\nwait 3");
             var hards = Rows(run.Until("景品の選択 2/2", "wait 5"));
@@ -238,7 +238,9 @@ namespace Game.Tests
             Assert.DoesNotContain("ぬいぐるみキャッチャー", run.Until("ｹﾞｰﾑ機一覧", "wait 5"));
             run.Send("key SOFT2\nwait 10");
             Place(run, "ぬいぐるみキャッチャー");
-            string guest = Regex.Match(run.Until("さんのﾌﾟﾛﾌｨｰﾙ", "wait 50"), @"(\S+)さんのﾌﾟﾛﾌｨｰﾙ").Groups[1].Value;
+            run.Until("ｱﾐｭｰｽﾞﾒﾝﾄ通信", "wait 50");
+            // 1月2週: ｱﾐｭｰｽﾞﾒﾝﾄ通信とニュースを閉じると、来店するようになったお客のﾌﾟﾛﾌｨｰﾙ
+            string guest = Regex.Match(run.Until("さんのﾌﾟﾛﾌｨｰﾙ", "key SELECT\nwait 10"), @"(\S+)さんのﾌﾟﾛﾌｨｰﾙ").Groups[1].Value;
             CloseTalks(run);
             Menu(run, "情報", "ゲーム機一覧");
             run.Until("ｹﾞｰﾑ機一覧", "wait 5");

@@ -99,7 +99,9 @@ namespace Game.Tests
             run.Send("key SOFT1\nwait 10");
             run.Until("解雇しますか", "wait 5");
             run.Send("key SELECT\nwait 10");
-            run.Until("[soft1] ﾒﾆｭｰ", "wait 5");
+            // 解雇した店員の別れの会話の後でマップへ
+            Assert.Matches(@"(?m)^\d+,\d+ ケンジ$", run.Until("会話ウィンドウ", "wait 5"));
+            run.Until("[soft1] ﾒﾆｭｰ", "key SELECT\nwait 10");
             run.Send(clerks);
             Assert.DoesNotMatch(@"(?m)^\d+,\d+ ケンジ$", run.Until("店員編成", "wait 5"));
             run.Quit();
