@@ -72,8 +72,8 @@ namespace Game.Tests
             Assert.DoesNotContain("挑戦する3人", refused);
             run.Quit();
         }
-        // (カーソルが select の行から) アイテムを選んで開発 > 進み具合 > 開発が終わる (ﾛｹｰｼｮﾝﾃｽﾄを待つところまで)
-        static void Develop(GameRun run, int select)
+        // (カーソルが select の行から) アイテムを選んで開発 > 進み具合 > 開発が終わる (ﾛｹｰｼｮﾝﾃｽﾄを待つところまで)。開発が終わった画面を返す
+        static string Develop(GameRun run, int select)
         {
             for (int i = select; i < 2; i++) run.Send("key DOWN\nwait 1");
             run.Send("key SELECT\nwait 20");
@@ -81,12 +81,14 @@ namespace Game.Tests
             run.Send("key SELECT\nwait 10\ntouch 120 262\nwait 5\ntouch 120 262\nwait 20");
             run.Until("開発する!", "wait 5");
             run.Send("key DOWN\nwait 1\nkey SELECT\nwait 20");
-            Assert.Contains("を改良中", run.Until("の開発が終わりました", "wait 20"));
+            string done = run.Until("の開発が終わりました", "wait 20");
+            Assert.Contains("を改良中", done);
             run.Until("ﾛｹｰｼｮﾝﾃｽﾄを実行", "key SELECT\nwait 30", 20);
+            return done;
         }
 
         // 行動 > ゲーム開発: 開発者とアイテムを選んで開発し、ﾛｹｰｼｮﾝﾃｽﾄの台を置き、期間が過ぎると完成して
-        // 名前を付けて設置できるゲーム機になる。同じゲームをもう一度開発する(ﾊﾞｰｼﾞｮﾝｱｯﾌﾟ)こともできる
+        // 元のゲームの値にアイテムの分が加わった、名前を付けて設置できるゲーム機になる。同じゲームをもう一度開発する(ﾊﾞｰｼﾞｮﾝｱｯﾌﾟ)こともできる
         [Fact]
         public void DevelopedGameBecomesAMachineAfterItsLocationTest()
         {
@@ -99,8 +101,9 @@ namespace Game.Tests
             run.Send("key DOWN\nwait 1\nkey SELECT\nwait 20");
             run.Until("開発者を選択", "wait 5");
             run.Send("key DOWN\nwait 1\nkey SELECT\nwait 20");
-            Assert.Contains("サナエ", run.Until("新しいゲームを開発", "wait 5"));
-            Develop(run, 1);
+            string start = run.Until("新しいゲームを開発", "wait 5");
+            Assert.Contains("サナエ", start);
+            string done = Develop(run, 1);
             run.Send("key SELECT\nwait 20");
             long before = GameTests.Money(run.Until("どこに設置しますか", "wait 5"));
             run.Send("key SELECT\nwait 20");
@@ -114,7 +117,15 @@ namespace Game.Tests
                 Assert.True(i < 100, "no location test result:\n" + s);
                 run.Send(s.Contains("[soft1] ﾒﾆｭｰ") ? "wait 100" : s.Contains("[soft2] 戻る") ? "key SOFT2\nwait 10" : "key SELECT\nwait 20");
             }
-            Assert.Contains("ジャンプマン", run.Until("ﾛｹｰｼｮﾝﾃｽﾄが完了しました", "key SELECT\nwait 30", 20));
+            string product = run.Until("ﾛｹｰｼｮﾝﾃｽﾄが完了しました", "key SELECT\nwait 30", 20);
+            Assert.Contains("ジャンプマン", product);
+            int added = 0;
+            foreach (string p in new[] { "1ﾌﾟﾚｲ", "面白さ", "難しさ", "魅力" })
+            {
+                Assert.Equal(MenuJobsTests.Value(start, p) + MenuJobsTests.Value(done, p), MenuJobsTests.Value(product, p));
+                added += MenuJobsTests.Value(done, p);
+            }
+            Assert.True(added > 0, done);
             // 名前変更して了解
             run.Send("key DOWN\nwait 2\nkey SELECT\nwait 10\ntext ジャンプマン2\nwait 10");
             run.Until("ジャンプマン2", "wait 5");

@@ -29,7 +29,7 @@ namespace Game.Tests
         }
 
         // 名前 label と同じ行で右にある数字
-        static int Value(string screen, string label)
+        internal static int Value(string screen, string label)
         {
             var texts = Texts(screen);
             var l = texts.Last(t => t.t == label);
@@ -74,7 +74,7 @@ namespace Game.Tests
             Assert.Contains(name, run.Until("[soft1] ﾒﾆｭｰ", "key SOFT2\nwait 10"));
         }
 
-        // 交流 > ゲーム交流会: 選んだ参加者で開くと満足ポイントを払い、参加者のﾊﾟﾗﾒｰﾀと仲良しが上がる。外した人は上がらない。ポイントが足りなければ開けない
+        // 交流 > ゲーム交流会: 選んだ参加者で開くと満足ポイントを払い、参加者のﾊﾟﾗﾒｰﾀ(ゲームごとに違うものがその量だけ)と仲良しが上がる。外した人は上がらない。ポイントが足りなければ開けない
         [Fact]
         public void GameMeetingRaisesTheGuestsAndNeedsPoints()
         {
@@ -110,7 +110,8 @@ namespace Game.Tests
             foreach (var r in joined)
             {
                 Assert.NotEqual(left, r[0]);
-                Assert.True(Num(r[2]) > 0, list);
+                // ジャンプマンは ｹﾞｰﾑ を 12 (tenantData) の 7～13割 ±1
+                Assert.InRange(Num(r[2]), 7, 16);
                 Assert.Equal(before[r[0]] + Num(r[2]), Num(r[1]));
             }
 
@@ -121,6 +122,24 @@ namespace Game.Tests
             Assert.Contains("満足ポイントが足りません", run.Screen());
             run.Send("key SELECT\nwait 10");
             Assert.DoesNotContain("開催中", run.Until("開催する", "wait 5"));
+
+            // ひらめきクイズでは別のﾊﾟﾗﾒｰﾀ(頭脳 15 の 7～13割 ±1)が上がる。2人だけなら残りのポイントで開ける
+            run.Send("key UP\nwait 3\nkey UP\nwait 3\nkey SELECT\nwait 20");
+            Pick(run, "ひらめきクイズ");
+            string param2 = Regex.Match(run.Until("開催する", "key SELECT\nwait 10"), @"(\S+)ﾊﾟﾗﾒｰﾀがアップ").Groups[1].Value;
+            Assert.NotEqual(param, param2);
+            run.Send("key DOWN\nwait 3\nkey SELECT\nwait 10");
+            run.Until("参加希望者 1/4", "wait 5");
+            run.Send("key SOFT1\nwait 5\nkey SOFT1\nwait 5\nkey SOFT2\nwait 10");
+            run.Until("開催する", "wait 5");
+            run.Send("key DOWN\nwait 3\nkey SELECT\nwait 10");
+            string list2 = run.Until("参加者一覧 1/2", "wait 40\nkey SELECT");
+            Assert.Contains(param2, list2);
+            var two = Rows(list2);
+            Assert.Equal(2, two.Count);
+            foreach (var r in two) Assert.InRange(Num(r[2]), 9, 20);
+            run.Send("key SOFT2\nwait 10");
+            run.Until("開催する", "wait 5\nkey SELECT");
             run.Send("key SOFT2\nwait 10");
             CloseTalks(run);
 
