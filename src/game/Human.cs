@@ -615,8 +615,19 @@ namespace game
 			}
 			else
 			{
-				// 近い順に、ゲーム機の選ばれやすさで決める
-				for (int i = 0; i < list.Size() && goal == null; i++)
+				// 行けるゲーム機すべてから、選ばれやすさの重みで決める (合計が100に満たない分はどれも選ばない。表示用はその台が選ばれる割合%)
+				int sum = 0;
+				for (int i = 0; i < list.Size(); i++)
+				{
+					GameMachine gm = ((Mapchip)list.ElementAt(i)).GetGameMachine();
+					if (gm.state_ == GameMachine.STATE_NORMAL)
+					{
+						gm.SetHumanSelectRateValue(this, false);
+						sum += gm.selectRateValue;
+					}
+				}
+				int r = GameUtil.Random(AppData.ClampMin(sum, 100));
+				for (int i = 0; i < list.Size(); i++)
 				{
 					Mapchip m = (Mapchip)list.ElementAt(i);
 					GameMachine gm = m.GetGameMachine();
@@ -624,12 +635,12 @@ namespace game
 					{
 						continue;
 					}
-					gm.SetHumanSelectRateValue(this, false);
-					gm.selectRateValue_dispRate = gm.selectRateValue;
-					if (GameUtil.Random(100) < gm.selectRateValue)
+					gm.selectRateValue_dispRate = gm.selectRateValue * 100 / AppData.ClampMin(sum, 100);
+					if (goal == null && r < gm.selectRateValue)
 					{
 						goal = m;
 					}
+					r -= gm.selectRateValue;
 				}
 			}
 			if (goal == null)
