@@ -125,6 +125,7 @@ namespace Game.Tests
 
             // ひらめきクイズでは別のﾊﾟﾗﾒｰﾀ(頭脳 15 の 7～13割 ±1)が上がる。2人だけなら残りのポイントで開ける
             run.Send("key UP\nwait 3\nkey UP\nwait 3\nkey SELECT\nwait 20");
+            run.Until("ひらめきクイズ", "key SELECT\nwait 10"); // 初めてのゲーム選びの会話を閉じるとゲームの一覧
             Pick(run, "ひらめきクイズ");
             string param2 = Regex.Match(run.Until("開催する", "key SELECT\nwait 10"), @"(\S+)ﾊﾟﾗﾒｰﾀがアップ").Groups[1].Value;
             Assert.NotEqual(param, param2);
