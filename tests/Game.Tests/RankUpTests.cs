@@ -28,9 +28,7 @@ namespace Game.Tests
         {
             using var run = new GameRun();
             GameTests.NewGame(run);
-            Assert.Contains("ランクアップする!", RankUpScreen(run, "RankUpSellMet"));
-            run.Send("key SELECT\nwait 20");
-            run.Until("[soft1] ﾒﾆｭｰ", "key SELECT\nwait 10\nkey SOFT2\nwait 10");
+            RankUp(run);
             run.Send("key SOFT1\nwait 5");
             string menu = run.Screen();
             Assert.Contains("大会", menu);

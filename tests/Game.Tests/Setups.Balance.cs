@@ -6,12 +6,6 @@ namespace Game.Tests
 {
     public static partial class Setups
     {
-        // 月間収入の最高額をランクアップ条件(rankUpTerm 0 の 月間収入)に届かせる。ほかの条件は開店時の店が満たしている
-        public static void RankUpSellMet()
-        {
-            game.UserData.GetInstance().monthSellTop = AppData.GetInstance().rankUpTerm_[0].termValues_[0];
-        }
-
         // 今のランクのランクアップ条件を、満たしていない条件から順に、その条件が読む値だけで満たす
         // (ゲーム機は 設置 と同じく BaseGameData.Build で空いた床に置き、お客は来店するようになる)
         public static void RankUpTermsMet()
