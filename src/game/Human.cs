@@ -626,7 +626,8 @@ namespace game
 						sum += gm.selectRateValue;
 					}
 				}
-				int r = GameUtil.Random(AppData.ClampMin(sum, 100));
+				int total = AppData.ClampMin(sum, 100);
+				int r = GameUtil.Random(total);
 				for (int i = 0; i < list.Size(); i++)
 				{
 					Mapchip m = (Mapchip)list.ElementAt(i);
@@ -635,7 +636,7 @@ namespace game
 					{
 						continue;
 					}
-					gm.selectRateValue_dispRate = gm.selectRateValue * 100 / AppData.ClampMin(sum, 100);
+					gm.selectRateValue_dispRate = gm.selectRateValue * 100 / total;
 					if (goal == null && r < gm.selectRateValue)
 					{
 						goal = m;

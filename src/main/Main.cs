@@ -23,8 +23,9 @@ namespace main {
 
 		// ジングルを鳴らす間、流れている BGM を止め、wait フレーム後にまた鳴らす
 		public static void SetJingle(Sound jingle, int wait) {
-			if (PlayingBgm() >= 0) {
-				jingleBgm_ = PlayingBgm();
+			int bgm = PlayingBgm();
+			if (bgm >= 0) {
+				jingleBgm_ = bgm;
 			}
 			jingleWait_ = wait;
 			AppData.GetInstance().StopBgm();

@@ -68,7 +68,8 @@ namespace bririlin.unity.form
         public bool Push(FormBase parent, FormBase form)
         {
             form.formMan_ = this;
-            int at = forms_.IndexOf(forms_.Contains(parent) ? parent : GetCurrentForm());
+            int at = forms_.IndexOf(parent);
+            if (at < 0) at = forms_.IndexOf(GetCurrentForm());
             forms_.Insert(at < 0 ? forms_.Count : at + 1, form);
             FormBase worker = atWork_;
             atWork_ = form;
