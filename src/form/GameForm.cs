@@ -596,9 +596,9 @@ namespace form
 				ActivityData activityData = this.apdat_.activityData_[i];
 				int root = activityData.effect_[ActivityData.EFFECTIDX_ROOT];
 				int value = activityData.effect_[ActivityData.EFFECTIDX_VALUE];
-				if (activityData.actState_ == ActivityData.ACTSTATE_FINISH && root != ActivityData.EFFECTROOT_EXTENSION)
+				if (activityData.actState_ == ActivityData.ACTSTATE_FINISH && root != ActivityData.EFFECTROOT_EXTENSION && root != ActivityData.EFFECTROOT_SET_GAMEROOM)
 				{
-					// 終わった活動は ACTIVITYPLAN_INTERVAL 週後 (店員募集は CLERKRECRUIT_REUP_WEEKNUM 週後) にまた実行できる
+					// 終わった活動 (店舗拡張・ゲーム教室は一度きり) は ACTIVITYPLAN_INTERVAL 週後 (店員募集は CLERKRECRUIT_REUP_WEEKNUM 週後) にまた実行できる
 					int reupWeek = root == ActivityData.EFFECTROOT_CLERKRECRUIT ? ActivityData.CLERKRECRUIT_REUP_WEEKNUM : ActivityData.ACTIVITYPLAN_INTERVAL;
 					if (++activityData.actStateCnt_ % weekFrame == 0 && ++activityData.actStateFinishWeek_ >= reupWeek)
 					{

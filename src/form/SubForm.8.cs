@@ -371,7 +371,7 @@ namespace form
 							}
 
 							data.TMBonusData.ChTMBonus();
-							Pop();
+							return Pop();
 						}
 					}
 				}

@@ -675,7 +675,6 @@ public partial class SubForm : MyFormBase
 						{
 							firedClerk.DeleteChara();
 						}
-						firedGuest.ChangeState(0);	// 雇用していない店員に戻す (店員一覧から外れる)
 						this.apdat_.Push(new SubForm(SubForm.TYPE_CHANGE_MAINFORM));
 						return false;
 					}

@@ -965,6 +965,7 @@ namespace game
 		{
 			isDelete_ = true;
 			udat_.clerkList_.RemoveElement(this);
+			GetCharaData().ChangeState(0);	// 雇用していない店員に戻す (店員一覧から外れる)
 		}
 
 		//--------------------------------

@@ -5,7 +5,7 @@ namespace Game.Tests
 {
     public class IncomeTests
     {
-        // The number drawn on the row of `label` (情報 > お店情報 3/4).
+        // label の行に描かれた数 (情報 > お店情報 3/4)
         static long Row(string screen, string label)
         {
             int y = int.Parse(Regex.Match(screen, @"^\d+,(\d+) " + label + "$", RegexOptions.Multiline).Groups[1].Value);

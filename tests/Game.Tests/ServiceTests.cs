@@ -33,32 +33,15 @@ namespace Game.Tests
             return list;
         }
 
+        // サービスの一覧に活動が並び、チラシ配りは費用を払って準備し、1週後にお店の人気が上がる。
         // 終わったチラシ配りは一覧から消え、ACTIVITYPLAN_INTERVAL (3) 週後にまた並ぶ
         // (1月1週の半ばに始めると1月2週の半ばに終わり、2月1週の半ばに戻る)
-        [Fact]
-        public void AFinishedServiceComesBackAfterThreeWeeks()
-        {
-            using var run = new GameRun();
-            GameTests.NewGame(run);
-            run.Send("wait 150");
-            OpenServices(run);
-            run.Send("key SELECT\nwait 10\nkey SELECT\nwait 10");
-            Reach(run, "お店の人気が10ｱｯﾌﾟしました");
-            Reach(run, "1年2月1週");
-            Assert.DoesNotContain("チラシ配り", ListServices(run));
-            Reach(run, "1年2月2週");
-            Assert.Contains("チラシ配り", ListServices(run));
-            run.Quit();
-            Assert.DoesNotContain("[exception]", run.Log.ToString());
-        }
-
-        // サービスの一覧に活動が並び、チラシ配りは費用を払って準備し、1週後にお店の人気が上がる
         [Fact]
         public void ServicesAreListedAndFlyersRaisePopularity()
         {
             using var run = new GameRun();
             GameTests.NewGame(run);
-            run.Send("setup Money1M");
+            run.Send("setup Money1M\nwait 150");
             string list = OpenServices(run);
             Assert.Contains("チラシ配り", list);
             Assert.Contains("店員募集", list);
@@ -68,6 +51,10 @@ namespace Game.Tests
             Assert.Equal(before - 1000, GameTests.Money(run.Screen()));
             Reach(run, "お店の人気が10ｱｯﾌﾟしました");
             Reach(run, "ｻｰﾋﾞｽの提供でお店の人気が10上昇");
+            Reach(run, "1年2月1週");
+            Assert.DoesNotContain("チラシ配り", ListServices(run));
+            Reach(run, "1年2月2週");
+            Assert.Contains("チラシ配り", ListServices(run));
             run.Quit();
             Assert.DoesNotContain("[exception]", run.Log.ToString());
         }

@@ -60,8 +60,15 @@ namespace Game.Tests
             }
         }
 
+        // 画面上の満足
+        static int Heart(string screen)
+        {
+            return int.Parse(Regex.Match(screen, @"満足 (\d+)").Groups[1].Value);
+        }
+
         // ランク1 > 大会: 鍛え抜かれたユミは町内ゲーム大会で優勝し、賞金がそのまま入る。何も鍛えていないタロウは
-        // レベルアップを重ねた学生ゲーム選手権で負け、お金は変わらない。出場したお客は休養に入り、3週で戻る
+        // レベルアップを重ねた学生ゲーム選手権で負け、お金は変わらず、満足は見せた参加賞だけ一度上がる。
+        // 出場したお客は休養に入り、3週で戻る
         [Fact]
         public void ATournamentIsFoughtPaysItsPrizeAndTheGuestRests()
         {
@@ -77,6 +84,8 @@ namespace Game.Tests
             Assert.Contains("試合に敗北", lost.seen);
             Assert.DoesNotContain("優勝賞金として", lost.seen);
             Assert.Equal(GameTests.Money(lost.opening), GameTests.Money(lost.last));
+            int prize = int.Parse(Regex.Match(lost.seen, @"参加賞\n\d+,\d+ \+(\d+)").Groups[1].Value);
+            Assert.Equal(Heart(lost.opening) + prize, Heart(lost.last));
             Assert.DoesNotContain("[exception]", run.Log.ToString());
 
             // 休養中: 選んでも出場できない
