@@ -103,13 +103,7 @@ namespace Game.Tests
             Assert.True(GameTests.Money(ToMap(run)) < before);
 
             // ﾛｹｰｼｮﾝﾃｽﾄの期間 (4週) が過ぎると結果
-            for (int i = 0; ; i++)
-            {
-                string s = run.Screen();
-                if (s.Contains("ﾛｹｰｼｮﾝﾃｽﾄ")) break;
-                Assert.True(i < 100, "no location test result:\n" + s);
-                run.Send(s.Contains("[soft1] ﾒﾆｭｰ") ? "wait 100" : s.Contains("[soft2] 戻る") ? "key SOFT2\nwait 10" : "key SELECT\nwait 20");
-            }
+            ServiceTests.Reach(run, "ﾛｹｰｼｮﾝﾃｽﾄ");
             string product = run.Until("ﾛｹｰｼｮﾝﾃｽﾄが完了しました", "key SELECT\nwait 30", 20);
             Assert.Contains("ジャンプマン", product);
             int added = 0;

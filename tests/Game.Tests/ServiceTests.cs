@@ -4,15 +4,15 @@ namespace Game.Tests
 {
     public class ServiceTests
     {
-        // メニュー > 行動 > サービス (最初の週: 行動はサービスと設定変更)
+        // メニュー > 行動 > サービス
         static string OpenServices(GameRun run)
         {
-            run.Send("key SOFT1\nwait 5\nkey DOWN\nkey DOWN\nkey SELECT\nwait 10\nkey SELECT\nwait 10");
+            MenuJobsTests.Menu(run, "行動", "サービス");
             return run.Until("サービスの提供", "wait 5");
         }
 
         // 時間を進めて text が出るまで: 会話は SELECT、戻るのある画面は SOFT2 で閉じる
-        static string Reach(GameRun run, string text)
+        internal static string Reach(GameRun run, string text)
         {
             for (int i = 0; ; i++)
             {
@@ -23,12 +23,11 @@ namespace Game.Tests
             }
         }
 
-        // 地図から 行動 > サービス の一覧を見て地図に戻る (1月2週からは行動の先頭にお店のﾗﾝｸｱｯﾌﾟ)
+        // 地図から 行動 > サービス の一覧を見て地図に戻る
         static string ListServices(GameRun run)
         {
             Reach(run, "[soft1] ﾒﾆｭｰ");
-            run.Send("key SOFT1\nwait 5\nkey DOWN\nkey DOWN\nkey SELECT\nwait 10\nkey DOWN\nkey SELECT\nwait 10");
-            string list = run.Until("サービスの提供", "wait 5");
+            string list = OpenServices(run);
             run.Send("key SOFT2\nwait 5\nkey SOFT2\nwait 5\nkey SOFT2\nwait 5");
             return list;
         }
