@@ -34,6 +34,7 @@ public partial class SubForm: MyFormBase {
                     TMData tmData = tmData_;
                     int joinCost = tmData.joinCost_;
                     if (!apdat_.ChPayMoney(joinCost)) {
+                        dialog_ = null;
                         apdat_.ExecEvent(7, null, null);
                         return;
                     } else {
