@@ -442,6 +442,7 @@ public partial class SubForm : MyFormBase
 						GameData machineGameData = listMachine.GetGameData();
 						BaseGameData machineBaseGameData = listMachine.GetBaseGameData();
 						listMachine.gameDifficult_ = ((machineBaseGameData.playHow_ != 0) ? (4 - this.workI_[WORKI_SETTING_VALUE]) : this.workI_[WORKI_SETTING_VALUE]);
+						listMachine.UpdateParam();
 					}
 					return this.Pop();
 				}
@@ -1024,6 +1025,7 @@ public partial class SubForm : MyFormBase
 			else if (this.apdat_.IsPushSoftLabel(3))
 			{
 				this.gameMachine_.gameDifficult_ = this.workI_[WORKI_SETTING_VALUE_INIT];
+				this.gameMachine_.UpdateParam();
 				return this.Pop();
 			}
 		}

@@ -198,7 +198,7 @@ namespace Game.Tests
             run.Quit();
         }
 
-        // クレーンゲーム機: ゲーム機情報 > 景品変更 で景品が変わり(1ﾌﾟﾚｲと難しさに景品の分が乗る)、行動 > 設定変更 でアームを強くすると難しさが下がる
+        // クレーンゲーム機: ゲーム機情報 > 景品変更 で景品が変わり(1ﾌﾟﾚｲと難しさに景品の分が乗る)、設定の変更を戻すと元のまま、行動 > 設定変更 でアームを強くすると難しさが下がる
         [Fact]
         public void CranePrizeAndArmStrengthChangeTheMachine()
         {
@@ -230,7 +230,12 @@ namespace Game.Tests
             run.Send("key SELECT\nwait 10");
             string again = run.Until("景品の選択 1/2", "wait 5");
             Assert.Equal(gives, again.Substring(again.IndexOf("景品GETで")));
-            run.Send("key SOFT2\nwait 10\nkey SOFT2\nwait 10");
+            // ゲーム機情報 > 設定を変更する: アームの強さを変えて 戻る と、難しさは元のまま
+            run.Send("key SOFT2\nwait 10\nkey RIGHT\nwait 3\nkey SELECT\nwait 10");
+            run.Until("の設定変更", "key SELECT\nwait 10");
+            run.Send("key RIGHT\nwait 3\nkey SOFT2\nwait 10");
+            Assert.Equal(prized, Value(run.Until("景品変更", "wait 5"), "難しさ"));
+            run.Send("key SOFT2\nwait 10");
 
             // 行動 > 設定変更: クレーンの行でアームの強さを 普通 から 最高 に
             run.Until("[soft1] ﾒﾆｭｰ", "wait 5");
