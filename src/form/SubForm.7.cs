@@ -64,10 +64,10 @@ namespace form
 				{
 					infoWindowH += 15;
 				}
-				apdat_.DrawBox(g, 17, TYPE_GAMEROOM2_SELE_GUESTADD, 219, TYPE_GAMEROOM2_SELE_GUESTADD + infoWindowH); // ビルの情報が表示される枠
+				apdat_.DrawBox(g, 17, 74, 219, 74 + infoWindowH); // ビルの情報が表示される枠
 
 				//■基本情報
-				b = TYPE_AS_RANKUP_TOWN_ANIME;
+				b = 70;
 				if (page == 0)
 				{
 					a = 24;
@@ -92,7 +92,7 @@ namespace form
 					if (gm != null)
 					{
 						//年収
-						Draw_yearIncome(g, a + 111 - 5, a + DEF_WSIZE_H8 + 9, b + 1, gm);
+						Draw_yearIncome(g, a + 111 - 5, a + 189 + 9, b + 1, gm);
 						
 						if (baseData.playHow_ != 0 && baseData.playHow_ != 2 && baseData.playHow_ != 4)
 						{
@@ -110,14 +110,14 @@ namespace form
 							{
 								g.DrawString(BaseGameData.PARAM_NAME[4], c + 16 + 2, d);
 							}
-							apdat_.Draw_money(g, c + TYPE_SHOPPING_ITEMSELECT, d + 1, gm.GetParam(4), 14);
+							apdat_.Draw_money(g, c + 92, d + 1, gm.GetParam(4), 14);
 						}
 					}
 					else if (baseData.buildTabType_ == 0 && baseData.GetParam(4) > 0)
 					{
 						for (int i = 0; i < 2; i++)
 						{
-							c = a + 100 + TYPE_SHOPPING_ITEMSELECT * i;
+							c = a + 100 + 92 * i;
 							d = b;
 							if (i == 0)
 							{
@@ -188,7 +188,7 @@ namespace form
 						}
 						else if (i == 1)
 						{
-							c = a + TYPE_SHOPPING_ITEMSELECT2 - 3;
+							c = a + 93 - 3;
 						}
 						else if (i == 2)
 						{
@@ -228,8 +228,8 @@ namespace form
 				{
 					if (infoType != 3)
 					{
-						int ww2 = TYPE_CHARA_INFO_ITEMSELECT; int hh2 = TYPE_GAMEROOM2_FINISH;
-						a = 30; b = TYPE_TENANT_INFO_NEWVER;
+						int ww2 = 81; int hh2 = 75;
+						a = 30; b = 88;
 						g.SetColor(Graphics.GetColorOfRGB(181, 219, 166));
 						g.DrawRect(a, b, ww2 - 1, hh2 - 1);
 						g.SetColor(Graphics.GetColorOfRGB(219, 249, 207));
@@ -246,7 +246,7 @@ namespace form
 							g.DrawImage(apdat_.resCom_.img[38], WKPX, d + 2);
 							apdat_.DrawNumImage(g, 17, (int) (gm.gameDifficult_ + 1), WKPX + 21, d + 1, 0, 2);
 						}
-						a = 116; b = TYPE_GET_OBJ_FROM_CHARA;
+						a = 116; b = 96;
 						for (int i = 0; i < 5; i++)
 						{
 							c = a;
@@ -346,20 +346,20 @@ namespace form
 							{
 								if (baseData.playHow_ == 2)
 								{
-									apdat_.Draw_medalValue(g, c + TYPE_NEWGAME + 2, d + 1, ci, 9, 4);
+									apdat_.Draw_medalValue(g, c + 94 + 2, d + 1, ci, 9, 4);
 								}
 								else
 								{
-									apdat_.Draw_money(g, c + TYPE_NEWGAME + 2, d + 1, ci, 9, 4);
+									apdat_.Draw_money(g, c + 94 + 2, d + 1, ci, 9, 4);
 								}
 							}
 							else if (i == 4)
 							{
-								apdat_.Draw_money(g, c + TYPE_NEWGAME + 2, d + 1, ci, 14, 4);
+								apdat_.Draw_money(g, c + 94 + 2, d + 1, ci, 14, 4);
 							}
 							else
 							{
-								apdat_.DrawNumImage(g, 11, ci, c + TYPE_NEWGAME + 2, d + 1, 0, 4);
+								apdat_.DrawNumImage(g, 11, ci, c + 94 + 2, d + 1, 0, 4);
 							}
 						}
 						//所持枠
@@ -368,12 +368,12 @@ namespace form
 						c = 24; d = 173;
 						g.SetColor(SC_WINDOW_BLACK);
 						g.DrawString(BaseGameData.DATA_NAME[0], c, d);
-						apdat_.DrawNumImage(g, 11, baseData.GetDataParam(0), c + TYPE_CLERK_INFO_RECRUIT, d + 1, 0, 4);
+						apdat_.DrawNumImage(g, 11, baseData.GetDataParam(0), c + 86, d + 1, 0, 4);
 					}
 					else
 					{
-						int ww2 = TYPE_CHARA_INFO_ITEMSELECT; int hh2 = TYPE_GAMEROOM2_FINISH;
-						a = 120 - ww2 / 2; b = TYPE_TENANT_INFO_NEWVER;
+						int ww2 = 81; int hh2 = 75;
+						a = 120 - ww2 / 2; b = 88;
 						g.SetColor(Graphics.GetColorOfRGB(181, 219, 166));
 						g.DrawRect(a, b, ww2 - 1, hh2 - 1);
 						g.SetColor(Graphics.GetColorOfRGB(219, 249, 207));
@@ -389,7 +389,7 @@ namespace form
 				{
 					//■プレイ回数
 					a = 48;
-					b = TYPE_GET_OBJ_WIN;
+					b = 103;
 					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawString(LT("プレイ回数"), a, b);
 					int playDatLay0 = 0;
@@ -409,7 +409,7 @@ namespace form
 					}
 					g.DrawString(LT("", playDatLay1), a + 138, b, Graphics.TOP | Graphics.RIGHT);
 					//■年利益
-					c = TYPE_APLAN_TOP_NEWVER_P2; d = 173;
+					c = 61; d = 173;
 					g.DrawString(LT("年利益"), c, d);
 					int recIncome = 0;
 					if (gm != null)
@@ -438,7 +438,7 @@ namespace form
 				//施設・自己投資情報：特殊コーナー
 				else if (page >= 2)
 				{
-					a = 30; b = TYPE_GET_OBJ_FROM_AWARD;
+					a = 30; b = 97;
 					if (ary1.Size() == 0)
 					{
 						//特殊コーナーが空なら
@@ -466,7 +466,7 @@ namespace form
 				
 				//■スクロールバー
 				int ary3Size = ary3.Size();
-				apdat_.DrawVerticalScroll2(g, 221, TYPE_CLERK_MANAGE, 4, 110, page_, ary3Size - 1, 1, 917504);
+				apdat_.DrawVerticalScroll2(g, 221, 85, 4, 110, page_, ary3Size - 1, 1, 917504);
 				
 				//■ボタン配置
 				b = 199;
@@ -545,7 +545,7 @@ namespace form
 									}
 									else
 									{
-										apdat_.DrawSeb(g, c - ww / 2 - 1, d - 4, apdat_.resCom_.seb[TYPE_GET_OBJ_FROM_AWARD], apdat_.resCom_.img[381], (apdat_.itemData_[ufoItemId].isAutoStock_) ? 0 : 1);
+										apdat_.DrawSeb(g, c - ww / 2 - 1, d - 4, apdat_.resCom_.seb[97], apdat_.resCom_.img[381], (apdat_.itemData_[ufoItemId].isAutoStock_) ? 0 : 1);
 									}
 								}
 
@@ -611,7 +611,7 @@ namespace form
 							c = 35; d = b + 1;
 							if (i == 1)
 							{
-								c = TYPE_GENERATION_ALLINFO;
+								c = 108;
 							}
 							
 							if (i == 0)
@@ -639,7 +639,7 @@ namespace form
 								{
 									MyFormBase.BackFontSize(g);
 								}
-								int px = c + TYPE_AS_RANKUP_TOWN_ANIME + 25;
+								int px = c + 70 + 25;
 								
 								int pi2 = (gameMachine_ == null) ? 0 : gameMachine_.GetUpkeepCutRate();
 								
@@ -695,7 +695,7 @@ namespace form
 				g.DrawString(msg, 120 + w1 / 2, b, Graphics.TOP | Graphics.RIGHT);
 				
 				//■部分1
-				a = TYPE_DEVEL_NV_SELE_DEVELOPER; b = TYPE_CHARA_INFO_ITEMSELECT;
+				a = 49; b = 81;
 				for (int i = 0; i < 2; i++)
 				{
 					c = a; d = b + 32 * i;
@@ -706,7 +706,7 @@ namespace form
 						g.SetColor(SC_WINDOW_NEW_BLACK);
 						g.DrawString(BaseGameData.INFO_DIFFICULTSTR4[infoTypeIndex], c + 8, d + 5, Graphics.LEFT | Graphics.TOP);
 						g.SetColor(SC_WINDOW_NEW_BLUE);
-						g.DrawString(BaseGameData.INFO_DIFFICULTSTR3[infoTypeIndex][tw], c + 8 + TYPE_BEFRIEND10, d + 5, Graphics.TOP | Graphics.HCENTER);
+						g.DrawString(BaseGameData.INFO_DIFFICULTSTR3[infoTypeIndex][tw], c + 8 + 106, d + 5, Graphics.TOP | Graphics.HCENTER);
 					}
 					else if (i == 1)
 					{
@@ -743,8 +743,8 @@ namespace form
 				}
 				
 				//■部分2
-				a = TYPE_DEVEL_NV_PARAMUP; b = 151;
-				c = a - TYPE_DEVEL_NV_SELE_ITEM; d = b + 15;
+				a = 56; b = 151;
+				c = a - 51; d = b + 15;
 				BaseGameData baseData = gData.GetBaseGameData();
 				MapchipData.Draw_mapchip(g, c, d, 0, baseData.GetMapchipData(), 1, null, 0);
 				//能力の大きさ
@@ -794,9 +794,9 @@ namespace form
 					//名前
 					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawString(name2, c + 19, d);
-					apdat_.DrawNumImage(g, 11, S1, c + TYPE_GAMEROOM2_FINISH + 8, d + 1, 0, 4);
+					apdat_.DrawNumImage(g, 11, S1, c + 75 + 8, d + 1, 0, 4);
 					//能力値
-					apdat_.DrawSeb(g, c + TYPE_CHARA_INFO_GOODFRIEND_LIST + 5, d, apdat_.resCom_.seb[TYPE_SHOPPING_ITEMSELECT + i], apdat_.resCom_.img[366 + i], SX);
+					apdat_.DrawSeb(g, c + 84 + 5, d, apdat_.resCom_.seb[92 + i], apdat_.resCom_.img[366 + i], SX);
 		
 					if (i == 0)
 					{
@@ -846,21 +846,21 @@ namespace form
 				apdat_.DrawWindow(g, 220, 146, 0, LT(PUMPKIN_NAME));
 
 				//店員
-				a = TYPE_GAMEROOM2_TOP; b = TYPE_CHARA_INFO_ITEMSELECT_UFO;
+				a = 71; b = 82;
 				g.DrawImage(apdat_.resCom_.img[219], a, b);
 				
-				c = TYPE_DEVEL_NV_ANIME; b = TYPE_CLERK_INFO_RECRUIT;
+				c = 52; b = 86;
 				g.SetColor(SC_WINDOW_BLACK);
 				g.DrawString(LT(TBMODE_HELPMSG_WELCOME), c + 24 + 10, b + 1 - 2, Graphics.LEFT | Graphics.TOP);
 				
 				Draw_eventCharaClip(g, c, b - 3, 3, 1, 18, 18);
 				
-				a = 34; b = TYPE_GET_OBJ_TOGATHER;
+				a = 34; b = 101;
 				g.DrawImage(apdat_.resEvent_.img[18], a, b);
 				
 				//選択肢
 				String[] opse = new String[2] {LT("ｱｲﾃﾑの購入"), LT("ｱｲﾃﾑの売却"), };
-				a = TYPE_DEVEL_NV_PARAMUP; b = 117;
+				a = 56; b = 117;
 				for (int i = 0; i < opse.Length; i++)
 				{
 					d = b + 26 * i;
@@ -868,14 +868,14 @@ namespace form
 					// 選択用
 					if (i == select_)
 					{
-						g.DrawImage(apdat_.resCom_.img[19], a, d, 0, 0, BASES_PY, 26);
+						g.DrawImage(apdat_.resCom_.img[19], a, d, 0, 0, 134, 26);
 					}
 					else
 					{
-						g.DrawImage(apdat_.resCom_.img[19], a, d, 0, 26, BASES_PY, 26);
+						g.DrawImage(apdat_.resCom_.img[19], a, d, 0, 26, 134, 26);
 					}
 					TouchOption to = TouchOption.Create().Margin(20, 20, 10, 10);
-					surface.GameView.AddTouch(g, 10, a, d, BASES_PY, 26, 131072 | i, to);
+					surface.GameView.AddTouch(g, 10, a, d, 134, 26, 131072 | i, to);
 
 					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawString(opse[i], 120, d + 7, Graphics.TOP | Graphics.HCENTER);
@@ -896,7 +896,7 @@ namespace form
 					}
 				}
 				//■説明
-				b = DEF_WSIZE_H8;
+				b = 189;
 				g.SetColor(SC_WINDOW_BLACK);
 				if (select_ == 0)
 				{
@@ -919,13 +919,13 @@ namespace form
 				
 				apdat_.DrawWindow(g, 220, DEF_WSIZE_H1, 0, title2);
 				
-				apdat_.DrawBox(g, 17, TYPE_GAMEROOM2_SELE_GUESTADD, 219, 184);
+				apdat_.DrawBox(g, 17, 74, 219, 184);
 				
 				//矢印
 				Draw_titleBarArrow(g, 220, DEF_WSIZE_H1);
 
 				//項目の見出し
-				b = TYPE_AS_RANKUP_TOWN_ANIME;
+				b = 70;
 				if (page_ == 0)
 				{
 					g.SetColor(SC_WINDOW_BLACK);
@@ -941,7 +941,7 @@ namespace form
 				}
 				else if (page_ == 2)
 				{
-					a = TYPE_APLAN_TOP_NEWVER_P2;
+					a = 61;
 					for (int i = 0; i < 4; i++)
 					{
 						c = a + 43 * i; d = b;
@@ -969,7 +969,7 @@ namespace form
 				}
 				else if (page_ == 3)
 				{
-					a = TYPE_DEVEL_NV_SELE_DEVELOPER;
+					a = 49;
 					for (int i = 0; i < 8; i++)
 					{
 						c = a + 21 * i; d = b;
@@ -984,7 +984,7 @@ namespace form
 				}
 
 				//項目
-				a = 30; b = TYPE_GET_OBJ_FROM_AWARD;
+				a = 30; b = 97;
 				for (int i = scrollValue_; i < ary1.Size(); i++)
 				{
 
@@ -1047,7 +1047,7 @@ namespace form
 						}
 						else
 						{
-							apdat_.DrawSeb(g, c - 1, d - 6, apdat_.resCom_.seb[TYPE_GET_OBJ_FROM_AWARD], apdat_.resCom_.img[381], sp.isAutoStock_ ? 0 : 1);
+							apdat_.DrawSeb(g, c - 1, d - 6, apdat_.resCom_.seb[97], apdat_.resCom_.img[381], sp.isAutoStock_ ? 0 : 1);
 						}
 					}
 
@@ -1130,8 +1130,8 @@ namespace form
 								bt = GuestData.PARAM_NAME[3];
 								plz = 3;
 							}
-							int px2b = c + MAKERAREA_ONE_W - 4 + 4;
-							int px2bb = px2b - TYPE_GAMEROOM2_SELE_GAME;
+							int px2b = c + 180 - 4 + 4;
+							int px2bb = px2b - 72;
 							Draw_icon(g, px2bb, d - 2, plk, plz);
 							px2bb += 18;
 							g.SetColor(SC_WINDOW_BLACK);
@@ -1191,30 +1191,30 @@ namespace form
 				}
 
 				//■スクロールバー
-				apdat_.DrawVerticalScroll2(g, 221, TYPE_CLERK_MANAGE, 4, 110, scrollValue_, ary1.Size() - 1, 5);
+				apdat_.DrawVerticalScroll2(g, 221, 85, 4, 110, scrollValue_, ary1.Size() - 1, 5);
 				
 				//ヘルプが存在するなら
 				if (shopMode_helpMsgCnt > 0)
 				{
-					c = 18; b = DUNGEONGATHER_ANIME_TIME_MAX;
+					c = 18; b = 200;
 					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawString(shopMode_helpMsg, c + 24, b + 1, Graphics.LEFT | Graphics.TOP);
 					Draw_eventCharaClip(g, c, b - 3, 3, 1, 18, 18);
 					//アイテム表示
 					ItemData spx = apdat_.itemData_[shopMode_helpMsg_itemId]; int hmNum = shopMode_helpMsg_num; int tx = shopMode_helpMsg_price;
-					int p1xx = c + TYPE_GET_OBJ;
+					int p1xx = c + 95;
 					//購入
 					if (value1_ == 0)
 					{
 						spx.Draw_icon(g, p1xx, b - 1, 0);
 						apdat_.Draw_multiValue(g, p1xx + 18, b + 2, hmNum, 9, 1);
-						apdat_.Draw_minusMoney(g, p1xx + TYPE_BEFRIEND10, b + 2, tx * hmNum, 14, 4);
+						apdat_.Draw_minusMoney(g, p1xx + 106, b + 2, tx * hmNum, 14, 4);
 					} //売却
 					else if (value1_ == 1)
 					{
 						spx.Draw_icon(g, p1xx, b - 1, 0);
 						apdat_.Draw_multiValue(g, p1xx + 18, b + 2, hmNum, 9, 1);
-						apdat_.Draw_plusMoney(g, p1xx + TYPE_BEFRIEND10, b + 2, tx * hmNum, 9, 4);
+						apdat_.Draw_plusMoney(g, p1xx + 106, b + 2, tx * hmNum, 9, 4);
 					}
 				}
 				else
@@ -1240,8 +1240,8 @@ namespace form
 			else if (type_ == TYPE_SHOPPING_ITEMSELECT2)
 			{
 				//■ウィンドウ
-				apdat_.DrawWindow(g, DUNGEONGATHER_ANIME_TIME_MAX, HSCPOS_Y, 0, System.String.Empty);
-				apdat_.DrawBox(g, 27, TYPE_GET_OBJ_FROM_CHARA, 209, 161);
+				apdat_.DrawWindow(g, 200, 123, 0, System.String.Empty);
+				apdat_.DrawBox(g, 27, 96, 209, 161);
 
 				ItemData sp = itemData_;
 				//購入？
@@ -1250,7 +1250,7 @@ namespace form
 				int p2 = value2_;
 
 				//□アイテム名
-				b = TYPE_GAMEROOM2_SELE_GUEST;
+				b = 73;
 				String name2 = sp.name_;
 				int w2 = 18 + f.StringWidth(name2);
 				sp.Draw_icon(g, 120 - w2 / 2, b - 2, 0);
@@ -1281,7 +1281,7 @@ namespace form
 					}
 					else
 					{
-						apdat_.DrawSeb(g, 120 - w2 / 2 - 1, b - 2 - 4, apdat_.resCom_.seb[TYPE_GET_OBJ_FROM_AWARD], apdat_.resCom_.img[381], sp.isAutoStock_ ? 0 : 1);
+						apdat_.DrawSeb(g, 120 - w2 / 2 - 1, b - 2 - 4, apdat_.resCom_.seb[97], apdat_.resCom_.img[381], sp.isAutoStock_ ? 0 : 1);
 					}
 				}
 
@@ -1289,7 +1289,7 @@ namespace form
 				g.DrawString(name2, 120 + w2 / 2, b, Graphics.TOP | Graphics.RIGHT);
 				
 				//■店員
-				a = TYPE_ASSO_CHALLENGE_P2; b = TYPE_TENANT_INFO_ITEMSELECT_UFO;
+				a = 66; b = 89;
 				g.DrawImage(apdat_.resCom_.img[219], a, b);
 				g.SetColor(SC_WINDOW_BLACK);
 				g.DrawString(p1 ? LT("購入数を決めてね") : LT("売却数を決めてね"), a + 34 + 19 - 42, b - 1 + 4, Graphics.LEFT | Graphics.TOP);
@@ -1314,7 +1314,7 @@ namespace form
 
 					if (i == 0)
 					{
-						int pcx = c + TYPE_AS_RANKUP_TOWN - 3; int pcx2 = c + 113 + 3;
+						int pcx = c + 69 - 3; int pcx2 = c + 113 + 3;
 
 						TouchOption to = TouchOption.Create().Margin(40, 10, 20, 20);
 						TouchOption to2 = TouchOption.Create().Margin(10, 40, 20, 20);
@@ -1339,7 +1339,7 @@ namespace form
 				}
 				
 				//■ボタン配置
-				b = DEF_WSIZE_H6;
+				b = 176;
 				
 				TouchOption to3 = TouchOption.Create();
 				to3.Flag(272);
@@ -1358,14 +1358,14 @@ namespace form
 
 				GuestData ug1 = GuestData.GetHeroData(0);
 				
-				a = 0; b = TYPE_ASSO_CHALLENGE - lift / 2 + sc4;
-				g.DrawImage(apdat_.resEvent_.img[9], 15 * 2, b, 0, 9, MAKERAREA_ONE_W, TYPE_VACATION_TOP);
-				g.SetColor(Graphics.GetColorOfRGB(TYPE_DEVEL_NV_ANIME, 133, 255));
+				a = 0; b = 65 - lift / 2 + sc4;
+				g.DrawImage(apdat_.resEvent_.img[9], 15 * 2, b, 0, 9, 180, 63);
+				g.SetColor(Graphics.GetColorOfRGB(52, 133, 255));
 				g.DrawRect(30, b, 179, 31 * 2);
 				
 				for (int i = 0; i < 2; i++)
 				{
-					c = a + 163 + 21 * i; d = b + TYPE_APLAN_TOP_FINISH;
+					c = a + 163 + 21 * i; d = b + 62;
 					int charaIndex = 0; int type2 = 0;
 					if (i == 0)
 					{
@@ -1428,7 +1428,7 @@ namespace form
 					}
 					else
 					{
-						apdat_.DrawSeb(g, c - (ufo_txtw + 16) / 2 - 4, d + 9, apdat_.resCom_.seb[21], apdat_.resCom_.img[TYPE_AS_RANKUP_TOWN_ANIME], 0);
+						apdat_.DrawSeb(g, c - (ufo_txtw + 16) / 2 - 4, d + 9, apdat_.resCom_.seb[21], apdat_.resCom_.img[70], 0);
 					}
 				}
 				
@@ -1697,9 +1697,9 @@ namespace form
 			//入手イベント
 			else if (type_ == TYPE_GET_OBJ || type_ == TYPE_GET_OBJ_FROM_CHARA || type_ == TYPE_GET_OBJ_FROM_AWARD || type_ == TYPE_GET_OBJ_FROM_AWARD_MANY || type_ == 99 || type_ == 100 || type_ == TYPE_GET_OBJ_TOGATHER || type_ == TYPE_GET_OBJ_KUMAX || type_ == TYPE_DEVEL_NV_COMPLETE)
 			{
-				apdat_.DrawWindow(g, 222, DEVELROAD_PY, 0, LT("イベント"));
+				apdat_.DrawWindow(g, 222, 170, 0, LT("イベント"));
 				apdat_.DrawBox(g, 15, 139, 224, 202);
-				b = TYPE_ASSO_CHALLENGE_P2;
+				b = 66;
 				g.DrawImage(apdat_.resEvent_.img[17], 30, b);
 				bool flg1 = false;
 				if (getObjType_ == GETOBJ_1 || getObjType_ == GETOBJ_2 || getObjType_ == GETOBJ_3_BUILD || getObjType_ == GETOBJ_0_MONEY || getObjType_ == GETOBJ_5_KIT || getObjType_ == GETOBJ_6_MOVE || type_ == TYPE_GET_OBJ_FROM_AWARD_MANY && getObjType_ == GETOBJ_4_ITEM)
@@ -1708,7 +1708,7 @@ namespace form
 				}
 				if (!flg1)
 				{
-					a = TYPE_GET_OBJ_FROM_CHARA; d = b + 15;
+					a = 96; d = b + 15;
 					g.DrawImage(apdat_.resEvent_.img[15], a, d);
 				}
 				else if (flg1)
@@ -1716,7 +1716,7 @@ namespace form
 					a = 77; d = b + 5;
 					g.DrawImage(apdat_.resEvent_.img[16], a, d);
 				}
-				b = TYPE_CHARA_INFO_ITEMSELECT;
+				b = 81;
 				d = b + 31 - 14;
 				//お金
 				if (getObjType_ == GETOBJ_0_MONEY)
@@ -1834,7 +1834,7 @@ namespace form
 				//人のグラ
 				if (type_ == TYPE_GET_OBJ_FROM_CHARA)
 				{
-					d = b + TYPE_APLAN_TOP_NEWVER;
+					d = b + 60;
 					//左右
 					for (int i = 0; i < 2; i++)
 					{
@@ -1844,7 +1844,7 @@ namespace form
 						}
 						else
 						{
-							c = TYPE_DEVEL_NV_DEVELSTART + 21 * i;
+							c = 55 + 21 * i;
 						}
 						
 						int MX = 0; int type2 = 0;
@@ -1885,12 +1885,12 @@ namespace form
 					//吹き出し
 					if (frame_ >= 40)
 					{
-						apdat_.Draw_fukidashi(g, LT("どうぞ"), c, d - TYPE_DEVEL_NV_ANIME);
+						apdat_.Draw_fukidashi(g, LT("どうぞ"), c, d - 52);
 					}
 				}
 				else if (type_ == TYPE_GET_OBJ_FROM_AWARD || type_ == TYPE_GET_OBJ_FROM_AWARD_MANY || type_ == 99 || type_ == 100)
 				{
-					d = b + TYPE_APLAN_TOP_NEWVER;
+					d = b + 60;
 					//左右
 					for (int i = 0; i < 2; i++)
 					{
@@ -1922,12 +1922,12 @@ namespace form
 					//吹き出し
 					if (frame_ >= 40)
 					{
-						apdat_.Draw_fukidashi(g, LT("どうぞ"), c, d - TYPE_DEVEL_NV_SELE_ITEM);
+						apdat_.Draw_fukidashi(g, LT("どうぞ"), c, d - 51);
 					}
 				}
 				else if (type_ == TYPE_GET_OBJ_TOGATHER)
 				{
-					d = b + TYPE_APLAN_TOP_NEWVER;
+					d = b + 60;
 					int plwn1 = 0; int pdgi = 0;
 					if (frame_ >= 40)
 					{
@@ -1942,7 +1942,7 @@ namespace form
 					a = 44;
 					Draw_spChara(g, a, d - pdgi, 7, plwn1, 0, 0);
 					
-					a = TYPE_ASSO_CHALLENGE_TOP;
+					a = 64;
 					Draw_spChara(g, a, d - pdgi, 6, plwn1, 0, 0);
 					c = 190;
 					GuestData gd = (GuestData) apdat_.guestData_[getObjValue2_];
@@ -1958,7 +1958,7 @@ namespace form
 				}
 				else if (type_ == TYPE_GET_OBJ_KUMAX)
 				{
-					d = b + TYPE_APLAN_TOP_NEWVER;
+					d = b + 60;
 					//左右
 					for (int i = 0; i < 2; i++)
 					{
@@ -1990,19 +1990,19 @@ namespace form
 					//吹き出し
 					if (frame_ >= 40)
 					{
-						apdat_.Draw_fukidashi(g, LT("どうぞ"), c, d - TYPE_DEVEL_NV_SELE_ITEM);
+						apdat_.Draw_fukidashi(g, LT("どうぞ"), c, d - 51);
 					}
 				} //開発終了
 				else if (type_ == TYPE_DEVEL_NV_COMPLETE)
 				{
-					d = b + TYPE_APLAN_TOP_NEWVER;
+					d = b + 60;
 					if (flg1)
 					{
-						c = TYPE_DEVEL_NV_ANIME;
+						c = 52;
 					}
 					else
 					{
-						c = TYPE_ASSO_CHALLENGE;
+						c = 65;
 					}
 					GuestData pl3 = (GuestData) udat_.GetGameDevelDeveloperData();
 					UserData.SetDispPlayerData(0, pl3, 0, 1, frame_);
@@ -2010,7 +2010,7 @@ namespace form
 					//吹き出し
 					if (frame_ >= 40)
 					{
-						apdat_.Draw_fukidashi(g, LT("やりました!"), c, d - TYPE_DEVEL_NV_ANIME);
+						apdat_.Draw_fukidashi(g, LT("やりました!"), c, d - 52);
 					}
 					for (int i = 0; i < 2; i++)
 					{
@@ -2020,7 +2020,7 @@ namespace form
 						}
 						else
 						{
-							c = TYPE_DEVEL_NV_DEVELSTART - 21 * i;
+							c = 55 - 21 * i;
 						}
 						
 						int MX = 0; int type2 = 0;
@@ -2047,11 +2047,11 @@ namespace form
 				else
 				{
 					int MX = 0; int plwn2 = 0;
-					d = b + TYPE_APLAN_TOP_NEWVER;
+					d = b + 60;
 					//左右
 					for (int i = 0; i < 2; i++)
 					{
-						c = TYPE_DEVEL_NV_NEWGAME + 132 * i;
+						c = 54 + 132 * i;
 						int type2 = 0;
 						if (i == 0)
 						{
@@ -2075,7 +2075,7 @@ namespace form
 				
 				//メインメッセージ
 				b = 152;
-				int pxxx = GameUtil.RateConvert(frame_, 5, 40, 0, TYPE_DEVEL_NV_LOCATIONTEST, true);
+				int pxxx = GameUtil.RateConvert(frame_, 5, 40, 0, 58, true);
 				
 				//カーテン
 				g.ClipRect(0, b, 240, pxxx, true);
@@ -2364,15 +2364,15 @@ namespace form
 			//仲良し情報
 			else if (type_ == TYPE_BEFRIEND_ACTIVITY)
 			{
-				apdat_.DrawWindow(g, 222, DEVELROAD_PY, 0, LT("イベント"));
+				apdat_.DrawWindow(g, 222, 170, 0, LT("イベント"));
 				apdat_.DrawBox(g, 15, 139, 224, 202);
 				
 				GuestData pgd1 = apdat_.guestData_[value1_];
 				GuestData pgd2 = apdat_.guestData_[value2_];
 				//ハート
-				b = TYPE_ASSO_CHALLENGE_BONUS;
+				b = 68;
 				g.DrawImage(apdat_.resEvent_.img[17] , 30, b);
-				b = DEF_WSIZE_H6;
+				b = 176;
 				bool p3 = false;
 				if (page_ == 2 || page_ == 1)
 				{
@@ -2465,7 +2465,7 @@ namespace form
 							p2 = 1;
 						}
 						int w1 = 18 + f.StringWidth(p1);
-						apdat_.DrawSeb(g, c - w1 / 2 + 8, (d - 1) + 7, apdat_.resCom_.seb[TYPE_DEVEL_NV_ANIME_ITEM], apdat_.resCom_.img[217], p2);
+						apdat_.DrawSeb(g, c - w1 / 2 + 8, (d - 1) + 7, apdat_.resCom_.seb[53], apdat_.resCom_.img[217], p2);
 						if (page_ == 3)
 						{
 							g.DrawString2(LT(MyFormBase.Jp() ? "<co=0064FF>世代ｷﾞｬｯﾌﾟﾎﾞｰﾅｽ</co>" : "<co=0064FF>世代ｷﾞｬｯﾌﾟﾎﾞｰﾅｽ"), (c - w1 / 2 + 16 + 2), d);
@@ -2591,11 +2591,11 @@ namespace form
 					{
 						if (i == 0 && animeData_[0] == 3)
 						{
-							apdat_.Draw_fukidashi(g, LT("やあ"), c, d - TYPE_DEVEL_NV_SELE_ITEM);
+							apdat_.Draw_fukidashi(g, LT("やあ"), c, d - 51);
 						}
 						else if (i == 1 && animeData_[0] == 5)
 						{
-							apdat_.Draw_fukidashi(g, LT("こんにちは"), c, d - TYPE_DEVEL_NV_SELE_ITEM);
+							apdat_.Draw_fukidashi(g, LT("こんにちは"), c, d - 51);
 						}
 					}
 					else if (page_ == 1)
@@ -2612,11 +2612,11 @@ namespace form
 						}
 						if (i == 0 && plyx == 1)
 						{
-							apdat_.Draw_fukidashi(g, LT("わいわい"), 120, d - TYPE_DEVEL_NV_SELE_ITEM);
+							apdat_.Draw_fukidashi(g, LT("わいわい"), 120, d - 51);
 						}
 						else if (i == 1 && plyx == 3)
 						{
-							apdat_.Draw_fukidashi(g, LT("がやがや"), 120, d - TYPE_DEVEL_NV_SELE_ITEM);
+							apdat_.Draw_fukidashi(g, LT("がやがや"), 120, d - 51);
 						}
 					}
 				}
@@ -2626,14 +2626,14 @@ namespace form
 			//仲良しの人数
 			else if (type_ == TYPE_BEFRIEND5 || type_ == TYPE_BEFRIEND10)
 			{
-				apdat_.DrawWindow(g, 222, DEVELROAD_PY, 0, LT("イベント"));
+				apdat_.DrawWindow(g, 222, 170, 0, LT("イベント"));
 				apdat_.DrawBox(g, 15, 139, 224, 202);
 				
 				GuestData gd_ = guestData_;
 				//ハート
-				b = TYPE_ASSO_CHALLENGE_BONUS;
+				b = 68;
 				g.DrawImage(apdat_.resEvent_.img[17], 30, b);
-				b = DEF_WSIZE_H6;
+				b = 176;
 				//カーテン開閉
 				int pgf = GameUtil.RateConvert(frame_, 5, 40, 0, 48, true);
 				
@@ -2657,8 +2657,8 @@ namespace form
 					Draw_btmCursor(g, frame_ - 40);
 				}
 				
-				int[][] pos1 = new int[][]{new int[]{TYPE_DEVEL_NV_COMPLETE, 141}, new int[]{77, 135}, new int[]{154, 132}, new int[]{171, 138}, new int[]{DEF_WSIZE_H8, 143}};
-				int[][] pos2 = new int[][]{new int[]{TYPE_AS_RANKUP_TOWN, 128}, new int[]{TYPE_DEVEL_NV_DEVELSTART, 135}, new int[]{TYPE_GET_OBJ, 132}, new int[]{TYPE_GETGUEST_CAP_FINISH, 139}, new int[]{TYPE_APLAN_TOP_NEWVER, 145}, new int[]{171, 128}, new int[]{185, 135}, new int[]{145, 132}, new int[]{162, 139}, new int[]{MAKERAREA_ONE_W, 145}};
+				int[][] pos1 = new int[][]{new int[]{59, 141}, new int[]{77, 135}, new int[]{154, 132}, new int[]{171, 138}, new int[]{189, 143}};
+				int[][] pos2 = new int[][]{new int[]{69, 128}, new int[]{55, 135}, new int[]{95, 132}, new int[]{78, 139}, new int[]{60, 145}, new int[]{171, 128}, new int[]{185, 135}, new int[]{145, 132}, new int[]{162, 139}, new int[]{180, 145}};
 				int[][] postmp = null;
 				if (type_ == TYPE_BEFRIEND5)
 				{
@@ -2706,7 +2706,7 @@ namespace form
 				//ふきだし
 				if (wait3 < 30)
 				{
-					apdat_.Draw_fukidashi(g, LT("ありがとう"), cX, cY - TYPE_DEVEL_NV_SELE_ITEM);
+					apdat_.Draw_fukidashi(g, LT("ありがとう"), cX, cY - 51);
 				}
 
 				surface.GameView.AddTouch(2, TouchOption.Create(2));
@@ -2721,7 +2721,7 @@ namespace form
 				//■ウィンドウ
 				apdat_.DrawWindow(g, 220, DEF_WSIZE_H1, 0, LT("お店全体の人気"));
 
-				apdat_.DrawBox(g, 17, TYPE_DEVEL_NV_COMPLETE, 219, 184);
+				apdat_.DrawBox(g, 17, 59, 219, 184);
 
 				udat_.GetStorePopular();
 				Draw_gameDevelInfoInBody(g, type_, 1, null);
@@ -2736,10 +2736,10 @@ namespace form
 				GuestData p9 = (GuestData) apdat_.guestData_[p8.ntmGuestData_[0]];
 				String c3 = LT("報告");
 				apdat_.DrawWindow(g, 210, 158 - 46, 0, c3);
-				apdat_.DrawBox(g, 19, TYPE_CLERK_MANAGE, 221, 171);
+				apdat_.DrawBox(g, 19, 85, 221, 171);
 				
-				a = 28; b = TYPE_BEFRIEND10;
-				Draw_miniRectWindow(g, a, b, TYPE_AS_RANKUP_TOWN_ANIME, TYPE_AS_RANKUP_TOWN_ANIME, 0);
+				a = 28; b = 106;
+				Draw_miniRectWindow(g, a, b, 70, 70, 0);
 
 				a = 26; b = 152;
 				BaseGameData pla = BaseGameData.gameData_tmUse;
@@ -2763,7 +2763,7 @@ namespace form
 				int MA2 = 0;
 				int dir2 = 0;
 				
-				game.UserData.dispHuman_.handMotion_ = frame_ % TYPE_AS_RANKUP_TOWN_ANIME < 20 ? 2 : 3;
+				game.UserData.dispHuman_.handMotion_ = frame_ % 70 < 20 ? 2 : 3;
 				game.UserData.dispHuman_.handMotionCnt_ = frame2_;
 				
 				UserData.SetDispPlayerData(k2, p9, MA2, dir2, frame2_);
@@ -2780,7 +2780,7 @@ namespace form
 				Draw_icon(g, w1 + 29 - 4, h1 + 11 - 2, 23, (imageCnt2));
 				Draw_tmParamMeter(g, w1 + 29 + 8, h1 + 11, tmLv, false, 31);
 				
-				a = TYPE_GET_OBJ_WIN; b = 110;
+				a = 103; b = 110;
 				g.DrawImage(apdat_.resCom_.img[363], a, b);
 				g.SetColor(SC_WINDOW_BLUE);
 				if (MyFormBase.En())
@@ -2793,7 +2793,7 @@ namespace form
 				}
 				for (int i = 0; i < 2; i++)
 				{
-					c = a + TYPE_DEVEL_NV_LOCATIONTEST;
+					c = a + 58;
 					d = b + 33 + 16 * i;
 					String wkp3 = i == 0 ? LT("<0>選手の", p8.ntmPlayerName_[0]) : LT("うでまえが上昇!!");
 					g.SetColor(SC_WINDOW_BLACK);
