@@ -82,9 +82,9 @@ namespace form
 					}
 					num += 2;
 					err_line = 2062;
-					int num3 = TYPE_GAMEROOM2_SELE_GAME;
-					int width = DUNGEONGATHER_ANIME_TIME_MAX;
-					int width2 = DUNGEONGATHER_ANIME_TIME_MAX;
+					int num3 = 72;
+					int width = 200;
+					int width2 = 200;
 					for (int j = 0; j < selectButtons_.Length; j++)
 					{
 						if (selectButtons_[j] != null)
@@ -97,7 +97,7 @@ namespace form
 							}
 							g.SetColor(SC_WINDOW_BLACK);
 							g.DrawString(selectButtons_[j], num4, 167f, 2);
-							surface.GameView.AddTouch(g, 3, num4 - num / 2 - 5 - width / 2, WORLDMAP_CENTER_PX - width2 / 2, num + 10 + width, 17 + width2, 131072 | j);
+							surface.GameView.AddTouch(g, 3, num4 - num / 2 - 5 - width / 2, 164 - width2 / 2, num + 10 + width, 17 + width2, 131072 | j);
 						}
 					}
 				}
@@ -159,14 +159,14 @@ namespace form
 			else if (type_ == 0)
 			{
 				apdat_.DrawWindow(g, 202, 122, 0, LT("会話ウィンドウ"));
-				apdat_.DrawBox(g, 27, TYPE_CHARA_INFO_ITEMSELECT_UFO, 214, 159, 1);
-				apdat_.DrawSeb(g, 174, DEF_WSIZE_H1, apdat_.resCom_.seb[6], apdat_.resCom_.img[6], 8);
+				apdat_.DrawBox(g, 27, 82, 214, 159, 1);
+				apdat_.DrawSeb(g, 174, 168, apdat_.resCom_.seb[6], apdat_.resCom_.img[6], 8);
 				g.SetColor(SC_WINDOW_BLACK);
 				textLay_.Draw(g, 37f, 101f);
 				int colorOfRGB = Graphics.GetColorOfRGB(0, 0, 0);
 				c = 194;
 				d = 191;
-				int num5 = TYPE_CHARA_INFO_GOODFRIEND_LIST;
+				int num5 = 84;
 				int num6 = 177;
 				if (humanCharaType_ == 0)
 				{
@@ -288,9 +288,9 @@ namespace form
 			else if (type_ == 8)
 			{
 				int num10 = eventIds_[page_];
-				apdat_.DrawWindow(g, 222, DEVELROAD_PY, 0, LT("イベント"));
+				apdat_.DrawWindow(g, 222, 170, 0, LT("イベント"));
 				apdat_.DrawBox(g, 15, 139, 224, 202);
-				b = TYPE_ASSO_CHALLENGE_ANIME_NEWVER;
+				b = 67;
 				if (num10 == 0)
 				{
 					g.DrawImage(apdat_.resEvent_.img[11], 30f, b);
@@ -314,14 +314,14 @@ namespace form
 				g.PopClip();
 				if (frame_ >= 40 && frame_ % 40 > 20)
 				{
-					apdat_.DrawSeb(g, 213, DEF_WSIZE_H3, apdat_.resCom_.seb[2], apdat_.resCom_.img[TYPE_GAMEROOM2_SELE_GAME], 0);
+					apdat_.DrawSeb(g, 213, 204, apdat_.resCom_.seb[2], apdat_.resCom_.img[72], 0);
 				}
-				b = TYPE_ASSO_CHALLENGE_ANIME_NEWVER;
+				b = 67;
 				g.ClipRect(0f, b, 240f, 79f, true);
 				int num11 = frame_ / 2;
 				int[] array = new int[]
 				{
-					TYPE_ASSO_CHALLENGE,
+					65,
 					120,
 					175
 				};
@@ -348,16 +348,16 @@ namespace form
 					apdat_.DrawSeb(g, array[2], d, apdat_.resEvent_.seb[5], apdat_.resEvent_.img[6], 0);
 				}
 				a = 30;
-				b = TYPE_ASSO_CHALLENGE_ANIME_NEWVER;
+				b = 67;
 				if (num10 == 0)
 				{
 					if (frame_ % 20 / 10 == 0)
 					{
-						g.DrawImage(apdat_.resEvent_.img[7], a, b, 0, 0, MAKERAREA_ONE_W, 24);
+						g.DrawImage(apdat_.resEvent_.img[7], a, b, 0, 0, 180, 24);
 					}
 					else
 					{
-						g.DrawImage(apdat_.resEvent_.img[7], a, b, 0, 24, MAKERAREA_ONE_W, 24);
+						g.DrawImage(apdat_.resEvent_.img[7], a, b, 0, 24, 180, 24);
 					}
 				}
 				g.PopClip();
@@ -458,27 +458,27 @@ namespace form
 						"/",
 						apdat_.manualTexts_.Length + 1
 					});
-					apdat_.DrawWindow(g, MAKERAREA_ONE_W + num12, 166, 0, key);
-					surface.GameView.AddTouch(g, 1, 44 - frame_ % 20 / 5 - num12 / 2, TYPE_DEVEL_NV_PARAMUP, apdat_.resCom_.seb[3], 3, 16);
-					surface.GameView.AddTouch(g, 1, 193 + frame_ % 20 / 5 + num12 / 2, TYPE_DEVEL_NV_PARAMUP, apdat_.resCom_.seb[3], 0, 18);
-					apdat_.DrawBox(g, 37 - num12 / 2, TYPE_APLAN_TOP_NEWVER, 203 + num12 / 2, 197);
+					apdat_.DrawWindow(g, 180 + num12, 166, 0, key);
+					surface.GameView.AddTouch(g, 1, 44 - frame_ % 20 / 5 - num12 / 2, 56, apdat_.resCom_.seb[3], 3, 16);
+					surface.GameView.AddTouch(g, 1, 193 + frame_ % 20 / 5 + num12 / 2, 56, apdat_.resCom_.seb[3], 0, 18);
+					apdat_.DrawBox(g, 37 - num12 / 2, 60, 203 + num12 / 2, 197);
 					if (page_ == apdat_.manualTexts_.Length)
 					{
 						g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
 						g.DrawString(LT("このゲームについて"), 120f, 80f, 2);
-						g.DrawString(LT("ｹﾞｰﾑｾﾝﾀｰ倶楽部<0>", (!Config.TRIAL_VERSION) ? " " : "Lite"), Config.TRIAL_VERSION ? 120 : HSCPOS_Y, 166f, 2);
+						g.DrawString(LT("ｹﾞｰﾑｾﾝﾀｰ倶楽部<0>", (!Config.TRIAL_VERSION) ? " " : "Lite"), Config.TRIAL_VERSION ? 120 : 123, 166f, 2);
 						g.DrawString(LT("(C)カイロソフト"), 120f, 182f, 2);
 						a = 43;
-						b = TYPE_GET_OBJ_TOGATHER;
+						b = 101;
 						num13 = 154;
-						num14 = TYPE_DEVEL_NV_PARAMUP;
+						num14 = 56;
 						c = 30;
 						d = 90;
-						g.DrawImage(apdat_.resEvent_.img[17], 43f, 101f, 9, 15, 154, TYPE_DEVEL_NV_PARAMUP);
+						g.DrawImage(apdat_.resEvent_.img[17], 43f, 101f, 9, 15, 154, 56);
 						array2 = new int[]
 						{
-							TYPE_GETGUEST_CAP_FINISH,
-							TYPE_GET_OBJ_KUMAX,
+							78,
+							102,
 							138,
 							162
 						};
@@ -520,11 +520,11 @@ namespace form
 							}
 							if (num16 == 0 && num21 == 1)
 							{
-								apdat_.Draw_fukidashi(g, LT("わいわい"), 120, d - TYPE_DEVEL_NV_SELE_ITEM);
+								apdat_.Draw_fukidashi(g, LT("わいわい"), 120, d - 51);
 							}
 							else if (num16 == 1 && num21 == 3)
 							{
-								apdat_.Draw_fukidashi(g, LT("がやがや"), 120, d - TYPE_DEVEL_NV_SELE_ITEM);
+								apdat_.Draw_fukidashi(g, LT("がやがや"), 120, d - 51);
 							}
 						}
 						g.SetColor(Graphics.GetColorOfRGB(43, 116, 190));
@@ -556,10 +556,10 @@ namespace form
 					g.DrawString(name_, 120f, 69f, 2);
 					if (pagesNum_ > 1)
 					{
-						surface.GameView.AddTouch(g, 1, TYPE_DEVEL_NV_SELE_DEVELOPER - frame_ % 20 / 5, 46, apdat_.resCom_.seb[3], 3, 16);
+						surface.GameView.AddTouch(g, 1, 49 - frame_ % 20 / 5, 46, apdat_.resCom_.seb[3], 3, 16);
 						surface.GameView.AddTouch(g, 1, 188 + frame_ % 20 / 5, 46, apdat_.resCom_.seb[3], 0, 18);
 					}
-					apdat_.DrawBox(g, 31, TYPE_CHARA_INFO_ITEMSELECT_UFO, 210, 209);
+					apdat_.DrawBox(g, 31, 82, 210, 209);
 					textLay_.Draw(g, 41f, 106f, page_ * 18 * 6);
 					surface.GameView.AddTouch(2, TouchOption.Create(2));
 				}
@@ -582,9 +582,9 @@ namespace form
 						if (type_ == 19)
 						{
 							a = 4;
-							b = TYPE_GENERATION_ALLINFO;
+							b = 108;
 							num23 = GameUtil.RateConvert(frame_, 1, 4, 6, DEF_WSIZE_W8, true);
-							int num59 = TYPE_DEVEL_NV_ANIME_ITEM;
+							int num59 = 53;
 							a = 120 - num23 / 2;
 							g.SetColor(Graphics.GetColorOfRGB(43, 37, 32));
 							g.DrawRect(a, b, num23 - 1, num59 - 1);
@@ -593,7 +593,7 @@ namespace form
 							g.DrawRect(a + 1, b + 1, num23 - 3, num59 - 4);
 							g.SetColor(Graphics.GetColorOfRGB(163, 150, 141));
 							g.DrawRect(a + 2, b + 2, num23 - 5, num59 - 6);
-							g.SetColor(Graphics.GetColorOfRGB(TYPE_GAMEROOM2_SELE_GAME, TYPE_APLAN_TOP_NEWVER_P2, TYPE_DEVEL_NV_DEVELSTART));
+							g.SetColor(Graphics.GetColorOfRGB(72, 61, 55));
 							g.FillRect(a + 3, b + 3, num23 - 6, num59 - 7);
 							if (frame_ >= 3)
 							{
@@ -603,7 +603,7 @@ namespace form
 								TextLayout.Draw(g, text_, c, d, -1f, -1f, Graphics.GetColorOfRGB(241, 241, 241), 3, 2);
 								if (frame_ % 50 < 30)
 								{
-									apdat_.DrawSeb(g, 223, 148, apdat_.resCom_.seb[2], apdat_.resCom_.img[TYPE_GAMEROOM2_SELE_GAME], 0);
+									apdat_.DrawSeb(g, 223, 148, apdat_.resCom_.seb[2], apdat_.resCom_.img[72], 0);
 								}
 							}
 						}
@@ -616,11 +616,11 @@ namespace form
 							int num60 = -16;
 							int num61 = -9;
 							apdat_.DrawWindow(g, 220, DEF_WSIZE_H1 + num60, 0, LT("開発ｹﾞｰﾑのﾘｻｲｸﾙ"));
-							apdat_.DrawBox(g, 17, TYPE_GAMEROOM2_SELE_GUESTADD + num61, 219, TYPE_GAMEROOM2_SELE_GUESTADD + num61 + 110);
+							apdat_.DrawBox(g, 17, 74 + num61, 219, 74 + num61 + 110);
 							gameData = gameData_;
 							baseGameData = gameData.GetBaseGameData();
 							a = 30;
-							b = TYPE_SHOPPING_ITEMSELECT2 + num61;
+							b = 93 + num61;
 							for (num24 = 0; num24 < 2; num24++)
 							{
 								c = a + 133 * num24;
@@ -628,8 +628,8 @@ namespace form
 								if (num24 == 0)
 								{
 									flag2 = (page_ == 0 || (page_ == 1 && frame_ < ANIME_RECYCLE[1]));
-									num25 = TYPE_CHARA_INFO_ITEMSELECT;
-									num26 = TYPE_GAMEROOM2_FINISH;
+									num25 = 81;
+									num26 = 75;
 									g.SetColor(Graphics.GetColorOfRGB(181, 219, 166));
 									g.DrawRect(c, d, num25 - 1, num26 - 1);
 									g.SetColor(Graphics.GetColorOfRGB(219, 249, 207));
@@ -695,9 +695,9 @@ namespace form
 						else if (type_ == 22)
 						{
 							apdat_.DrawWindow(g, 228, DEF_WSIZE_H6, 0, LT("お店情報 <0>/4", page_ + 1));
-							apdat_.DrawBox(g, 12, TYPE_AS_RANKUP_TOWN, 227, 190);
+							apdat_.DrawBox(g, 12, 69, 227, 190);
 							Draw_titleBarArrow(g, 228, DEF_WSIZE_H6);
-							b = TYPE_ASSO_CHALLENGE_ANIME_NEWVER;
+							b = 67;
 							g.SetColor(SC_WINDOW_BLACK);
 							if (MyFormBase.En())
 							{
@@ -767,10 +767,10 @@ namespace form
 									num36++;
 								}
 								a = 25;
-								b = TYPE_GET_OBJ_FROM_CHARA;
-								g.DrawImage(apdat_.resEvent_.img[9], a, b, 4, 21, TYPE_CHARA_INFO_GOODFRIEND_LIST, TYPE_DEVEL_NV_NEWGAME);
+								b = 96;
+								g.DrawImage(apdat_.resEvent_.img[9], a, b, 4, 21, 84, 54);
 								a = 126;
-								b = TYPE_GET_OBJ_FROM_CHARA;
+								b = 96;
 								for (num42 = 0; num42 < INFOTOWN_STR_FRONT.Length; num42++)
 								{
 									c = a - 4;
@@ -806,7 +806,7 @@ namespace form
 									{
 										num43 = udat_.hscAchieveNum_;
 									}
-									num44 = c + TYPE_CHARA_INFO_ITEMSELECT_UFO + 6 + 4;
+									num44 = c + 82 + 6 + 4;
 									apdat_.DrawNumImage(g, 9, (long)num43, num44, d + 1, 0, 4);
 								}
 								a = 24;
@@ -824,7 +824,7 @@ namespace form
 									{
 										num46 = num39;
 									}
-									num47 = c + TYPE_CLERK_INFO2;
+									num47 = c + 87;
 									if (num45 == 0)
 									{
 										g.DrawImage(apdat_.resCom_.img[207], c, d);
@@ -892,11 +892,11 @@ namespace form
 							tMData3 = tmData_;
 							text2 = tMData3.name_;
 							apdat_.DrawWindow(g, 220, DEF_WSIZE_H1, 0, text2);
-							apdat_.DrawBox(g, 17, TYPE_GAMEROOM2_SELE_GUESTADD, 219, 184);
-							b = TYPE_AS_RANKUP_TOWN_ANIME;
+							apdat_.DrawBox(g, 17, 74, 219, 184);
+							b = 70;
 							g.SetColor(SC_WINDOW_BLACK);
 							g.DrawString(LT("対戦相手情報"), 120f, b, 2);
-							a = TYPE_ASSO_CHALLENGE_ANIME_NEWVER;
+							a = 67;
 							b = 146;
 							for (num54 = 0; num54 < tMData3.GetMemberNum(); num54++)
 							{
@@ -904,7 +904,7 @@ namespace form
 								d = b;
 								if (tMData3.IsOneMatch())
 								{
-									c += TYPE_DEVEL_NV_SELE_DEVELOPER;
+									c += 49;
 								}
 								guestData6 = apdat_.guestData_[tMData3.ntmGuestData_[num54]];
 								UserData.SetDispPlayerData(0, guestData6, 0, 2, frame_);
@@ -923,14 +923,14 @@ namespace form
 									text3 = LT("１回戦");
 								}
 								g.SetColor(SC_WINDOW_BLACK);
-								g.DrawString(text3, c, d - TYPE_DEVEL_NV_SELE_DEVELOPER, 2);
+								g.DrawString(text3, c, d - 49, 2);
 								g.SetColor(SC_WINDOW_BLACK);
 								g.DrawString(tMData3.ntmPlayerName_[num54], c, d + 7, 2);
-								num55 = c + 27 - BASES_PY;
-								num56 = d - 36 + TYPE_APLAN_TOP_NEWVER_P2;
+								num55 = c + 27 - 134;
+								num56 = d - 36 + 61;
 								g.SetColor(SC_WINDOW_BLACK);
-								Draw_icon(g, num55 + TYPE_GAMEROOM2_SELE_GUESTADD, num56 - 2 + 16, 13, tMData3.ntmChara_[num54]);
-								num55 = c + 27 - TYPE_GETGUEST_CAP_FINISH - TYPE_SHOPPING_TOP;
+								Draw_icon(g, num55 + 74, num56 - 2 + 16, 13, tMData3.ntmChara_[num54]);
+								num55 = c + 27 - 78 - 91;
 								num56 = d - 36 + 20 + 42;
 								g.SetColor(SC_WINDOW_BLACK);
 								num57 = tMData3.GetTMLv(num54, true);

@@ -44,9 +44,9 @@ namespace form
                             int extraH = 100;
                             int offsetW = -33 + extraW;
                             int offsetH = -51 + extraH;
-                            int boxTop = TYPE_CHARA_INFO_GOODFRIEND_LIST - extraH / 2 + 4;
+                            int boxTop = 84 - extraH / 2 + 4;
                             apdat_.DrawWindow(g, 220 + offsetW, DEF_WSIZE_H1 + offsetH, 0, MyFormBase.LT("スコアボーナス"));
-                            apdat_.DrawBox(g, 35 - extraW / 2, boxTop, 35 - extraW / 2 + 169 + extraW, boxTop + TYPE_AS_RANKUP_TOWN - 15 + extraH);
+                            apdat_.DrawBox(g, 35 - extraW / 2, boxTop, 35 - extraW / 2 + 169 + extraW, boxTop + 69 - 15 + extraH);
                             game.TournamentManager tournament = game.TournamentManager.GetInstance();
                             int result = value1_;
                             data.TMData tmData = apdat_.tmData_[udat_.tm_[2]];
@@ -96,7 +96,7 @@ namespace form
                             int shownValue = 0;
                             int valueOffsetX = 128;
                             int rowX = originX + 120 - valueOffsetX / 2 + 2;
-                            int rowY = originY + TYPE_BEFRIEND5 - 36 - 7;
+                            int rowY = originY + 105 - 36 - 7;
                             for (int row = 0; row < 4; row++)
                             {
                                 posX = rowX;
@@ -120,7 +120,7 @@ namespace form
                                         {
                                             if (row == 3)
                                             {
-                                                posY += TYPE_DEVEL_NV_NEWGAME;
+                                                posY += 54;
                                             }
                                         }
                                     }
@@ -180,7 +180,7 @@ namespace form
                                     }
                                     if (row == 0 && tournament.bp_[0] != null && apdat_.resTM_ != null && tournament.bp_[0].powerP_[0] == tournament.bp_[0].GetPowerMax())
                                     {
-                                        g.DrawImage(apdat_.resTM_.img[TYPE_APLAN_TOP_NEWVER], (float)(posX + 41), (float)(posY + 1));
+                                        g.DrawImage(apdat_.resTM_.img[60], (float)(posX + 41), (float)(posY + 1));
                                     }
                                     else
                                     {
@@ -231,11 +231,11 @@ namespace form
                             {
                                 guest = ((data.GuestData)(apdat_.guestData_[0]));
                             }
-                            int rewardOffsetX = TYPE_SHOPPING_ITEMSELECT;
+                            int rewardOffsetX = 92;
                             for (int panel = 0; panel < 2; panel++)
                             {
                                 posX = rowX - 10;
-                                posY = rowY + TYPE_GETGUEST_CAP_FINISH;
+                                posY = rowY + 78;
                                 if (panel == 1)
                                 {
                                     posX += -16;
@@ -251,17 +251,17 @@ namespace form
                                         smallFont.SetSize(6, true);
                                         g.SetFont(smallFont);
                                         g.SetColor(255, 255, 0);
-                                        g.DrawStringBold("经验值", (float)(posX - 1 + TYPE_ASSO_CHALLENGE), (float)(posY - 3 + 9), -16777216);
+                                        g.DrawStringBold("经验值", (float)(posX - 1 + 65), (float)(posY - 3 + 9), -16777216);
                                         smallFont.SetSize(prevSize, true);
                                         g.SetFont(smallFont);
                                         smallFont.Dispose();
                                     }
                                     Draw_icon(g, posX + 3 + 1, posY, 24, guest.id_);
-                                    Draw_icon(g, posX + 150 - TYPE_DEVEL_NV_SELE_DEVELOPER - TYPE_ASSO_CHALLENGE - 14, posY - 2 + 16 + 1, 13, guest.tmUseChara_);
+                                    Draw_icon(g, posX + 150 - 49 - 65 - 14, posY - 2 + 16 + 1, 13, guest.tmUseChara_);
                                     int tmParam = workI_[10];
                                     int rankIndex = data.GuestData.GetTmCharaRankIndex(tmParam);
-                                    Draw_icon(g, posX + TYPE_CHARA_INFO_FAVORGAME_LIST - 39, posY + 4 - 2, 23, rankIndex);
-                                    Draw_tmParamMeter(g, posX + TYPE_CHARA_INFO_FAVORGAME_LIST, posY + 4, tmParam);
+                                    Draw_icon(g, posX + 83 - 39, posY + 4 - 2, 23, rankIndex);
+                                    Draw_tmParamMeter(g, posX + 83, posY + 4, tmParam);
                                     if (page_ >= 5)
                                     {
                                         int jumpY = 0;
@@ -275,7 +275,7 @@ namespace form
                                 else
                                 {
                                     g.DrawImage(apdat_.resCom_.img[354], (float)(posX - 4), (float)(posY - 2));
-                                    g.DrawImage(apdat_.resCom_.img[355], (float)(posX + TYPE_ASSO_CHALLENGE_TOP), (float)(posY + 4));
+                                    g.DrawImage(apdat_.resCom_.img[355], (float)(posX + 64), (float)(posY + 4));
                                     string prizeLabel = string.Empty;
                                     if (itemData_ != null)
                                     {
@@ -297,14 +297,14 @@ namespace form
                                     {
                                         MyFormBase.PushFontSize(g, 10);
                                     }
-                                    g.DrawString(prizeLabel, (float)(posX + TYPE_APLAN_TOP_FINISH - 1), (float)(posY + 10), 4);
+                                    g.DrawString(prizeLabel, (float)(posX + 62 - 1), (float)(posY + 10), 4);
                                     if (MyFormBase.En())
                                     {
                                         MyFormBase.BackFontSize(g);
                                     }
                                     if (page_ < 9)
                                     {
-                                        int hiddenX = posX + TYPE_ASSO_CHALLENGE_BONUS;
+                                        int hiddenX = posX + 68;
                                         int hiddenY = posY + 9;
                                         g.SetColor(SC_WINDOW_BLACK);
                                         g.DrawString(MyFormBase.LT("？？？？？"), (float)hiddenX, (float)hiddenY);
@@ -313,7 +313,7 @@ namespace form
                                     {
                                         if (itemData_ != null)
                                         {
-                                            int itemX = posX + TYPE_ASSO_CHALLENGE_BONUS;
+                                            int itemX = posX + 68;
                                             int itemY = posY + 9;
                                             Draw_icon(g, itemX, itemY - 2, 3, itemData_.icon_);
                                             g.SetColor(SC_WINDOW_BLACK);
@@ -329,7 +329,7 @@ namespace form
                                         }
                                         else
                                         {
-                                            int pointX = posX + TYPE_ASSO_CHALLENGE_BONUS + 26;
+                                            int pointX = posX + 68 + 26;
                                             int pointY = posY + 9;
                                             int points = workI_[9];
                                             Draw_icon(g, pointX, pointY - 2, 18, 0);
@@ -349,12 +349,12 @@ namespace form
                             {
                                 int extraH = UPARROW_ADDH;
                                 apdat_.DrawWindow(g, 220, DEF_WSIZE_H1 + extraH, 0, MyFormBase.LT("大会結果"));
-                                apdat_.DrawBox(g, 17, TYPE_GAMEROOM2_SELE_GUEST - extraH / 2, 219, TYPE_GAMEROOM2_SELE_GUEST - extraH / 2 + 110 + extraH);
+                                apdat_.DrawBox(g, 17, 73 - extraH / 2, 219, 73 - extraH / 2 + 110 + extraH);
                                 data.TMData tmData = apdat_.tmData_[udat_.tm_[2]];
                                 bool oneMatch = tmData.IsOneMatch();
                                 int result = value1_;
-                                baseY = TYPE_GAMEROOM2_TOP - extraH / 2 - 1;
-                                posX = TYPE_DEVEL_NV_COMPLETE;
+                                baseY = 71 - extraH / 2 - 1;
+                                posX = 59;
                                 posY = baseY;
                                 g.SetColor(SC_WINDOW_BLACK);
                                 g.DrawString(MyFormBase.LT("スコア"), (float)posX, (float)posY);
@@ -443,7 +443,7 @@ namespace form
                                     data.GuestData rival = ((data.GuestData)(apdat_.guestData_[tmData.ntmGuestData_[rivalIndex]]));
                                     Draw_icon(g, posX + 50 - 8, posY - 2, 25, rival.id_);
                                 }
-                                baseX = TYPE_AS_RANKUP_TOWN_ANIME;
+                                baseX = 70;
                                 baseY = 136;
                                 for (int row = 0; row < 2; row++)
                                 {
@@ -531,20 +531,20 @@ namespace form
                                     {
                                         int extraH = 28;
                                         apdat_.DrawWindow(g, 220, DEF_WSIZE_H1 + extraH, 0, MyFormBase.LT("季節イベント"), 0);
-                                        apdat_.DrawBox(g, 17, TYPE_DEVEL_NV_PARAMUP, 223, 143);
+                                        apdat_.DrawBox(g, 17, 56, 223, 143);
                                         data.ActivityData activity = activityData_;
                                         data.GameData gameData = udat_.GetVacanceGameData();
                                         data.BaseGameData baseGame = (data.BaseGameData)gameData.GetBaseGameData();
                                         java.util.Vector capList = udat_.activityCapList_;
                                         int offsetX = -3;
                                         baseX = 44 + offsetX;
-                                        baseY = TYPE_DEVEL_NV_COMPLETE;
+                                        baseY = 59;
                                         g.SetColor(SC_WINDOW_BLACK);
                                         g.SetColor(SC_WINDOW_NEW_BLACK);
                                         g.DrawString(activity.name_, 120f, (float)(baseY - 4), 2);
-                                        Draw_twoFaceCharaIcon_president(g, 50, TYPE_ASSO_CHALLENGE_BONUS, baseY - 6, 1, 1);
+                                        Draw_twoFaceCharaIcon_president(g, 50, 68, baseY - 6, 1, 1);
                                         baseX = 24;
-                                        baseY = TYPE_GAMEROOM2_SELE_GUEST;
+                                        baseY = 73;
                                         for (int option = 0; option < 2; option++)
                                         {
                                             posX = baseX;
@@ -556,7 +556,7 @@ namespace form
                                             g.DrawImage(apdat_.resCom_.img[346 + option], (float)(posX + 15 - 3), (float)(posY + 15 - 2));
                                             if (option == 0)
                                             {
-                                                int iconX = posX + TYPE_APLAN_TOP_FINISH - 4;
+                                                int iconX = posX + 62 - 4;
                                                 int iconY = posY + 12;
                                                 if (baseGame != null)
                                                 {
@@ -583,7 +583,7 @@ namespace form
                                                         displayMode = game.GameMachine.GetGameDisplayModeUpdate(baseGame, frame_);
                                                     }
                                                     data.MapchipData mapchip = (data.MapchipData)apdat_.mapchipData_[baseGame.mapchipDataId_];
-                                                    data.MapchipData.Draw_mapchip(g, iconX + TYPE_GET_OBJ_FROM_CHARA - 14, iconY - 1 + 1, 0, mapchip, 1, displayMode, 0);
+                                                    data.MapchipData.Draw_mapchip(g, iconX + 96 - 14, iconY - 1 + 1, 0, mapchip, 1, displayMode, 0);
                                                 }
                                             }
                                             else
@@ -636,7 +636,7 @@ namespace form
                                         }
                                         baseX = 20;
                                         baseY = 145;
-                                        apdat_.DrawBox(g, baseX, baseY, baseX + 199, baseY + TYPE_NEWGAME - 42 + 2, 1);
+                                        apdat_.DrawBox(g, baseX, baseY, baseX + 199, baseY + 94 - 42 + 2, 1);
                                         for (int line = 0; line < 3; line++)
                                         {
                                             posY = baseY + 16 + 17 * line;
@@ -731,12 +731,12 @@ namespace form
                                                     {
                                                         string title = MyFormBase.LT("ゲーム開発 <0>/2", ((int)(page_ + 1)));
                                                         apdat_.DrawWindow(g, DEF_WSIZE_W8, DEF_WSIZE_H8, 0, title);
-                                                        apdat_.DrawBox(g, 11, TYPE_ASSO_CHALLENGE_TOP, 230, 195);
+                                                        apdat_.DrawBox(g, 11, 64, 230, 195);
                                                         Draw_titleBarArrow(g, DEF_WSIZE_W8, DEF_WSIZE_H8);
                                                         data.GameData gameData = udat_.GetGameDevelGameData();
                                                         data.BaseGameData baseGame = ((data.BaseGameData)(gameData.GetBaseGameData()));
                                                         data.GuestData developer = udat_.GetGameDevelDeveloperData();
-                                                        baseY = TYPE_APLAN_TOP_NEWVER;
+                                                        baseY = 60;
                                                         g.SetColor(SC_WINDOW_BLACK);
                                                         g.DrawString(MyFormBase.LT("新しいゲームを開発"), 120f, (float)baseY, 2);
                                                         int iconOffset = 80;
@@ -744,7 +744,7 @@ namespace form
                                                         if (page_ == 0)
                                                         {
                                                             baseX = 21;
-                                                            baseY = TYPE_CHARA_INFO_FAVORGAME_LIST;
+                                                            baseY = 83;
                                                             for (int slot = 0; slot < 3; slot++)
                                                             {
                                                                 posX = baseX;
@@ -755,25 +755,25 @@ namespace form
                                                                 {
                                                                     posX = baseX;
                                                                     posY = baseY;
-                                                                    slotW = TYPE_CHARA_INFO_GOODFRIEND_LIST;
-                                                                    slotH = TYPE_GAMEROOM2_SELE_GUESTADD;
+                                                                    slotW = 84;
+                                                                    slotH = 74;
                                                                 }
                                                                 else
                                                                 {
                                                                     if (slot == 1)
                                                                     {
-                                                                        posX = baseX + TYPE_SHOPPING_TOP;
+                                                                        posX = baseX + 91;
                                                                         posY = baseY + 1;
-                                                                        slotW = TYPE_GENERATION_ALLINFO;
+                                                                        slotW = 108;
                                                                         slotH = 40;
                                                                     }
                                                                     else
                                                                     {
                                                                         if (slot == 2)
                                                                         {
-                                                                            posX = baseX + TYPE_SHOPPING_TOP;
-                                                                            posY = baseY + TYPE_DEVEL_NV_SELE_DEVELOPER;
-                                                                            slotW = TYPE_GENERATION_ALLINFO;
+                                                                            posX = baseX + 91;
+                                                                            posY = baseY + 49;
+                                                                            slotW = 108;
                                                                             slotH = 26;
                                                                         }
                                                                     }
@@ -820,14 +820,14 @@ namespace form
                                                                                 }
                                                                                 else
                                                                                 {
-                                                                                    if (nameFont.StringWidth(developer.name_) >= TYPE_AS_RANKUP_TOWN_ANIME)
+                                                                                    if (nameFont.StringWidth(developer.name_) >= 70)
                                                                                     {
                                                                                         MyFormBase.PushFontSize(g, 9);
                                                                                         nameOffsetY = 1;
                                                                                     }
                                                                                     else
                                                                                     {
-                                                                                        if (nameFont.StringWidth(developer.name_) >= TYPE_APLAN_TOP_NEWVER)
+                                                                                        if (nameFont.StringWidth(developer.name_) >= 60)
                                                                                         {
                                                                                             MyFormBase.PushFontSize(g, 10);
                                                                                             nameOffsetY = 1;
@@ -856,7 +856,7 @@ namespace form
                                                                         }
                                                                         MyFormBase.BackFontSize(g);
                                                                         game.UserData.SetDispPlayerData(0, developer, 0, 2, frame2_);
-                                                                        game.UserData.DrawDispPlayer(g, posX + TYPE_SHOPPING_TOP, posY + 34, 0, 0);
+                                                                        game.UserData.DrawDispPlayer(g, posX + 91, posY + 34, 0, 0);
                                                                     }
                                                                     else
                                                                     {
@@ -866,12 +866,12 @@ namespace form
                                                                             MyFormBase.PushFontSize(g, 10);
                                                                             g.DrawString(MyFormBase.LT("ｱｲﾃﾑ"), (float)(posX + 8), (float)(posY + 8));
                                                                             MyFormBase.BackFontSize(g);
-                                                                            g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(255, 217, TYPE_CLERK_MANAGE));
+                                                                            g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(255, 217, 85));
                                                                             MyFormBase.PushFontSize(g, 10);
-                                                                            g.DrawStringBold(MyFormBase.LT("個使用"), (float)(posX + TYPE_GET_OBJ_FROM_CHARA), (float)(posY + 8 + 1), bririlin.unity.ui.Graphics.GetColorOfRGB(TYPE_BEFRIEND_ACTIVITY, TYPE_GAMEROOM2_SELE_GUESTADD, 34), 4);
+                                                                            g.DrawStringBold(MyFormBase.LT("個使用"), (float)(posX + 96), (float)(posY + 8 + 1), bririlin.unity.ui.Graphics.GetColorOfRGB(104, 74, 34), 4);
                                                                             MyFormBase.BackFontSize(g);
                                                                             int itemCount = udat_.develBtmItemList_.Size() <= 1 ? 0 : udat_.develBtmItemList_.Size() - 1;
-                                                                            apdat_.DrawNumImage(g, 8, ((int)(itemCount)), posX + TYPE_APLAN_TOP_NEWVER, posY + 7, 0, 4);
+                                                                            apdat_.DrawNumImage(g, 8, ((int)(itemCount)), posX + 60, posY + 7, 0, 4);
                                                                         }
                                                                     }
                                                                 }
@@ -948,12 +948,12 @@ namespace form
                                                                                     data.GuestData developer = udat_.GetGameDevelDeveloperData();
                                                                                     string title = MyFormBase.LT("ゲーム開発 <0>/2", ((int)(page_ + 1)));
                                                                                     apdat_.DrawWindow(g, DEF_WSIZE_W8, DEF_WSIZE_H8, 0, title);
-                                                                                    apdat_.DrawBox(g, 11, TYPE_ASSO_CHALLENGE_TOP, 230, 195);
+                                                                                    apdat_.DrawBox(g, 11, 64, 230, 195);
                                                                                     if (finished)
                                                                                     {
                                                                                         Draw_titleBarArrow(g, DEF_WSIZE_W8, DEF_WSIZE_H8);
                                                                                     }
-                                                                                    baseY = TYPE_APLAN_TOP_NEWVER_P2;
+                                                                                    baseY = 61;
                                                                                     string message = string.Empty;
                                                                                     if (type_ == TYPE_DEVEL_NV_PARAMUP || type_ == 57)
                                                                                     {
@@ -997,7 +997,7 @@ namespace form
                                                                                     if (page_ == 0)
                                                                                     {
                                                                                         baseX = 21;
-                                                                                        baseY = TYPE_CHARA_INFO_FAVORGAME_LIST;
+                                                                                        baseY = 83;
                                                                                         for (int slot = 0; slot < 2; slot++)
                                                                                         {
                                                                                             posX = baseX;
@@ -1008,17 +1008,17 @@ namespace form
                                                                                             {
                                                                                                 posX = baseX;
                                                                                                 posY = baseY;
-                                                                                                slotW = TYPE_CHARA_INFO_GOODFRIEND_LIST;
-                                                                                                slotH = TYPE_GAMEROOM2_SELE_GUESTADD;
+                                                                                                slotW = 84;
+                                                                                                slotH = 74;
                                                                                             }
                                                                                             else
                                                                                             {
                                                                                                 if (slot == 1)
                                                                                                 {
-                                                                                                    posX = baseX + TYPE_SHOPPING_TOP;
+                                                                                                    posX = baseX + 91;
                                                                                                     posY = baseY + 1;
-                                                                                                    slotW = TYPE_GENERATION_ALLINFO;
-                                                                                                    slotH = TYPE_GAMEROOM2_SELE_GUEST;
+                                                                                                    slotW = 108;
+                                                                                                    slotH = 73;
                                                                                                 }
                                                                                             }
                                                                                             Draw_selectFrame(g, posX, posY, slotW, slotH, false);
@@ -1046,7 +1046,7 @@ namespace form
                                                                                                         g.DrawString(developer.name_, (float)(posX + 9), (float)(posY + 23));
                                                                                                         MyFormBase.BackFontSize(g);
                                                                                                         game.UserData.SetDispPlayerData(0, developer, 0, 2, frame2_);
-                                                                                                        game.UserData.DrawDispPlayer(g, posX + TYPE_SHOPPING_TOP, posY + 34, 0, 0);
+                                                                                                        game.UserData.DrawDispPlayer(g, posX + 91, posY + 34, 0, 0);
                                                                                                         Draw_icon(g, posX + 11, posY + 45 - 2, 19, 0);
                                                                                                         g.SetColor(SC_WINDOW_BLACK);
                                                                                                         if (bririlin.unity.util.Language.GetLanguageCode() == "en-US")
@@ -1064,11 +1064,11 @@ namespace form
                                                                                                     {
                                                                                                         if (type_ == TYPE_DEVEL_NV_NEWGAME)
                                                                                                         {
-                                                                                                            int nameX = posX + TYPE_DEVEL_NV_NEWGAME;
+                                                                                                            int nameX = posX + 54;
                                                                                                             int nameY = posY + 35;
                                                                                                             g.SetColor(SC_WINDOW_BLUE);
                                                                                                             g.DrawString(MyFormBase.LT("名前変更"), (float)nameX, (float)(nameY - 20), 2);
-                                                                                                            int nameW = TYPE_CHARA_INFO_GOODFRIEND_LIST;
+                                                                                                            int nameW = 84;
                                                                                                             if (select_ == 1)
                                                                                                             {
                                                                                                                 g.SetColor(SC_WINDOW_SELECT);
@@ -1147,12 +1147,12 @@ namespace form
                                                                                                 if (type_ == TYPE_APLAN_TOP_FINISH)
                                                                                                 {
                                                                                                     data.ActivityData activity = activityData_;
-                                                                                                    apdat_.DrawWindow(g, 222, DEVELROAD_PY, 0, MyFormBase.LT("イベント"));
+                                                                                                    apdat_.DrawWindow(g, 222, 170, 0, MyFormBase.LT("イベント"));
                                                                                                     apdat_.DrawBox(g, 15, 139, 224, 202);
-                                                                                                    baseY = TYPE_ASSO_CHALLENGE_ANIME_NEWVER;
+                                                                                                    baseY = 67;
                                                                                                     g.DrawImage(apdat_.resEvent_.img[11], 30f, (float)baseY);
                                                                                                     baseY = 152;
-                                                                                                    int clipH = game.GameUtil.RateConvert(frame_, 5, 40, 0, TYPE_DEVEL_NV_LOCATIONTEST, true);
+                                                                                                    int clipH = game.GameUtil.RateConvert(frame_, 5, 40, 0, 58, true);
                                                                                                     g.ClipRect(0f, baseY, 240f, clipH, true);
                                                                                                     posY = baseY + 8;
                                                                                                     if (activity.effect_[0] == 1)
@@ -1189,12 +1189,12 @@ namespace form
                                                                                                     g.PopClip();
                                                                                                     if (frame_ >= 40 && frame_ % 40 > 20)
                                                                                                     {
-                                                                                                        apdat_.DrawSeb(g, 213, DEF_WSIZE_H3, apdat_.resCom_.seb[2], apdat_.resCom_.img[TYPE_GAMEROOM2_SELE_GAME], 0);
+                                                                                                        apdat_.DrawSeb(g, 213, 204, apdat_.resCom_.seb[2], apdat_.resCom_.img[72], 0);
                                                                                                     }
-                                                                                                    baseY = TYPE_ASSO_CHALLENGE_ANIME_NEWVER;
+                                                                                                    baseY = 67;
                                                                                                     g.ClipRect(0f, baseY, 240f, 79f, true);
                                                                                                     int animIndex = frame_ / 2;
-                                                                                                    int[] charaXs = new int[] { TYPE_ASSO_CHALLENGE, 120, 175 };
+                                                                                                    int[] charaXs = new int[] { 65, 120, 175 };
                                                                                                     if (animIndex > EVENT_HAPPY_ANIME_OY.Length - 1)
                                                                                                     {
                                                                                                         animIndex = EVENT_HAPPY_ANIME_OY.Length - 1;
@@ -1204,14 +1204,14 @@ namespace form
                                                                                                     apdat_.DrawSeb(g, charaXs[1], posY, apdat_.resEvent_.seb[1], apdat_.resEvent_.img[2], 0);
                                                                                                     apdat_.DrawSeb(g, charaXs[2], posY, apdat_.resEvent_.seb[2], apdat_.resEvent_.img[3], 0);
                                                                                                     baseX = 30;
-                                                                                                    baseY = TYPE_ASSO_CHALLENGE_ANIME_NEWVER;
+                                                                                                    baseY = 67;
                                                                                                     if (frame_ % 20 / 10 == 0)
                                                                                                     {
-                                                                                                        g.DrawImage(apdat_.resEvent_.img[7], (float)baseX, (float)baseY, 0, 0, MAKERAREA_ONE_W, 24);
+                                                                                                        g.DrawImage(apdat_.resEvent_.img[7], (float)baseX, (float)baseY, 0, 0, 180, 24);
                                                                                                     }
                                                                                                     else
                                                                                                     {
-                                                                                                        g.DrawImage(apdat_.resEvent_.img[7], (float)baseX, (float)baseY, 0, 24, MAKERAREA_ONE_W, 24);
+                                                                                                        g.DrawImage(apdat_.resEvent_.img[7], (float)baseX, (float)baseY, 0, 24, 180, 24);
                                                                                                     }
                                                                                                     g.PopClip();
                                                                                                     surface.GameView.AddTouch(2, bririlin.unity.surface.TouchOption.Create(2));
