@@ -23,11 +23,11 @@ namespace form
 				return;
 			}
 
-			int atk = 0;
-			int a;
-			int b;
-			int c;
-			int d = (c = (b = (a = atk)));
+			int initial = 0;
+			int baseX;
+			int baseY;
+			int posX;
+			int posY = (posX = (baseY = (baseX = initial)));
 			bool flag = false;
 			if (IsDrawWindow())
 			{
@@ -67,37 +67,37 @@ namespace form
 				err_line = 206;
 				if (type_ != 11 || (saveState_ == 2 && selectButtons_ != null && font != null))
 				{
-					int num = 0;
+					int maxLabelWidth = 0;
 					err_line = 2061;
 					for (int i = 0; i < selectButtons_.Length; i++)
 					{
 						if (selectButtons_[i] != null)
 						{
-							int num2 = font.StringWidth(selectButtons_[i]);
-							if (num < num2)
+							int labelWidth = font.StringWidth(selectButtons_[i]);
+							if (maxLabelWidth < labelWidth)
 							{
-								num = num2;
+								maxLabelWidth = labelWidth;
 							}
 						}
 					}
-					num += 2;
+					maxLabelWidth += 2;
 					err_line = 2062;
-					int num3 = 72;
+					int buttonSpacing = 72;
 					int width = 200;
 					int width2 = 200;
 					for (int j = 0; j < selectButtons_.Length; j++)
 					{
 						if (selectButtons_[j] != null)
 						{
-							int num4 = 120 - ((selectButtons_.Length - 1) * num3 / 2) + j * num3;
+							int buttonX = 120 - ((selectButtons_.Length - 1) * buttonSpacing / 2) + j * buttonSpacing;
 							if (j == select_)
 							{
 								g.SetColor(SC_WINDOW_SELECT);
-								g.FillRect(num4 - num / 2 - 5, 164f, num + 10, 17f);
+								g.FillRect(buttonX - maxLabelWidth / 2 - 5, 164f, maxLabelWidth + 10, 17f);
 							}
 							g.SetColor(SC_WINDOW_BLACK);
-							g.DrawString(selectButtons_[j], num4, 167f, 2);
-							surface.GameView.AddTouch(g, 3, num4 - num / 2 - 5 - width / 2, 164 - width2 / 2, num + 10 + width, 17 + width2, 131072 | j);
+							g.DrawString(selectButtons_[j], buttonX, 167f, 2);
+							surface.GameView.AddTouch(g, 3, buttonX - maxLabelWidth / 2 - 5 - width / 2, 164 - width2 / 2, maxLabelWidth + 10 + width, 17 + width2, 131072 | j);
 						}
 					}
 				}
@@ -164,33 +164,33 @@ namespace form
 				g.SetColor(SC_WINDOW_BLACK);
 				textLay_.Draw(g, 37f, 101f);
 				int colorOfRGB = Graphics.GetColorOfRGB(0, 0, 0);
-				c = 194;
-				d = 191;
-				int num5 = 84;
-				int num6 = 177;
+				posX = 194;
+				posY = 191;
+				int nameX = 84;
+				int nameY = 177;
 				if (humanCharaType_ == 0)
 				{
 					if (humanCharaIndex_ == -1)
 					{
-						apdat_.DrawSeb(g, c, d, apdat_.resCom_.seb[48], apdat_.resCom_.img[126], 0);
+						apdat_.DrawSeb(g, posX, posY, apdat_.resCom_.seb[48], apdat_.resCom_.img[126], 0);
 						g.SetColor(colorOfRGB);
-						g.DrawString(HISHOKO_NAME, num5, num6);
+						g.DrawString(HISHOKO_NAME, nameX, nameY);
 					}
 					else if (humanCharaIndex_ == 2)
 					{
-						apdat_.DrawSeb(g, c, d, apdat_.resCom_.seb[44], apdat_.resCom_.img[173], 1);
+						apdat_.DrawSeb(g, posX, posY, apdat_.resCom_.seb[44], apdat_.resCom_.img[173], 1);
 						g.SetColor(colorOfRGB);
-						g.DrawString(PUMPKIN_NAME, num5, num6);
+						g.DrawString(PUMPKIN_NAME, nameX, nameY);
 					}
 					else if (humanCharaIndex_ == 3)
 					{
-						Draw_eventCharaFrame(g, c, d, 2, 0, 2, 0);
+						Draw_eventCharaFrame(g, posX, posY, 2, 0, 2, 0);
 						g.SetColor(colorOfRGB);
 						if (Language.GetLanguageCode() == "en-US")
 						{
 							PushFontSize(g, 9);
 						}
-						g.DrawString(AWARD_NAME, num5, num6);
+						g.DrawString(AWARD_NAME, nameX, nameY);
 						if (Language.GetLanguageCode() == "en-US")
 						{
 							BackFontSize(g);
@@ -198,9 +198,9 @@ namespace form
 					}
 					else if (humanCharaIndex_ == 4)
 					{
-						apdat_.DrawSeb(g, c, d, apdat_.resCom_.seb[45], apdat_.resCom_.img[174], 1);
+						apdat_.DrawSeb(g, posX, posY, apdat_.resCom_.seb[45], apdat_.resCom_.img[174], 1);
 						g.SetColor(colorOfRGB);
-						g.DrawString(KUMAX_NAME, num5, num6);
+						g.DrawString(KUMAX_NAME, nameX, nameY);
 					}
 				}
 				else if (humanCharaType_ == 1)
@@ -208,39 +208,39 @@ namespace form
 					if (humanCharaIndex_ >= 0)
 					{
 						GuestData guestData = apdat_.guestData_[humanCharaIndex_];
-						int num7 = 0;
-						UserData.SetDispPlayerData(0, guestData, num7, 2, 0);
-						UserData.DrawDispPlayer(g, c, d, 0, num7);
+						int animIndex = 0;
+						UserData.SetDispPlayerData(0, guestData, animIndex, 2, 0);
+						UserData.DrawDispPlayer(g, posX, posY, 0, animIndex);
 						g.SetColor(colorOfRGB);
 						if (Language.GetLanguageCode() == "en-US")
 						{
 							Font font2 = g.GetFont();
-							int num8 = 0;
+							int nameOffsetY = 0;
 							if (font2.StringWidth(guestData.name_) >= 130)
 							{
 								PushFontSize(g, 9);
-								num8 = 2;
+								nameOffsetY = 2;
 							}
 							else if (font2.StringWidth(guestData.name_) >= 120)
 							{
 								PushFontSize(g, 10);
-								num8 = 2;
+								nameOffsetY = 2;
 							}
 							else if (font2.StringWidth(guestData.name_) >= 100)
 							{
 								PushFontSize(g, 11);
-								num8 = 1;
+								nameOffsetY = 1;
 							}
 							else
 							{
 								PushFontSize(g, 12);
 							}
-							g.DrawString(guestData.name_, num5, num6 + num8);
+							g.DrawString(guestData.name_, nameX, nameY + nameOffsetY);
 							BackFontSize(g);
 						}
 						else
 						{
-							g.DrawString(guestData.name_, num5, num6);
+							g.DrawString(guestData.name_, nameX, nameY);
 						}
 					}
 				}
@@ -250,11 +250,11 @@ namespace form
 					{
 						TMData tMData = apdat_.tmData_[humanCharaIndex_];
 						GuestData guestData2 = apdat_.guestData_[tMData.ntmGuestData_[0]];
-						int num9 = 0;
-						UserData.SetDispPlayerData(0, guestData2, num9, 2, 0);
-						UserData.DrawDispPlayer(g, c, d, 0, num9);
+						int animIndex = 0;
+						UserData.SetDispPlayerData(0, guestData2, animIndex, 2, 0);
+						UserData.DrawDispPlayer(g, posX, posY, 0, animIndex);
 						g.SetColor(colorOfRGB);
-						g.DrawString(tMData.ntmPlayerName_[0], num5, num6);
+						g.DrawString(tMData.ntmPlayerName_[0], nameX, nameY);
 					}
 				}
 				else if (humanCharaType_ == 3 && humanCharaIndex_ >= 0)
@@ -262,13 +262,13 @@ namespace form
 					TMData tMData2 = apdat_.tmData_[humanCharaIndex_];
 					if (tMData2.type_ == 2)
 					{
-						Draw_eventCharaFrame(g, c, d, 2, 0, 2, 0);
+						Draw_eventCharaFrame(g, posX, posY, 2, 0, 2, 0);
 						g.SetColor(colorOfRGB);
 						if (Language.GetLanguageCode() == "en-US")
 						{
 							PushFontSize(g, 9);
 						}
-						g.DrawString(AWARD_NAME, num5, num6);
+						g.DrawString(AWARD_NAME, nameX, nameY);
 						if (Language.GetLanguageCode() == "en-US")
 						{
 							BackFontSize(g);
@@ -278,35 +278,35 @@ namespace form
 					{
 						GuestData guestData3 = apdat_.guestData_[tMData2.ntmGuestData_[0]];
 						UserData.SetDispPlayerData(0, guestData3, 0, 2, 0);
-						UserData.DrawDispPlayer(g, c, d, 0, 0);
+						UserData.DrawDispPlayer(g, posX, posY, 0, 0);
 						g.SetColor(colorOfRGB);
-						g.DrawString(tMData2.ntmPlayerName_[0], num5, num6);
+						g.DrawString(tMData2.ntmPlayerName_[0], nameX, nameY);
 					}
 				}
 				surface.GameView.AddTouch(2);
 			}
 			else if (type_ == 8)
 			{
-				int num10 = eventIds_[page_];
+				int eventId = eventIds_[page_];
 				apdat_.DrawWindow(g, 222, 170, 0, LT("イベント"));
 				apdat_.DrawBox(g, 15, 139, 224, 202);
-				b = 67;
-				if (num10 == 0)
+				baseY = 67;
+				if (eventId == 0)
 				{
-					g.DrawImage(apdat_.resEvent_.img[11], 30f, b);
+					g.DrawImage(apdat_.resEvent_.img[11], 30f, baseY);
 				}
 				else
 				{
-					g.DrawImage(apdat_.resEvent_.img[10], 30f, b);
+					g.DrawImage(apdat_.resEvent_.img[10], 30f, baseY);
 				}
-				b = 159;
+				baseY = 159;
 				int height = GameUtil.RateConvert(frame_, 5, 40, 0, 48, true);
-				g.ClipRect(0f, b, 240f, height, true);
+				g.ClipRect(0f, baseY, 240f, height, true);
 				if (AppData.smallFlag)
 				{
 					PushFontSize(g, 11);
 				}
-				TextLayout.Draw(g, eventTexts_[page_], 28f, b, 182f, 49f, SC_WINDOW_BLACK, 6, 2);
+				TextLayout.Draw(g, eventTexts_[page_], 28f, baseY, 182f, 49f, SC_WINDOW_BLACK, 6, 2);
 				if (AppData.smallFlag)
 				{
 					BackFontSize(g);
@@ -316,48 +316,48 @@ namespace form
 				{
 					apdat_.DrawSeb(g, 213, 204, apdat_.resCom_.seb[2], apdat_.resCom_.img[72], 0);
 				}
-				b = 67;
-				g.ClipRect(0f, b, 240f, 79f, true);
-				int num11 = frame_ / 2;
-				int[] array = new int[]
+				baseY = 67;
+				g.ClipRect(0f, baseY, 240f, 79f, true);
+				int animIndex = frame_ / 2;
+				int[] charaXs = new int[]
 				{
 					65,
 					120,
 					175
 				};
-				if (num10 == 0)
+				if (eventId == 0)
 				{
-					if (num11 > EVENT_HAPPY_ANIME_OY.Length - 1)
+					if (animIndex > EVENT_HAPPY_ANIME_OY.Length - 1)
 					{
-						num11 = EVENT_HAPPY_ANIME_OY.Length - 1;
+						animIndex = EVENT_HAPPY_ANIME_OY.Length - 1;
 					}
-					d = EVENT_HAPPY_ANIME_OY[num11] + 148 - 1;
-					apdat_.DrawSeb(g, array[0], d, apdat_.resEvent_.seb[0], apdat_.resEvent_.img[1], 0);
-					apdat_.DrawSeb(g, array[1], d, apdat_.resEvent_.seb[1], apdat_.resEvent_.img[2], 0);
-					apdat_.DrawSeb(g, array[2], d, apdat_.resEvent_.seb[2], apdat_.resEvent_.img[3], 0);
+					posY = EVENT_HAPPY_ANIME_OY[animIndex] + 148 - 1;
+					apdat_.DrawSeb(g, charaXs[0], posY, apdat_.resEvent_.seb[0], apdat_.resEvent_.img[1], 0);
+					apdat_.DrawSeb(g, charaXs[1], posY, apdat_.resEvent_.seb[1], apdat_.resEvent_.img[2], 0);
+					apdat_.DrawSeb(g, charaXs[2], posY, apdat_.resEvent_.seb[2], apdat_.resEvent_.img[3], 0);
 				}
-				else if (num10 == 1)
+				else if (eventId == 1)
 				{
-					if (num11 > EVENT_SAD_ANIME_OY.Length - 1)
+					if (animIndex > EVENT_SAD_ANIME_OY.Length - 1)
 					{
-						num11 = EVENT_SAD_ANIME_OY.Length - 1;
+						animIndex = EVENT_SAD_ANIME_OY.Length - 1;
 					}
-					d = EVENT_SAD_ANIME_OY[num11] + 148 - 5;
-					apdat_.DrawSeb(g, array[0], d, apdat_.resEvent_.seb[3], apdat_.resEvent_.img[4], 0);
-					apdat_.DrawSeb(g, array[1], d, apdat_.resEvent_.seb[4], apdat_.resEvent_.img[5], 0);
-					apdat_.DrawSeb(g, array[2], d, apdat_.resEvent_.seb[5], apdat_.resEvent_.img[6], 0);
+					posY = EVENT_SAD_ANIME_OY[animIndex] + 148 - 5;
+					apdat_.DrawSeb(g, charaXs[0], posY, apdat_.resEvent_.seb[3], apdat_.resEvent_.img[4], 0);
+					apdat_.DrawSeb(g, charaXs[1], posY, apdat_.resEvent_.seb[4], apdat_.resEvent_.img[5], 0);
+					apdat_.DrawSeb(g, charaXs[2], posY, apdat_.resEvent_.seb[5], apdat_.resEvent_.img[6], 0);
 				}
-				a = 30;
-				b = 67;
-				if (num10 == 0)
+				baseX = 30;
+				baseY = 67;
+				if (eventId == 0)
 				{
 					if (frame_ % 20 / 10 == 0)
 					{
-						g.DrawImage(apdat_.resEvent_.img[7], a, b, 0, 0, 180, 24);
+						g.DrawImage(apdat_.resEvent_.img[7], baseX, baseY, 0, 0, 180, 24);
 					}
 					else
 					{
-						g.DrawImage(apdat_.resEvent_.img[7], a, b, 0, 24, 180, 24);
+						g.DrawImage(apdat_.resEvent_.img[7], baseX, baseY, 0, 24, 180, 24);
 					}
 				}
 				g.PopClip();
@@ -369,76 +369,76 @@ namespace form
 			}
 			else
 			{
-				int num12;
+				int extraW;
 				string key;
-				int num13;
-				int num14;
-				int[] array2;
-				int k;
-				int num16;
+				int rectW;
+				int rectH;
+				int[] guestXs;
+				int shownCount;
+				int shownIdx;
 				GuestData guestData4;
-				int num17;
+				int slot;
 				int num18;
-				int num19;
-				int num20;
-				int num21;
-				int num22;
-				int num23;
+				int animFrame;
+				int bubbleFrame;
+				int bubblePhase;
+				int phaseIdx;
+				int boxW;
 				GameData gameData;
 				BaseGameData baseGameData;
-				int num24;
-				bool flag2;
-				int num25;
-				int num26;
-				int num27;
-				int num28;
-				int num29;
-				int num30;
-				int num31;
-				string text;
-				bool flag3;
-				bool flag4;
-				int num32;
+				int panel;
+				bool showMapchip;
+				int frameW;
+				int frameH;
+				int smokeFrame;
+				int smokeTime;
+				int smokeIdx;
+				int recyclePoint;
+				int buttonOffset;
+				string buttonLabel;
+				bool selected;
+				bool showCursor;
+				int touchIndex;
 				Font font3;
-				int num33;
-				int num34;
-				int num35;
-				int num36;
-				int num37;
-				int num38;
-				int num39;
-				int num40;
+				int nameOffsetY;
+				int nameOffsetX;
+				int guestCount;
+				int machineCount;
+				int clerkCount;
+				int storePopular;
+				int actLv;
+				int guestIdx;
 				GuestData guestData5;
-				int num41;
+				int machineIdx;
 				GameMachine gameMachine;
 				BaseGameData baseGameData2;
-				int num42;
-				int num43;
-				int num44;
-				int num45;
-				int num46;
-				int num47;
-				int num48;
-				int num49;
-				int num50;
-				int num51;
-				int num52;
+				int infoRow;
+				int infoValue;
+				int infoValueX;
+				int statRow;
+				int statValue;
+				int statX;
+				int charaSpan;
+				int side;
+				int charaIndex;
+				int charaMode;
+				int charaDir;
 				TMData tMData3;
-				string text2;
-				int num54;
+				string tmName;
+				int memberIdx;
 				GuestData guestData6;
-				string text3;
-				int num55;
-				int num56;
-				int num57;
-				int num58;
+				string roundLabel;
+				int iconX;
+				int iconY;
+				int tmLv;
+				int rankIndex;
 				string text4;
 				if (type_ == 10)
 				{
-					num12 = 0;
+					extraW = 0;
 					if (!MyFormBase.Jp())
 					{
-						num12 = 40;
+						extraW = 40;
 					}
 					key = string.Empty;
 					if (page_ >= MANUAL_HINT_PAGE[0] && page_ <= MANUAL_HINT_PAGE[1])
@@ -458,77 +458,77 @@ namespace form
 						"/",
 						apdat_.manualTexts_.Length + 1
 					});
-					apdat_.DrawWindow(g, 180 + num12, 166, 0, key);
-					surface.GameView.AddTouch(g, 1, 44 - frame_ % 20 / 5 - num12 / 2, 56, apdat_.resCom_.seb[3], 3, 16);
-					surface.GameView.AddTouch(g, 1, 193 + frame_ % 20 / 5 + num12 / 2, 56, apdat_.resCom_.seb[3], 0, 18);
-					apdat_.DrawBox(g, 37 - num12 / 2, 60, 203 + num12 / 2, 197);
+					apdat_.DrawWindow(g, 180 + extraW, 166, 0, key);
+					surface.GameView.AddTouch(g, 1, 44 - frame_ % 20 / 5 - extraW / 2, 56, apdat_.resCom_.seb[3], 3, 16);
+					surface.GameView.AddTouch(g, 1, 193 + frame_ % 20 / 5 + extraW / 2, 56, apdat_.resCom_.seb[3], 0, 18);
+					apdat_.DrawBox(g, 37 - extraW / 2, 60, 203 + extraW / 2, 197);
 					if (page_ == apdat_.manualTexts_.Length)
 					{
 						g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
 						g.DrawString(LT("このゲームについて"), 120f, 80f, 2);
 						g.DrawString(LT("ｹﾞｰﾑｾﾝﾀｰ倶楽部<0>", (!Config.TRIAL_VERSION) ? " " : "Lite"), Config.TRIAL_VERSION ? 120 : 123, 166f, 2);
 						g.DrawString(LT("(C)カイロソフト"), 120f, 182f, 2);
-						a = 43;
-						b = 101;
-						num13 = 154;
-						num14 = 56;
-						c = 30;
-						d = 90;
+						baseX = 43;
+						baseY = 101;
+						rectW = 154;
+						rectH = 56;
+						posX = 30;
+						posY = 90;
 						g.DrawImage(apdat_.resEvent_.img[17], 43f, 101f, 9, 15, 154, 56);
-						array2 = new int[]
+						guestXs = new int[]
 						{
 							78,
 							102,
 							138,
 							162
 						};
-						for (k = main.AppData.ClampMax(ary1.Size(), 4), num16 = 0; num16 < k; num16++)
+						for (shownCount = main.AppData.ClampMax(ary1.Size(), 4), shownIdx = 0; shownIdx < shownCount; shownIdx++)
 						{
-							guestData4 = (GuestData)ary1.ElementAt(num16);
-							num17 = 0;
-							if (num16 == 0)
+							guestData4 = (GuestData)ary1.ElementAt(shownIdx);
+							slot = 0;
+							if (shownIdx == 0)
 							{
-								num17 = 1;
+								slot = 1;
 							}
-							else if (num16 == 1)
+							else if (shownIdx == 1)
 							{
-								num17 = 2;
+								slot = 2;
 							}
-							else if (num16 == 2)
+							else if (shownIdx == 2)
 							{
-								num17 = 0;
+								slot = 0;
 							}
 							else
 							{
-								num17 = 3;
+								slot = 3;
 							}
-							num18 = ((num17 < 2) ? 1 : 2);
-							c = array2[num17];
-							d = 154;
-							num19 = frame_ % 12 / 6;
-							UserData.SetDispPlayerData(8, guestData4, num19, num18, frame2_);
-							UserData.DrawDispPlayer(g, c, d);
-							num20 = frame_ % ANIMESTATE_ACTBEFRIEND_FUKIDASHITIME[ANIMESTATE_ACTBEFRIEND_FUKIDASHITIME.Length - 1];
-							num21 = 0;
-							for (num22 = 0; num22 < ANIMESTATE_ACTBEFRIEND_FUKIDASHITIME.Length; num22++)
+							num18 = ((slot < 2) ? 1 : 2);
+							posX = guestXs[slot];
+							posY = 154;
+							animFrame = frame_ % 12 / 6;
+							UserData.SetDispPlayerData(8, guestData4, animFrame, num18, frame2_);
+							UserData.DrawDispPlayer(g, posX, posY);
+							bubbleFrame = frame_ % ANIMESTATE_ACTBEFRIEND_FUKIDASHITIME[ANIMESTATE_ACTBEFRIEND_FUKIDASHITIME.Length - 1];
+							bubblePhase = 0;
+							for (phaseIdx = 0; phaseIdx < ANIMESTATE_ACTBEFRIEND_FUKIDASHITIME.Length; phaseIdx++)
 							{
-								if (num20 < ANIMESTATE_ACTBEFRIEND_FUKIDASHITIME[num22])
+								if (bubbleFrame < ANIMESTATE_ACTBEFRIEND_FUKIDASHITIME[phaseIdx])
 								{
-									num21 = num22;
+									bubblePhase = phaseIdx;
 									break;
 								}
 							}
-							if (num16 == 0 && num21 == 1)
+							if (shownIdx == 0 && bubblePhase == 1)
 							{
-								apdat_.Draw_fukidashi(g, LT("わいわい"), 120, d - 51);
+								apdat_.Draw_fukidashi(g, LT("わいわい"), 120, posY - 51);
 							}
-							else if (num16 == 1 && num21 == 3)
+							else if (shownIdx == 1 && bubblePhase == 3)
 							{
-								apdat_.Draw_fukidashi(g, LT("がやがや"), 120, d - 51);
+								apdat_.Draw_fukidashi(g, LT("がやがや"), 120, posY - 51);
 							}
 						}
 						g.SetColor(Graphics.GetColorOfRGB(43, 116, 190));
-						g.DrawRect(a, b, num13 - 1, num14 - 1);
+						g.DrawRect(baseX, baseY, rectW - 1, rectH - 1);
 					}
 					else if (Jp())
 					{
@@ -581,26 +581,26 @@ namespace form
 						}
 						if (type_ == 19)
 						{
-							a = 4;
-							b = 108;
-							num23 = GameUtil.RateConvert(frame_, 1, 4, 6, DEF_WSIZE_W8, true);
-							int num59 = 53;
-							a = 120 - num23 / 2;
+							baseX = 4;
+							baseY = 108;
+							boxW = GameUtil.RateConvert(frame_, 1, 4, 6, DEF_WSIZE_W8, true);
+							int boxH = 53;
+							baseX = 120 - boxW / 2;
 							g.SetColor(Graphics.GetColorOfRGB(43, 37, 32));
-							g.DrawRect(a, b, num23 - 1, num59 - 1);
-							g.DrawLine(a, b + num59 - 2, a + num23 - 1, b + num59 - 2, 1f);
+							g.DrawRect(baseX, baseY, boxW - 1, boxH - 1);
+							g.DrawLine(baseX, baseY + boxH - 2, baseX + boxW - 1, baseY + boxH - 2, 1f);
 							g.SetColor(Graphics.GetColorOfRGB(199, 184, 175));
-							g.DrawRect(a + 1, b + 1, num23 - 3, num59 - 4);
+							g.DrawRect(baseX + 1, baseY + 1, boxW - 3, boxH - 4);
 							g.SetColor(Graphics.GetColorOfRGB(163, 150, 141));
-							g.DrawRect(a + 2, b + 2, num23 - 5, num59 - 6);
+							g.DrawRect(baseX + 2, baseY + 2, boxW - 5, boxH - 6);
 							g.SetColor(Graphics.GetColorOfRGB(72, 61, 55));
-							g.FillRect(a + 3, b + 3, num23 - 6, num59 - 7);
+							g.FillRect(baseX + 3, baseY + 3, boxW - 6, boxH - 7);
 							if (frame_ >= 3)
 							{
 								g.SetColor(Graphics.GetColorOfRGB(241, 241, 241));
-								c = 120;
-								d = 135;
-								TextLayout.Draw(g, text_, c, d, -1f, -1f, Graphics.GetColorOfRGB(241, 241, 241), 3, 2);
+								posX = 120;
+								posY = 135;
+								TextLayout.Draw(g, text_, posX, posY, -1f, -1f, Graphics.GetColorOfRGB(241, 241, 241), 3, 2);
 								if (frame_ % 50 < 30)
 								{
 									apdat_.DrawSeb(g, 223, 148, apdat_.resCom_.seb[2], apdat_.resCom_.img[72], 0);
@@ -613,79 +613,79 @@ namespace form
 						}
 						else if (type_ == 21)
 						{
-							int num60 = -16;
-							int num61 = -9;
-							apdat_.DrawWindow(g, 220, DEF_WSIZE_H1 + num60, 0, LT("開発ｹﾞｰﾑのﾘｻｲｸﾙ"));
-							apdat_.DrawBox(g, 17, 74 + num61, 219, 74 + num61 + 110);
+							int extraH = -16;
+							int offsetY = -9;
+							apdat_.DrawWindow(g, 220, DEF_WSIZE_H1 + extraH, 0, LT("開発ｹﾞｰﾑのﾘｻｲｸﾙ"));
+							apdat_.DrawBox(g, 17, 74 + offsetY, 219, 74 + offsetY + 110);
 							gameData = gameData_;
 							baseGameData = gameData.GetBaseGameData();
-							a = 30;
-							b = 93 + num61;
-							for (num24 = 0; num24 < 2; num24++)
+							baseX = 30;
+							baseY = 93 + offsetY;
+							for (panel = 0; panel < 2; panel++)
 							{
-								c = a + 133 * num24;
-								d = b + 23 * num24;
-								if (num24 == 0)
+								posX = baseX + 133 * panel;
+								posY = baseY + 23 * panel;
+								if (panel == 0)
 								{
-									flag2 = (page_ == 0 || (page_ == 1 && frame_ < ANIME_RECYCLE[1]));
-									num25 = 81;
-									num26 = 75;
+									showMapchip = (page_ == 0 || (page_ == 1 && frame_ < ANIME_RECYCLE[1]));
+									frameW = 81;
+									frameH = 75;
 									g.SetColor(Graphics.GetColorOfRGB(181, 219, 166));
-									g.DrawRect(c, d, num25 - 1, num26 - 1);
+									g.DrawRect(posX, posY, frameW - 1, frameH - 1);
 									g.SetColor(Graphics.GetColorOfRGB(219, 249, 207));
-									g.FillRect(c + 1, d + 1, num25 - 2, num26 - 2);
-									if (flag2)
+									g.FillRect(posX + 1, posY + 1, frameW - 2, frameH - 2);
+									if (showMapchip)
 									{
-										g.ClipRect(c, d, num25, num26, true);
-										MapchipData.DrawMapchip2(g, c + num25 / 2, d + num26 / 2, baseGameData.mapchipDataId_, 0);
+										g.ClipRect(posX, posY, frameW, frameH, true);
+										MapchipData.DrawMapchip2(g, posX + frameW / 2, posY + frameH / 2, baseGameData.mapchipDataId_, 0);
 										g.PopClip();
 									}
 									if (page_ == 1 && frame_ >= ANIME_RECYCLE[0] && frame_ < ANIME_RECYCLE[1])
 									{
-										num27 = 0;
-										num28 = frame_ - ANIME_RECYCLE[0];
-										for (num29 = 0; num29 < main.AppData.EFTIME_SMOKE.Length; num29++)
+										smokeFrame = 0;
+										smokeTime = frame_ - ANIME_RECYCLE[0];
+										for (smokeIdx = 0; smokeIdx < main.AppData.EFTIME_SMOKE.Length; smokeIdx++)
 										{
-											if (num28 < main.AppData.EFTIME_SMOKE[num29])
+											if (smokeTime < main.AppData.EFTIME_SMOKE[smokeIdx])
 											{
-												num27 = num29;
+												smokeFrame = smokeIdx;
 												break;
 											}
 										}
-										apdat_.DrawSeb(g, c + num25 / 2, d + num26 / 2, apdat_.resEffect_.seb[2], apdat_.resEffect_.img[4], num27);
+										apdat_.DrawSeb(g, posX + frameW / 2, posY + frameH / 2, apdat_.resEffect_.seb[2], apdat_.resEffect_.img[4], smokeFrame);
 									}
 								}
 								else if (page_ == 0 || (page_ == 1 && frame_ < ANIME_RECYCLE[ANIME_RECYCLE.Length - 1]))
 								{
 									g.SetColor(SC_WINDOW_BLACK);
-									g.DrawString2(LT("<co=0064FF><0></co>を", gameData.name_), c, d, 2);
+									g.DrawString2(LT("<co=0064FF><0></co>を", gameData.name_), posX, posY, 2);
 									g.SetColor(SC_WINDOW_BLACK);
-									g.DrawString2(LT("ﾘｻｲｸﾙします"), c, d + 18, 2);
+									g.DrawString2(LT("ﾘｻｲｸﾙします"), posX, posY + 18, 2);
 								}
 								else
 								{
 									g.SetColor(SC_WINDOW_BLACK);
-									g.DrawString2(LT("ﾘｻｲｸﾙしました"), c, d + 9, 2);
+									g.DrawString2(LT("ﾘｻｲｸﾙしました"), posX, posY + 9, 2);
 								}
 							}
-							c = 31;
-							d = 173 + num61 + 1;
-							Draw_icon(g, c, d - 2, 6, baseGameData.icon_);
+							posX = 31;
+							posY = 173 + offsetY + 1;
+							Draw_icon(g, posX, posY - 2, 6, baseGameData.icon_);
 							g.SetColor(SC_WINDOW_BLACK);
-							g.DrawString("開発ﾎﾟｲﾝﾄ", c + 18, d);
-							apdat_.DrawNumImage(g, 11, (long)gameData.GetBaseGameData().GetDataParam(0), c + 130, d + 1, 0, 4);
-							num30 = gameData.GetGameRecycleGenrePoint(false);
-							apdat_.Draw_plusValue(g, c + 172, d + 1, (long)num30, 9, 4);
-							d = 199 + num61;
-							num31 = 50;
-							for (int num62 = 0; num62 < 2; num62++)
+							g.DrawString("開発ﾎﾟｲﾝﾄ", posX + 18, posY);
+							apdat_.DrawNumImage(g, 11, (long)gameData.GetBaseGameData().GetDataParam(0), posX + 130, posY + 1, 0, 4);
+							recyclePoint = gameData.GetGameRecycleGenrePoint(false);
+							apdat_.Draw_plusValue(g, posX + 172, posY + 1, (long)recyclePoint, 9, 4);
+							posY = 199 + offsetY;
+							buttonOffset = 50;
+							for (int button = 0; button < 2; button++)
 							{
-								c = 120 - num31 + 2 * num31 * num62;
-								text = ((num62 == 0) ? LT("はい") : LT("いいえ"));
-								flag3 = (num62 == select_);
-								flag4 = (num62 == select_ && page_ == 0);
-								num32 = ((page_ == 0) ? num62 : 0);
-								Draw_btmMsg_touch(g, text, c, d, flag3, flag4, num32);
+								posX = 120 - buttonOffset + 2 * buttonOffset * button;
+								buttonLabel = ((button == 0) ? LT("はい") : LT("いいえ"));
+								selected = (button == select_);
+								showCursor = (button == select_ && page_ == 0);
+								touchIndex = ((page_ == 0) ? button : 0);
+								Draw_btmMsg_touch(g, buttonLabel, posX, posY, selected, showCursor, touchIndex);
 							}
 							if (page_ == 1 && frame_ >= ANIME_RECYCLE[ANIME_RECYCLE.Length - 1])
 							{
@@ -697,144 +697,144 @@ namespace form
 							apdat_.DrawWindow(g, 228, DEF_WSIZE_H6, 0, LT("お店情報 <0>/4", page_ + 1));
 							apdat_.DrawBox(g, 12, 69, 227, 190);
 							Draw_titleBarArrow(g, 228, DEF_WSIZE_H6);
-							b = 67;
+							baseY = 67;
 							g.SetColor(SC_WINDOW_BLACK);
 							if (MyFormBase.En())
 							{
 								font3 = g.GetFont();
-								num33 = 0;
-								num34 = 0;
+								nameOffsetY = 0;
+								nameOffsetX = 0;
 								if (font3.StringWidth(apdat_.save_.strs[0]) >= 130)
 								{
 									PushFontSize(g, 9);
-									num33 = 1;
-									num34 = 2;
+									nameOffsetY = 1;
+									nameOffsetX = 2;
 								}
 								else if (font3.StringWidth(apdat_.save_.strs[0]) >= 120)
 								{
 									PushFontSize(g, 10);
-									num33 = 1;
+									nameOffsetY = 1;
 								}
 								else if (font3.StringWidth(apdat_.save_.strs[0]) >= 110)
 								{
 									PushFontSize(g, 11);
-									num33 = 0;
+									nameOffsetY = 0;
 								}
 								else
 								{
 									PushFontSize(g, 12);
 								}
-								g.DrawString(apdat_.save_.strs[0], 26 - num34, b + num33);
+								g.DrawString(apdat_.save_.strs[0], 26 - nameOffsetX, baseY + nameOffsetY);
 								BackFontSize(g);
 							}
 							else
 							{
-								g.DrawString(apdat_.save_.strs[0], 30f, b);
+								g.DrawString(apdat_.save_.strs[0], 30f, baseY);
 							}
 							if (page_ == 0)
 							{
-								apdat_.Draw_star(g, 215, b, udat_.nowRank_, 5, 4);
+								apdat_.Draw_star(g, 215, baseY, udat_.nowRank_, 5, 4);
 							}
 							else if (page_ == 1)
 							{
-								c = 144;
-								d = b + 4 - 4 + 1;
-								g.DrawImage(apdat_.resCom_.img[207], c, d);
-								apdat_.DrawNumImage(g, 9, (long)udat_.GetStorePopular(), c + 44 + 30, d + 12 + 4 - 15, 0, 4);
+								posX = 144;
+								posY = baseY + 4 - 4 + 1;
+								g.DrawImage(apdat_.resCom_.img[207], posX, posY);
+								apdat_.DrawNumImage(g, 9, (long)udat_.GetStorePopular(), posX + 44 + 30, posY + 12 + 4 - 15, 0, 4);
 							}
 							if (page_ == 0)
 							{
-								num35 = 0;
-								num36 = 0;
-								num37 = udat_.clerkList_.Size();
-								num38 = udat_.GetStorePopular();
-								num39 = udat_.actMeter_[2];
-								for (num40 = 0; num40 < apdat_.guestData_.Length; num40++)
+								guestCount = 0;
+								machineCount = 0;
+								clerkCount = udat_.clerkList_.Size();
+								storePopular = udat_.GetStorePopular();
+								actLv = udat_.actMeter_[2];
+								for (guestIdx = 0; guestIdx < apdat_.guestData_.Length; guestIdx++)
 								{
-									guestData5 = apdat_.guestData_[num40];
+									guestData5 = apdat_.guestData_[guestIdx];
 									if (guestData5.state_ == 1)
 									{
 										if (guestData5.charaType_ == 0)
 										{
-											num35++;
+											guestCount++;
 										}
 									}
 								}
-								for (num41 = 0; num41 < udat_.gameMachineList_.Size(); num41++)
+								for (machineIdx = 0; machineIdx < udat_.gameMachineList_.Size(); machineIdx++)
 								{
-									gameMachine = (GameMachine)udat_.gameMachineList_.ElementAt(num41);
+									gameMachine = (GameMachine)udat_.gameMachineList_.ElementAt(machineIdx);
 									baseGameData2 = gameMachine.GetBaseGameData();
-									num36++;
+									machineCount++;
 								}
-								a = 25;
-								b = 96;
-								g.DrawImage(apdat_.resEvent_.img[9], a, b, 4, 21, 84, 54);
-								a = 126;
-								b = 96;
-								for (num42 = 0; num42 < INFOTOWN_STR_FRONT.Length; num42++)
+								baseX = 25;
+								baseY = 96;
+								g.DrawImage(apdat_.resEvent_.img[9], baseX, baseY, 4, 21, 84, 54);
+								baseX = 126;
+								baseY = 96;
+								for (infoRow = 0; infoRow < INFOTOWN_STR_FRONT.Length; infoRow++)
 								{
-									c = a - 4;
-									d = b + num42 * 20;
+									posX = baseX - 4;
+									posY = baseY + infoRow * 20;
 									g.SetColor(SC_WINDOW_BLUE);
 									if (Language.GetLanguageCode() == "en-US")
 									{
 										PushFontSize(g, 8);
 									}
-									g.DrawString(INFOTOWN_STR_FRONT[num42], c, d);
+									g.DrawString(INFOTOWN_STR_FRONT[infoRow], posX, posY);
 									if (Language.GetLanguageCode() == "en-US")
 									{
 										BackFontSize(g);
 									}
-									num43 = 0;
-									if (num42 == 0)
+									infoValue = 0;
+									if (infoRow == 0)
 									{
-										num43 = num35;
+										infoValue = guestCount;
 									}
-									else if (num42 == 1)
+									else if (infoRow == 1)
 									{
-										num43 = num36;
+										infoValue = machineCount;
 									}
-									else if (num42 == 2)
+									else if (infoRow == 2)
 									{
-										num43 = num37;
+										infoValue = clerkCount;
 									}
-									else if (num42 == 3)
+									else if (infoRow == 3)
 									{
-										num43 = udat_.tmTotalData_[1];
+										infoValue = udat_.tmTotalData_[1];
 									}
-									else if (num42 == 4)
+									else if (infoRow == 4)
 									{
-										num43 = udat_.hscAchieveNum_;
+										infoValue = udat_.hscAchieveNum_;
 									}
-									num44 = c + 82 + 6 + 4;
-									apdat_.DrawNumImage(g, 9, (long)num43, num44, d + 1, 0, 4);
+									infoValueX = posX + 82 + 6 + 4;
+									apdat_.DrawNumImage(g, 9, (long)infoValue, infoValueX, posY + 1, 0, 4);
 								}
-								a = 24;
-								b = 158;
-								for (num45 = 0; num45 < INFOTOWN_STR_FRONT2.Length; num45++)
+								baseX = 24;
+								baseY = 158;
+								for (statRow = 0; statRow < INFOTOWN_STR_FRONT2.Length; statRow++)
 								{
-									c = a;
-									d = b + num45 * 20;
-									num46 = 0;
-									if (num45 == 0)
+									posX = baseX;
+									posY = baseY + statRow * 20;
+									statValue = 0;
+									if (statRow == 0)
 									{
-										num46 = num38;
+										statValue = storePopular;
 									}
-									else if (num45 == 1)
+									else if (statRow == 1)
 									{
-										num46 = num39;
+										statValue = actLv;
 									}
-									num47 = c + 87;
-									if (num45 == 0)
+									statX = posX + 87;
+									if (statRow == 0)
 									{
-										g.DrawImage(apdat_.resCom_.img[207], c, d);
-										apdat_.DrawNumImage(g, 9, (long)num46, num47, d, 0, 4);
+										g.DrawImage(apdat_.resCom_.img[207], posX, posY);
+										apdat_.DrawNumImage(g, 9, (long)statValue, statX, posY, 0, 4);
 									}
-									else if (num45 == 1)
+									else if (statRow == 1)
 									{
-										g.DrawImage(apdat_.resCom_.img[208], c, d);
-										g.DrawImage(apdat_.resCom_.img[38], num47 - 25 - 1 - 3, d + 1 + 1);
-										apdat_.DrawNumImage(g, 17, (long)num46, num47 - 1, d + 1, 0, 4);
+										g.DrawImage(apdat_.resCom_.img[208], posX, posY);
+										g.DrawImage(apdat_.resCom_.img[38], statX - 25 - 1 - 3, posY + 1 + 1);
+										apdat_.DrawNumImage(g, 17, (long)statValue, statX - 1, posY + 1, 0, 4);
 									}
 								}
 							}
@@ -846,24 +846,24 @@ namespace form
 							{
 								Draw_incomeWindow(g, page_ - 2, 4);
 							}
-							b = 203;
+							baseY = 203;
 							if (page_ == 0)
 							{
-								g.ClipRect(0f, b + 27 - 30, 240f, 20f, true);
-								num48 = 156;
-								for (num49 = 0; num49 < 2; num49++)
+								g.ClipRect(0f, baseY + 27 - 30, 240f, 20f, true);
+								charaSpan = 156;
+								for (side = 0; side < 2; side++)
 								{
-									c = 120 - num48 / 2 + (num48 + 2) * num49;
-									d = b + 27;
-									num50 = ((num49 != 0) ? 1 : 0);
-									num51 = 0;
-									num52 = ((num49 != 0) ? 2 : 1);
+									posX = 120 - charaSpan / 2 + (charaSpan + 2) * side;
+									posY = baseY + 27;
+									charaIndex = ((side != 0) ? 1 : 0);
+									charaMode = 0;
+									charaDir = ((side != 0) ? 2 : 1);
 									num18 = 0;
-									Draw_eventChara(g, c, d, num50, num51, num52, num18);
+									Draw_eventChara(g, posX, posY, charaIndex, charaMode, charaDir, num18);
 								}
 								g.PopClip();
 								g.SetColor(SC_WINDOW_BLACK);
-								g.DrawString(LT("プレイ年数 <0>年目", apdat_.save_.ints[1] + 1), 120f, b + 3, 2);
+								g.DrawString(LT("プレイ年数 <0>年目", apdat_.save_.ints[1] + 1), 120f, baseY + 3, 2);
 							}
 							else if (page_ == 1)
 							{
@@ -872,7 +872,7 @@ namespace form
 								{
 									PushFontSize(g, 9);
 								}
-								g.DrawString(LT("ゲーム機の設置でお店の人気上昇"), 120f, b + 2, 2);
+								g.DrawString(LT("ゲーム機の設置でお店の人気上昇"), 120f, baseY + 2, 2);
 								if (MyFormBase.En())
 								{
 									BackFontSize(g);
@@ -890,56 +890,56 @@ namespace form
 						else if (type_ == 35)
 						{
 							tMData3 = tmData_;
-							text2 = tMData3.name_;
-							apdat_.DrawWindow(g, 220, DEF_WSIZE_H1, 0, text2);
+							tmName = tMData3.name_;
+							apdat_.DrawWindow(g, 220, DEF_WSIZE_H1, 0, tmName);
 							apdat_.DrawBox(g, 17, 74, 219, 184);
-							b = 70;
+							baseY = 70;
 							g.SetColor(SC_WINDOW_BLACK);
-							g.DrawString(LT("対戦相手情報"), 120f, b, 2);
-							a = 67;
-							b = 146;
-							for (num54 = 0; num54 < tMData3.GetMemberNum(); num54++)
+							g.DrawString(LT("対戦相手情報"), 120f, baseY, 2);
+							baseX = 67;
+							baseY = 146;
+							for (memberIdx = 0; memberIdx < tMData3.GetMemberNum(); memberIdx++)
 							{
-								c = a + 99 * num54;
-								d = b;
+								posX = baseX + 99 * memberIdx;
+								posY = baseY;
 								if (tMData3.IsOneMatch())
 								{
-									c += 49;
+									posX += 49;
 								}
-								guestData6 = apdat_.guestData_[tMData3.ntmGuestData_[num54]];
+								guestData6 = apdat_.guestData_[tMData3.ntmGuestData_[memberIdx]];
 								UserData.SetDispPlayerData(0, guestData6, 0, 2, frame_);
-								UserData.DrawDispPlayer(g, c, d - 1, 0, 0);
-								text3 = string.Empty;
+								UserData.DrawDispPlayer(g, posX, posY - 1, 0, 0);
+								roundLabel = string.Empty;
 								if (tMData3.IsOneMatch())
 								{
-									text3 = LT("1ﾏｯﾁ");
+									roundLabel = LT("1ﾏｯﾁ");
 								}
-								else if (num54 == 0)
+								else if (memberIdx == 0)
 								{
-									text3 = LT("決勝戦");
+									roundLabel = LT("決勝戦");
 								}
 								else
 								{
-									text3 = LT("１回戦");
+									roundLabel = LT("１回戦");
 								}
 								g.SetColor(SC_WINDOW_BLACK);
-								g.DrawString(text3, c, d - 49, 2);
+								g.DrawString(roundLabel, posX, posY - 49, 2);
 								g.SetColor(SC_WINDOW_BLACK);
-								g.DrawString(tMData3.ntmPlayerName_[num54], c, d + 7, 2);
-								num55 = c + 27 - 134;
-								num56 = d - 36 + 61;
+								g.DrawString(tMData3.ntmPlayerName_[memberIdx], posX, posY + 7, 2);
+								iconX = posX + 27 - 134;
+								iconY = posY - 36 + 61;
 								g.SetColor(SC_WINDOW_BLACK);
-								Draw_icon(g, num55 + 74, num56 - 2 + 16, 13, tMData3.ntmChara_[num54]);
-								num55 = c + 27 - 78 - 91;
-								num56 = d - 36 + 20 + 42;
+								Draw_icon(g, iconX + 74, iconY - 2 + 16, 13, tMData3.ntmChara_[memberIdx]);
+								iconX = posX + 27 - 78 - 91;
+								iconY = posY - 36 + 20 + 42;
 								g.SetColor(SC_WINDOW_BLACK);
-								num57 = tMData3.GetTMLv(num54, true);
-								num58 = GuestData.GetTmCharaRankIndex(num57);
-								Draw_icon(g, num55 + 126 + 7, num56 - 1 + 1, 23, num58);
-								Draw_tmParamMeter(g, num55 + 145, num56 + 1, num57);
+								tmLv = tMData3.GetTMLv(memberIdx, true);
+								rankIndex = GuestData.GetTmCharaRankIndex(tmLv);
+								Draw_icon(g, iconX + 126 + 7, iconY - 1 + 1, 23, rankIndex);
+								Draw_tmParamMeter(g, iconX + 145, iconY + 1, tmLv);
 							}
-							b = 201;
-							Draw_btmMsg_touch(g, LT("了解"), 120, b - 2, 0);
+							baseY = 201;
+							Draw_btmMsg_touch(g, LT("了解"), 120, baseY - 2, 0);
 						}
 						else
 						{
