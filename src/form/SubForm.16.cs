@@ -58,7 +58,7 @@ namespace form
 				str = LT("開発者を選択");
 			}
 			apdat_.DrawWindow(g, 220, DEF_WSIZE_H1 + num2, 0, str);
-			apdat_.DrawBox(g, 17, TYPE_GAMEROOM2_SELE_GUESTADD - num2 / 2, 219, TYPE_GAMEROOM2_SELE_GUESTADD - num2 / 2 + 110 + num2);
+			apdat_.DrawBox(g, 17, 74 - num2 / 2, 219, 74 - num2 / 2 + 110 + num2);
 			if (type == TYPE_CLERK_MANAGE || type == 45 || type == 46 || type == TYPE_GAMEROOM2_SELE_GUEST || type == TYPE_GAMEROOM2_SELE_GUESTADD || type == 34 || type == 23 || type == TYPE_GAMEROOM2_FINISH_BONUS)
 			{
 				Draw_titleBarArrow(g, 220, DEF_WSIZE_H1 + num2);
@@ -68,7 +68,7 @@ namespace form
 			int y = 0;
 			int hx = 0;
 			Font font = g.GetFont();
-			num3 = TYPE_AS_RANKUP_TOWN_ANIME - num2 / 2;
+			num3 = 70 - num2 / 2;
 			g.SetColor(SC_WINDOW_BLACK);
 			if (type == TYPE_CLERK_MANAGE)
 			{
@@ -99,9 +99,9 @@ namespace form
 				}
 				else if (page_ == 1)
 				{
-					y = TYPE_ASSO_CHALLENGE_ANIME_NEWVER;
+					y = 67;
 					g.DrawImage(apdat_.resCom_.img[38], y, num3 + 2);
-					y = TYPE_BEFRIEND10;
+					y = 106;
 					Draw_icon(g, y, num3 - 2, 19, 0);
 					g.DrawString(GuestData.PARAM_NAME[0], y + 18, num3);
 					y = 171;
@@ -109,7 +109,7 @@ namespace form
 				}
 				else if (page_ == 2)
 				{
-					y = TYPE_APLAN_TOP_FINISH;
+					y = 62;
 					g.DrawString(LT("勝ち数"), y, num3);
 					y = 117;
 					g.DrawString(LT("負け数"), y, num3);
@@ -144,7 +144,7 @@ namespace form
 				else if (page_ == 2)
 				{
 					g.DrawString(LT("名前"), 30, num3);
-					y = HSCPOS_Y;
+					y = 123;
 					if (En())
 					{
 						Draw_icon(g, y - 18 - 5, num3, 28, 1);
@@ -162,7 +162,7 @@ namespace form
 				}
 				else if (page_ == 3)
 				{
-					x = TYPE_GAMEROOM2_TOP;
+					x = 71;
 					for (int i = 0; i < 4; i++)
 					{
 						y = x + 40 * i;
@@ -181,7 +181,7 @@ namespace form
 					y = 125;
 					Draw_icon(g, y, num3 - 2, 6, baseGameData2.icon_);
 					g.DrawString(LT("好み"), y + 18, num3);
-					y = WORLDMAP_CENTER_PX;
+					y = 164;
 					g.DrawString(LT("費用"), y + 18, num3);
 				}
 				else if (page_ == 1)
@@ -193,7 +193,7 @@ namespace form
 				else if (page_ == 2)
 				{
 					g.DrawString(LT("名前"), 30, num3);
-					y = HSCPOS_Y;
+					y = 123;
 					Draw_icon(g, y - 18, num3, 28, 1);
 					if (En())
 					{
@@ -212,7 +212,7 @@ namespace form
 				}
 				else if (page_ == 3)
 				{
-					x = TYPE_GAMEROOM2_TOP;
+					x = 71;
 					for (int k = 0; k < 4; k++)
 					{
 						y = x + 40 * k;
@@ -232,7 +232,7 @@ namespace form
 				else if (page_ == 1)
 				{
 					g.DrawString(LT("名前"), 30, num3);
-					y = HSCPOS_Y;
+					y = 123;
 					hx = num3;
 					if (En())
 					{
@@ -253,7 +253,7 @@ namespace form
 				}
 				else if (page_ == 2)
 				{
-					x = TYPE_GAMEROOM2_TOP;
+					x = 71;
 					for (int l = 0; l < 4; l++)
 					{
 						y = x + 40 * l;
@@ -264,10 +264,10 @@ namespace form
 				else if (page_ == 3)
 				{
 					g.SetColor(SC_WINDOW_BLACK);
-					y = TYPE_ASSO_CHALLENGE;
+					y = 65;
 					hx = num3;
 					g.DrawImage(apdat_.resCom_.img[38], y, hx + 3);
-					y = TYPE_TENANT_INFO_ITEMSELECT_UFO;
+					y = 89;
 					g.DrawString(LT("メダル数"), y + 10 + 3 + 25, hx, 2);
 					y = 165;
 					g.DrawString(LT("景品獲得"), y, num3);
@@ -302,7 +302,7 @@ namespace form
 				else if (page_ == 1)
 				{
 					g.DrawString(LT("名前"), 30, num3);
-					y = HSCPOS_Y;
+					y = 123;
 					hx = num3;
 					Draw_icon(g, y - 18, hx, 28, 1);
 					if (En())
@@ -336,7 +336,7 @@ namespace form
 					y = x;
 					if (m == 1)
 					{
-						y = x + TYPE_NEWGAME;
+						y = x + 94;
 					}
 					else if (m == 2)
 					{
@@ -365,7 +365,7 @@ namespace form
 				}
 			}
 			x = 30;
-			num3 = TYPE_GET_OBJ_FROM_AWARD - num2 / 2;
+			num3 = 97 - num2 / 2;
 			for (int num6 = scrollValue_; num6 < ary1.Size(); num6++)
 			{
 				int num7 = num6 - scrollValue_;
@@ -444,14 +444,14 @@ namespace form
 					{
 						string text2 = LT("参加者を誘う");
 						g.SetColor(SC_WINDOW_BLACK);
-						apdat_.DrawSeb(g, y - 1 + 8, hx + 6, apdat_.resCom_.seb[TYPE_DEVEL_NV_ANIME_ITEM], apdat_.resCom_.img[217], 0);
+						apdat_.DrawSeb(g, y - 1 + 8, hx + 6, apdat_.resCom_.seb[53], apdat_.resCom_.img[217], 0);
 						g.DrawString(text2, y - 1 + 16 + 2, hx);
 					}
 					else
 					{
 						string text3 = LT("おまかせ");
 						g.SetColor(SC_WINDOW_BLACK);
-						apdat_.DrawSeb(g, y - 1 + 8, hx + 6, apdat_.resCom_.seb[TYPE_DEVEL_NV_ANIME_ITEM], apdat_.resCom_.img[217], 1);
+						apdat_.DrawSeb(g, y - 1 + 8, hx + 6, apdat_.resCom_.seb[53], apdat_.resCom_.img[217], 1);
 						g.DrawString(text3, y - 1 + 16 + 2, hx);
 					}
 				}
@@ -513,13 +513,13 @@ namespace form
 							{
 								g.DrawString(guestData2.name_, y + 18, hx);
 							}
-							guestData2.Draw_goodFriendNum(g, WORLDMAP_CENTER_PX, hx + 1);
+							guestData2.Draw_goodFriendNum(g, 164, hx + 1);
 							y = 210;
 							apdat_.DrawNumImage(g, 11, (long)guestData2.GetClerkPopular(), y, hx + 1, 0, 4);
 						}
 						else if (page_ == 1)
 						{
-							y = TYPE_CLERK_INFO2;
+							y = 87;
 							apdat_.DrawNumImage(g, 11, (long)guestData2.GetClerkData(1), y, hx + 1, 0, 4);
 							y = 141;
 							apdat_.DrawNumImage(g, 11, (long)guestData2.GetClerkData(2), y, hx + 1, 0, 4);
@@ -572,7 +572,7 @@ namespace form
 							{
 								g.DrawString(guestData2.name_, y + 18, hx);
 							}
-							Draw_icon(g, y + 150 - TYPE_DEVEL_NV_SELE_DEVELOPER, hx - 2 + 16 - 1, 13, guestData2.tmUseChara_);
+							Draw_icon(g, y + 150 - 49, hx - 2 + 16 - 1, 13, guestData2.tmUseChara_);
 							int tmCharaEva = guestData2.GetTmCharaEva();
 							int tmCharaRankIndex = GuestData.GetTmCharaRankIndex(tmCharaEva);
 							Draw_icon(g, y + 126 + 7, hx - 1 + 1, 23, tmCharaRankIndex);
@@ -580,7 +580,7 @@ namespace form
 						}
 						else if (page_ == 1)
 						{
-							y = TYPE_GETGUEST_CAP_FINISH;
+							y = 78;
 							apdat_.DrawNumImage(g, 17, (long)guestData2.gameLv_, y, hx + 1, 0, 4);
 							y = 141;
 							apdat_.DrawNumImage(g, 11, (long)guestData2.GetParam(0), y, hx + 1, 0, 4);
@@ -599,7 +599,7 @@ namespace form
 								value = num17 * 100 / (num17 + num18);
 							}
 							int num19 = 0;
-							num19 = TYPE_TENANT_INFO_ITEMSELECT_UFO;
+							num19 = 89;
 							apdat_.DrawNumImage(g, 9, (long)num17, num19, hx + 1, 0, 4);
 							num19 = 144;
 							apdat_.DrawNumImage(g, 9, (long)num18, num19, hx + 1, 0, 4);
@@ -692,7 +692,7 @@ namespace form
 							{
 								g.DrawString(guestData2.name_, y + 18, hx);
 							}
-							Draw_icon(g, y + 150 - TYPE_DEVEL_NV_SELE_DEVELOPER, hx - 2 + 16, 13, guestData2.tmUseChara_);
+							Draw_icon(g, y + 150 - 49, hx - 2 + 16, 13, guestData2.tmUseChara_);
 							int tmCharaEva2 = guestData2.GetTmCharaEva();
 							int tmCharaRankIndex2 = GuestData.GetTmCharaRankIndex(tmCharaEva2);
 							Draw_icon(g, y + 126 + 7, hx - 1 + 1, 23, tmCharaRankIndex2);
@@ -745,7 +745,7 @@ namespace form
 						{
 							for (int n = 0; n < 4; n++)
 							{
-								value2 = y + TYPE_DEVEL_NV_ANIME_ITEM + 40 * n;
+								value2 = y + 53 + 40 * n;
 								apdat_.DrawNumImage(g, 11, (long)guestData2.GetParam(n), value2, hx + 1, 0, 4);
 							}
 						}
@@ -766,7 +766,7 @@ namespace form
 						{
 							g.SetColor(SC_WINDOW_BLACK);
 							g.DrawString(guestData2.name_, y + 18, hx);
-							Draw_icon(g, y + 150 - TYPE_DEVEL_NV_SELE_DEVELOPER, hx - 2 + 16, 13, guestData2.tmUseChara_);
+							Draw_icon(g, y + 150 - 49, hx - 2 + 16, 13, guestData2.tmUseChara_);
 							int tmCharaEva3 = guestData2.GetTmCharaEva();
 							int tmCharaRankIndex3 = GuestData.GetTmCharaRankIndex(tmCharaEva3);
 							Draw_icon(g, y + 126 + 7, hx - 1 + 1, 23, tmCharaRankIndex3);
@@ -785,7 +785,7 @@ namespace form
 						{
 							for (int num25 = 0; num25 < 4; num25++)
 							{
-								value3 = y + TYPE_DEVEL_NV_ANIME_ITEM + 40 * num25;
+								value3 = y + 53 + 40 * num25;
 								apdat_.DrawNumImage(g, 11, (long)guestData2.GetParam(num25), value3, hx + 1, 0, 4);
 							}
 						}
@@ -800,7 +800,7 @@ namespace form
 						}
 						if (page_ == 0)
 						{
-							Draw_icon(g, y + 150 - TYPE_DEVEL_NV_SELE_DEVELOPER, hx - 2 + 16, 13, guestData2.tmUseChara_);
+							Draw_icon(g, y + 150 - 49, hx - 2 + 16, 13, guestData2.tmUseChara_);
 							int tmCharaEva4 = guestData2.GetTmCharaEva();
 							int tmCharaRankIndex4 = GuestData.GetTmCharaRankIndex(tmCharaEva4);
 							Draw_icon(g, y + 126 + 7, hx - 1 + 1, 23, tmCharaRankIndex4);
@@ -815,7 +815,7 @@ namespace form
 						{
 							for (int num26 = 0; num26 < 4; num26++)
 							{
-								value4 = y + TYPE_DEVEL_NV_ANIME_ITEM + 40 * num26;
+								value4 = y + 53 + 40 * num26;
 								apdat_.DrawNumImage(g, 11, (long)guestData2.GetParam(num26), value4, hx + 1, 0, 4);
 							}
 						}
@@ -823,7 +823,7 @@ namespace form
 						{
 							int value5 = 0;
 							value5 = guestData2.gameLv_;
-							apdat_.DrawNumImage(g, 17, (long)value5, TYPE_GETGUEST_CAP_FINISH, hx + 1, 0, 4);
+							apdat_.DrawNumImage(g, 17, (long)value5, 78, hx + 1, 0, 4);
 							value5 = guestData2.medal_[0];
 							apdat_.Draw_medalValue(g, 139, hx + 1, value5, 9, 4);
 							int[] ufoGetParam = guestData2.GetUfoGetParam();
@@ -904,7 +904,7 @@ namespace form
 						{
 							for (int num29 = 0; num29 < 4; num29++)
 							{
-								value6 = y + TYPE_DEVEL_NV_ANIME_ITEM + 40 * num29;
+								value6 = y + 53 + 40 * num29;
 								apdat_.DrawNumImage(g, 11, (long)guestData2.GetParam(num29), value6, hx + 1, 0, 4);
 							}
 						}
@@ -981,7 +981,7 @@ namespace form
 					}
 				}
 			}
-			apdat_.DrawVerticalScroll2(g, 221, TYPE_CLERK_MANAGE - num2 / 2, 4, 110 + num2, scrollValue_, ary1.Size() - 1, 5);
+			apdat_.DrawVerticalScroll2(g, 221, 85 - num2 / 2, 4, 110 + num2, scrollValue_, ary1.Size() - 1, 5);
 			num3 = 201 + num2 / 2;
 			if (type == TYPE_GAMEROOM2_FINISH_BONUS)
 			{
@@ -1015,13 +1015,13 @@ namespace form
 				y = 27;
 				g.SetColor(SC_WINDOW_BLACK);
 				g.DrawString(text5, y, hx);
-				g.DrawString2(LT("", num33), y + TYPE_DEVEL_NV_NEWGAME + 11, hx + 1, 4);
+				g.DrawString2(LT("", num33), y + 54 + 11, hx + 1, 4);
 				string text6 = LT("1ﾌﾟﾚｲ料金");
 				int playMoneyAdd_goodFriend_ = guestData_.playMoneyAdd_goodFriend_;
-				y = TYPE_BEFRIEND5;
+				y = 105;
 				g.SetColor(SC_WINDOW_BLACK);
 				g.DrawString(text6, y, hx);
-				apdat_.Draw_plusMoney(g, y + TYPE_BEFRIEND10, hx + 1, playMoneyAdd_goodFriend_, 9, 4);
+				apdat_.Draw_plusMoney(g, y + 106, hx + 1, playMoneyAdd_goodFriend_, 9, 4);
 			}
 			else
 			{

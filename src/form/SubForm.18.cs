@@ -49,10 +49,10 @@ namespace form
 			if(type == 47 && page_ == 2){
 				i = 0;
 			}
-			apdat_.DrawWindow(g, 222,DEVELROAD_PY + i, 0, s);
+			apdat_.DrawWindow(g, 222,170 + i, 0, s);
 			
 			if(type != 47 && type != TYPE_GAMEROOM2_FINISH && type != TYPE_ASSO_CHALLENGE_ANIME_NEWVER){
-				apdat_.DrawBox(g, 15, 139 - i/2, 224, 139 - i/2 + TYPE_VACATION_TOP + i);
+				apdat_.DrawBox(g, 15, 139 - i/2, 224, 139 - i/2 + 63 + i);
 			}
 			
 			int cx1 = 0;
@@ -62,7 +62,7 @@ namespace form
 			
 		
 			Font fontBk = g.GetFont(null);
-			cy1 = TYPE_ASSO_CHALLENGE_P2 - i/2;
+			cy1 = 66 - i/2;
 			g.DrawImage(apdat_.resEvent_.img[17],30,cy1);
 			
 			if(type == 47 || type == TYPE_GAMEROOM2_FINISH){
@@ -81,7 +81,7 @@ namespace form
 				BaseGameData bg = gdat.GetBaseGameData();
 				int mapchipDataId = bg.mapchipDataId_;
 				for(int j = 0; j < 2; j++){
-					int x = px1 - TYPE_APLAN_TOP_NEWVER + j * TYPE_APLAN_TOP_NEWVER;
+					int x = px1 - 60 + j * 60;
 					int y = py1;
 					
 					int[] dispMode = game.GameMachine.GetGameDisplayModeUpdate(bg, frame_);
@@ -89,7 +89,7 @@ namespace form
 					MapchipData mapdat = apdat_.mapchipData_[bg.mapchipDataId_];
 					MapchipData.Draw_mapchip(g, x, y, j, mapdat, 1, dispMode, 0);
 				}
-				py1 = cy1 + TYPE_GAMEROOM2_SELE_GUESTADD;
+				py1 = cy1 + 74;
 				
 				int posx_l = GameUtil.RateConvert(ary1.Size(), 3, 10, YOKOLINE_POS_L2[0], YOKOLINE_POS_L2[1],true);
 				int posx_r = GameUtil.RateConvert(ary1.Size(), 3, 10, YOKOLINE_POS_R2[0], YOKOLINE_POS_R2[1],true);
@@ -166,7 +166,7 @@ namespace form
 				HscData hs = hscData_;
 				BaseGameData bg1 = apdat_.baseGameData_[hs.game_];
 				for(int j = 0; j < 2; j++){
-					px1 = TYPE_ASSO_CHALLENGE_P2 + 20 * j;
+					px1 = 66 + 20 * j;
 					py1 = 141;
 					int frame = 0;
 					int dir = 0;
@@ -212,9 +212,9 @@ namespace form
 				g.PopClip();
 				if(type == TYPE_ASSO_CHALLENGE_BONUS && frame_ >= 40){
 					int pr = HscData.RANKUP_ADDPRICE[value1_];
-					py1 = TYPE_CLERK_INFO2;
+					py1 = 87;
 					apdat_.Draw_plusMoney(g,120,py1,pr,9,2);
-					if(frame_ >= 40 && frame_ < TYPE_DEVEL_NV_ANIME){
+					if(frame_ >= 40 && frame_ < 52){
 					
 						int frameDef = frame_ - 40;
 						if(frameDef >= 0){
@@ -237,18 +237,18 @@ namespace form
 						}
 						pt += hscValue_[j][0];
 					}
-					int offSetX = TYPE_AS_RANKUP_TOWN_ANIME;
+					int offSetX = 70;
 					
 					px1 = 36;
-					py1 = TYPE_GAMEROOM2_SELE_GUEST;
+					py1 = 73;
 					g.SetColor(SC_WINDOW_WHITE);
 					g.DrawStringBold(LT("合計"),px1,py1-1,Graphics.GetColorOfRGB(0,0,153));
 					g.SetColor(SC_WINDOW_BLACK);
 					apdat_.Draw_scoreValue(g,px1+offSetX,py1,pt,20,4);
 					
-					int ofsx = TYPE_GETGUEST_CAP_FINISH;
+					int ofsx = 78;
 					px1 = 125;
-					py1 = TYPE_GAMEROOM2_SELE_GUEST;
+					py1 = 73;
 					g.SetColor(SC_WINDOW_WHITE);
 					if(En()){
 						PushFontSize(g,9);
@@ -432,7 +432,7 @@ namespace form
 							if(j == glIdx){
 								int px = px1-18+4;
 								int py = py1-50;
-								apdat_.DrawSeb(g,px,py,apdat_.resCom_.seb[TYPE_ASSO_CHALLENGE_TOP],apdat_.resCom_.img[290],0);
+								apdat_.DrawSeb(g,px,py,apdat_.resCom_.seb[64],apdat_.resCom_.img[290],0);
 		
 								int gameFrame = 4;
 								if(gameLv == 0){
@@ -441,7 +441,7 @@ namespace form
 								}
 								gameFrame = AppData.ClampMax(gameFrame,4);
 								if(gameFrame >= 0){
-									apdat_.DrawSeb(g,px+2+5*gameFrame,py+9,apdat_.resCom_.seb[TYPE_ASSO_CHALLENGE_TOP],apdat_.resCom_.img[290],1);
+									apdat_.DrawSeb(g,px+2+5*gameFrame,py+9,apdat_.resCom_.seb[64],apdat_.resCom_.img[290],1);
 								}
 							}
 						}
@@ -484,7 +484,7 @@ namespace form
 				ActivityData ad = activityData_;
 				if(ad.dispPattern_ == 0 || ad.dispPattern_ == 1){
 					for(int j = 0; j < 2; j++){
-						px1 = TYPE_APLAN_TOP_NEWVER_P2 + 21 * j;
+						px1 = 61 + 21 * j;
 						py1 = 142;
 						int charaType1 = 0;
 						int animeFrame = 0;
@@ -504,7 +504,7 @@ namespace form
 						UserData.SetDispPlayerData(0,g1,0,2,frame_);
 						UserData.DrawDispPlayer(g,px1,py1,0,0);
 						if(j == 1){
-							apdat_.Draw_fukidashi(g,ActivityData.DISP_COMMENT[ad.dispFukidashiType_][ActivityData.DISP_COMMENTINDEX], px1,py1-TYPE_DEVEL_NV_SELE_ITEM);
+							apdat_.Draw_fukidashi(g,ActivityData.DISP_COMMENT[ad.dispFukidashiType_][ActivityData.DISP_COMMENTINDEX], px1,py1-51);
 						}
 					}
 				}
@@ -517,7 +517,7 @@ namespace form
 				
 				for(int j = 0; j < 2; j++){
 					px1 = 188-20*j;
-					py1 = TRCX;
+					py1 = 137;
 					int frame = 0;
 					int animeFrame = 0;
 					int dir = 0;
@@ -539,7 +539,7 @@ namespace form
 					
 					if(type == TYPE_DEVEL_NV_DEVELSTART){
 						if(j == 1){
-							apdat_.Draw_fukidashi(g,LT("がんばれ!"), px1,py1-TYPE_DEVEL_NV_ANIME);
+							apdat_.Draw_fukidashi(g,LT("がんばれ!"), px1,py1-52);
 						}
 					}
 						
@@ -554,7 +554,7 @@ namespace form
 		
 				for(int j = 0; j < ary1.Size(); j++){
 					GuestData g1 = ((GuestData)ary1.ElementAt(j));
-					px1 = TYPE_DEVEL_NV_ANIME + 20 * j + 5;
+					px1 = 52 + 20 * j + 5;
 					py1 = 136;
 					int charaType = 0;
 					int frame = 0;
@@ -573,7 +573,7 @@ namespace form
 					UserData.DrawDispPlayer(g,px1,py1,0,frame);
 				}
 				
-				int starPx = TYPE_AS_RANKUP_TOWN_ANIME;
+				int starPx = 70;
 				int starPy = 112+3;
 
 				if(type == TYPE_DEVEL_NV_ANIME){
@@ -589,7 +589,7 @@ namespace form
 				
 				for(int j = 0; j < 2; j++){
 					px1 = 190-20*j;
-					py1 = TRCX;
+					py1 = 137;
 					
 					int frame = 0;
 					int animeFrame = 0;
@@ -607,7 +607,7 @@ namespace form
 						
 					if(j == 1){
 						if(animeData_[0] > 4){
-							apdat_.Draw_fukidashi(g,LT("やった!"),px1,py1-TYPE_DEVEL_NV_ANIME);
+							apdat_.Draw_fukidashi(g,LT("やった!"),px1,py1-52);
 						}
 					}
 				}
@@ -623,7 +623,7 @@ namespace form
 				
 				
 				GuestData g1 = udat_.GetGameDevelDeveloperData();
-				px1 = TYPE_AS_RANKUP_TOWN_ANIME;
+				px1 = 70;
 				py1 = 130+4+2;
 				int charaType = 0;
 				int devFrame = 0;
@@ -681,9 +681,9 @@ namespace form
 					if(frame_ >= 40){
 						int sbIdx = value2_;
 						int pr = GenerationData.EVENTOCCUR_DATA[sbIdx][1];
-						py1 = TYPE_CLERK_INFO2;
+						py1 = 87;
 						apdat_.Draw_plusMoney(g,120,py1,pr,9,2);
-						if(frame_ >= 40 && frame_ < TYPE_DEVEL_NV_ANIME){
+						if(frame_ >= 40 && frame_ < 52){
 						
 							int frameDef = frame_ - 40;
 							if(frameDef >= 0){
@@ -698,8 +698,8 @@ namespace form
 			}else if(type_ == 37){
 				
 				for(int j = 0; j < 2; j++){
-					px1 = TYPE_ASSO_CHALLENGE_ANIME_NEWVER+20*j;
-					py1 = TRCX;
+					px1 = 67+20*j;
+					py1 = 137;
 					int frame = 0;
 					int animeFrame = 0;
 					int dir = 0;
@@ -725,7 +725,7 @@ namespace form
 						}else if(td.tm_[2] > 3){
 							comment = LT("勝ちたいぞ!");
 						}
-						apdat_.Draw_fukidashi(g,comment,px1, py1-TYPE_DEVEL_NV_NEWGAME);
+						apdat_.Draw_fukidashi(g,comment,px1, py1-54);
 					}
 					
 				}
@@ -734,13 +734,13 @@ namespace form
 			if(type == 47 || type == TYPE_GAMEROOM2_FINISH){
 				cy1 = 139+28 - i/2;
 				if(page_ != 3){
-					Draw_blackBack(g,9,cy1-11,222,TYPE_DEVEL_NV_PARAMUP);
+					Draw_blackBack(g,9,cy1-11,222,56);
 				}else {
 					int by = cy1-2;
 					apdat_.DrawBox(g, 26, by - 23, 214, by - 23 + 46, 1);
 					apdat_.DrawSeb(g, 179,by+32,apdat_.resCom_.seb[6],apdat_.resCom_.img[6],8);
 					px1 = 199;
-					py1 = by+TYPE_DEVEL_NV_SELE_ITEM-1;
+					py1 = by+51-1;
 					apdat_.DrawSeb(g, px1,py1,apdat_.resCom_.seb[48],apdat_.resCom_.img[126],0);
 				}
 				if(page_ == 0 || page_ == 1){
@@ -801,13 +801,13 @@ namespace form
 				}else if(type_ == TYPE_ASSO_CHALLENGE_ANIME_NEWVER && page_ == 0){
 					apdat_.DrawBox(g, 12, 136, 227, 205);
 				}else if(page_ != 1){
-					Draw_blackBack(g,9,cy1-11,222,TYPE_DEVEL_NV_PARAMUP);
+					Draw_blackBack(g,9,cy1-11,222,56);
 				}else {
 					int by = cy1-2;
 					apdat_.DrawBox(g, 26, by - 23, 214, by - 23 + 46, 1);
 					apdat_.DrawSeb(g, 179,by+32,apdat_.resCom_.seb[6],apdat_.resCom_.img[6],8);
 					px1 = 199;
-					py1 = by+TYPE_DEVEL_NV_SELE_ITEM-1;
+					py1 = by+51-1;
 					apdat_.DrawSeb(g, px1,py1,apdat_.resCom_.seb[48],apdat_.resCom_.img[126],0);
 				}
 				if(page_ == 0){
@@ -912,7 +912,7 @@ namespace form
 								if(drawScore){
 									int[] p = HSCPOS_X;
 									px1 = p[j]+20;
-									py1 = TYPE_SHOPPING_TOP;
+									py1 = 91;
 									
 									int charaType = 0;
 									int animeFrame = 0;
@@ -943,10 +943,10 @@ namespace form
 					}
 				}else if(page_ == 1){
 					if(frame_ >= 40){
-						Draw_btmCursor(g,221, DEF_WSIZE_H3);
+						Draw_btmCursor(g,221, 204);
 					}
 				}else if(page_ == 3){
-					int labelW = TYPE_VACATION_TOP;
+					int labelW = 63;
 					int gridW = 44;
 					int lineW = (labelW - 1) + gridW * 3;
 					int rowH = 16;
@@ -989,7 +989,7 @@ namespace form
 							}
 							
 							
-							g.SetColor(Graphics.GetColorOfRGB(57,57,TYPE_AS_RANKUP_TOWN_ANIME));
+							g.SetColor(Graphics.GetColorOfRGB(57,57,70));
 							g.FillRect(px1+1,py1+1,gridW-2,rowH-2);
 							
 							
@@ -998,11 +998,11 @@ namespace form
 							int w1 = GameUtil.RateConvert(value1,0,maxv,0,gridW-2,true);
 						
 							if(j == 0){
-								g.SetColor(Graphics.GetColorOfRGB(252,TYPE_DEVEL_NV_NEWGAME,0));
+								g.SetColor(Graphics.GetColorOfRGB(252,54,0));
 							}else if(j == 1){
-								g.SetColor(Graphics.GetColorOfRGB(TYPE_CHARA_INFO_GOODFRIEND_LIST,188,255));
+								g.SetColor(Graphics.GetColorOfRGB(84,188,255));
 							}else if(j == 2){
-								g.SetColor(Graphics.GetColorOfRGB(TYPE_GET_OBJ_WIN,255,121));
+								g.SetColor(Graphics.GetColorOfRGB(103,255,121));
 							}else if(j == 3){
 								g.SetColor(Graphics.GetColorOfRGB(248,248,248));
 							}else if(j == 4){
@@ -1048,7 +1048,7 @@ namespace form
 				
 				int wAll = 18 + fontBk.StringWidth(gametmp.name_) + fontBk.StringWidth(itemName);
 				px1 = 120-wAll/2;
-				py1 = DEF_WSIZE_H6;
+				py1 = 176;
 
 				
 				
@@ -1079,7 +1079,7 @@ namespace form
 				g.DrawString(bg1.name_, 0+posx+20,py1);
 				
 				
-				int pdx = px1 + TYPE_BEFRIEND10 - 10;
+				int pdx = px1 + 106 - 10;
 
 				g.SetColor(SC_WINDOW_BLACK);
 				if(En()){
@@ -1093,14 +1093,14 @@ namespace form
 					Draw_icon(g,pdx+27+28,py1-1,23,hs.rank_+2);
 				
 				}
-				cx1 = TYPE_AS_RANKUP_TOWN_ANIME;
+				cx1 = 70;
 				cy1 = 177;
 				
 				g.SetColor(SC_WINDOW_BLACK);
 				if(HscData.COSTMODE == 1){
 					g.DrawString(LT("費用"), 0+cx1,cy1);
 					
-					apdat_.Draw_money(g,DEVELROAD_PY,cy1+1,hs.GetCost(),11,4);
+					apdat_.Draw_money(g,170,cy1+1,hs.GetCost(),11,4);
 				}else if(HscData.COSTMODE == 0){
 					
 					Draw_icon(g,cx1-18-7,cy1-2,18,0);
@@ -1110,7 +1110,7 @@ namespace form
 						imgIdx = 14;
 					}
 					
-					apdat_.DrawNumImage(g,imgIdx,(long)hs.GetCost(),MAKERAREA_ONE_W,cy1+1,0,4);
+					apdat_.DrawNumImage(g,imgIdx,(long)hs.GetCost(),180,cy1+1,0,4);
 				}
 				
 				
@@ -1176,7 +1176,7 @@ namespace form
 					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawString(LT("ゲームを開発中"), 0+120,py1+8, 2);
 				}else if(page_ == 1){
-					int clipH = GameUtil.RateConvert(frame_,5,40,0,TYPE_DEVEL_NV_LOCATIONTEST,true);
+					int clipH = GameUtil.RateConvert(frame_,5,40,0,58,true);
 					g.SetClip(0,py1,240,clipH);
 					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawString(LT("新しいゲームを"), 0+120,py1, 2);
@@ -1196,13 +1196,13 @@ namespace form
 			}else if(type_ == TYPE_GENERATION_BONUSUP){
 				py1 = 152;
 				
-				int clipH = GameUtil.RateConvert(frame_,5,40,0,TYPE_DEVEL_NV_LOCATIONTEST,true);
+				int clipH = GameUtil.RateConvert(frame_,5,40,0,58,true);
 				g.SetClip(0,py1,240,clipH);
 
 				String s1 = string.Empty;
 				int ww1 = 0;
 				int it1 = value1_;
-				int[] p1 = apdat_.resCom_.seb[TYPE_GAMEROOM2_SELE_GUESTADD].GetSprite(it1,0);
+				int[] p1 = apdat_.resCom_.seb[74].GetSprite(it1,0);
 				int sbIndex = value2_;
 				int val1 = GenerationData.EVENTOCCUR_DATA[sbIndex][1];
 				int val2 = GenerationData.EVENTOCCUR_DATA[sbIndex][0];
@@ -1211,7 +1211,7 @@ namespace form
 					s1 = LT("の世代人気が");
 					ww1 = 18 + p1[4] + 4 + fontBk.StringWidth(s1);
 					Draw_icon(g,120-ww1/2,py1-2,8,it1);
-					apdat_.DrawSeb(g,120-ww1/2+18,py1,apdat_.resCom_.seb[TYPE_GAMEROOM2_SELE_GUESTADD],apdat_.resCom_.img[330],it1);
+					apdat_.DrawSeb(g,120-ww1/2+18,py1,apdat_.resCom_.seb[74],apdat_.resCom_.img[330],it1);
 					
 					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawString(s1, 0+120+ww1/2, py1, 4);
@@ -1229,7 +1229,7 @@ namespace form
 					s1 = LT("のﾌﾟﾚｲ料金が");
 					ww1 = 18 + p1[4] + 4 + fontBk.StringWidth(s1);
 					Draw_icon(g,120-ww1/2,py1-2,8,it1);
-					apdat_.DrawSeb(g,120-ww1/2+18,py1,apdat_.resCom_.seb[TYPE_GAMEROOM2_SELE_GUESTADD],apdat_.resCom_.img[330],it1);
+					apdat_.DrawSeb(g,120-ww1/2+18,py1,apdat_.resCom_.seb[74],apdat_.resCom_.img[330],it1);
 					
 					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawString(s1, 0+120+ww1/2, py1, 4);
@@ -1257,7 +1257,7 @@ namespace form
 				g.SetColor(SC_WINDOW_BLACK);
 			
 				py1 = 154;
-				int clipH = GameUtil.RateConvert(frame_,5,40,0,TYPE_DEVEL_NV_LOCATIONTEST,true);
+				int clipH = GameUtil.RateConvert(frame_,5,40,0,58,true);
 				g.ClipRect(0,py1,240,clipH, true);
 				py1 = 158;
 
@@ -1299,7 +1299,7 @@ namespace form
 				}
 			}else if(type_ == 37){
 				TMData td = tmData_;
-				cy1 = DEF_WSIZE_H1;
+				cy1 = 168;
 				for(int j = 0; j < 2; j++){
 					
 					py1 = cy1 + 17*j;
