@@ -14,8 +14,8 @@ namespace form
 	{
 		public void Draw_guestSelectCommon(Graphics g, int type)
 		{
-			int num = 3;
-			int num2 = num * 5 - 2;
+			int rowGap = 3;
+			int heightAdd = rowGap * 5 - 2;
 			string str = string.Empty;
 			if (type == 45)
 			{
@@ -57,35 +57,35 @@ namespace form
 			{
 				str = LT("開発者を選択");
 			}
-			apdat_.DrawWindow(g, 220, DEF_WSIZE_H1 + num2, 0, str);
-			apdat_.DrawBox(g, 17, 74 - num2 / 2, 219, 74 - num2 / 2 + 110 + num2);
+			apdat_.DrawWindow(g, 220, DEF_WSIZE_H1 + heightAdd, 0, str);
+			apdat_.DrawBox(g, 17, 74 - heightAdd / 2, 219, 74 - heightAdd / 2 + 110 + heightAdd);
 			if (type == TYPE_CLERK_MANAGE || type == 45 || type == 46 || type == TYPE_GAMEROOM2_SELE_GUEST || type == TYPE_GAMEROOM2_SELE_GUESTADD || type == 34 || type == 23 || type == TYPE_GAMEROOM2_FINISH_BONUS)
 			{
-				Draw_titleBarArrow(g, 220, DEF_WSIZE_H1 + num2);
+				Draw_titleBarArrow(g, 220, DEF_WSIZE_H1 + heightAdd);
 			}
 			int x = 0;
-			int num3 = 0;
+			int baseY = 0;
 			int y = 0;
 			int hx = 0;
 			Font font = g.GetFont();
-			num3 = 70 - num2 / 2;
+			baseY = 70 - heightAdd / 2;
 			g.SetColor(SC_WINDOW_BLACK);
 			if (type == TYPE_CLERK_MANAGE)
 			{
 				if (page_ == 0)
 				{
-					g.DrawString(LT("名前"), 30, num3);
+					g.DrawString(LT("名前"), 30, baseY);
 					y = 135;
-					hx = num3;
+					hx = baseY;
 					Draw_icon(g, y - 18, hx, 28, 1);
-					g.DrawString(LT("仲良し"), y, num3);
-					g.DrawString(LT("人気"), 184, num3);
+					g.DrawString(LT("仲良し"), y, baseY);
+					g.DrawString(LT("人気"), 184, baseY);
 				}
 				else if (page_ == 1)
 				{
-					g.DrawString(LT("接客"), 65, num3);
-					g.DrawString(LT("清掃"), 120, num3);
-					g.DrawString(LT("給料"), 185, num3);
+					g.DrawString(LT("接客"), 65, baseY);
+					g.DrawString(LT("清掃"), 120, baseY);
+					g.DrawString(LT("給料"), 185, baseY);
 				}
 			}
 			else if (type == 34)
@@ -93,32 +93,32 @@ namespace form
 				g.SetColor(SC_WINDOW_BLACK);
 				if (page_ == 0)
 				{
-					g.DrawString(LT("名前"), 30, num3);
-					g.DrawString(LT("ﾊﾞﾄﾙｷｬﾗ"), 117, num3);
-					g.DrawString(LT("強さ"), 182, num3);
+					g.DrawString(LT("名前"), 30, baseY);
+					g.DrawString(LT("ﾊﾞﾄﾙｷｬﾗ"), 117, baseY);
+					g.DrawString(LT("強さ"), 182, baseY);
 				}
 				else if (page_ == 1)
 				{
 					y = 67;
-					g.DrawImage(apdat_.resCom_.img[38], y, num3 + 2);
+					g.DrawImage(apdat_.resCom_.img[38], y, baseY + 2);
 					y = 106;
-					Draw_icon(g, y, num3 - 2, 19, 0);
-					g.DrawString(GuestData.PARAM_NAME[0], y + 18, num3);
+					Draw_icon(g, y, baseY - 2, 19, 0);
+					g.DrawString(GuestData.PARAM_NAME[0], y + 18, baseY);
 					y = 171;
-					g.DrawString(LT("出場数"), y, num3);
+					g.DrawString(LT("出場数"), y, baseY);
 				}
 				else if (page_ == 2)
 				{
 					y = 62;
-					g.DrawString(LT("勝ち数"), y, num3);
+					g.DrawString(LT("勝ち数"), y, baseY);
 					y = 117;
-					g.DrawString(LT("負け数"), y, num3);
+					g.DrawString(LT("負け数"), y, baseY);
 					y = 183;
 					if (En())
 					{
 						y = 174;
 					}
-					g.DrawString(LT("勝率"), y, num3);
+					g.DrawString(LT("勝率"), y, baseY);
 				}
 			}
 			else if (type == TYPE_GAMEROOM2_SELE_GUEST || type == TYPE_GAMEROOM2_SELE_GUESTADD)
@@ -127,37 +127,37 @@ namespace form
 				data.BaseGameData baseGameData = gameRoomGameData.GetBaseGameData();
 				if (page_ == 0)
 				{
-					g.DrawString(LT("名前"), 30, num3);
+					g.DrawString(LT("名前"), 30, baseY);
 					y = 125;
-					Draw_icon(g, y, num3 - 2, 6, baseGameData.icon_);
-					g.DrawString(LT("好み"), y + 18, num3);
+					Draw_icon(g, y, baseY - 2, 6, baseGameData.icon_);
+					g.DrawString(LT("好み"), y + 18, baseY);
 					y = 175;
-					Draw_icon(g, y, num3 - 2, 18, 0);
-					g.DrawString(LT("費用"), y + 18, num3);
+					Draw_icon(g, y, baseY - 2, 18, 0);
+					g.DrawString(LT("費用"), y + 18, baseY);
 				}
 				else if (page_ == 1)
 				{
-					g.DrawString(LT("名前"), 30, num3);
-					g.DrawString(LT("ﾊﾞﾄﾙｷｬﾗ"), 117, num3);
-					g.DrawString(LT("強さ"), 182, num3);
+					g.DrawString(LT("名前"), 30, baseY);
+					g.DrawString(LT("ﾊﾞﾄﾙｷｬﾗ"), 117, baseY);
+					g.DrawString(LT("強さ"), 182, baseY);
 				}
 				else if (page_ == 2)
 				{
-					g.DrawString(LT("名前"), 30, num3);
+					g.DrawString(LT("名前"), 30, baseY);
 					y = 123;
 					if (En())
 					{
-						Draw_icon(g, y - 18 - 5, num3, 28, 1);
-						g.DrawString(LT("仲良し"), y - 5, num3);
+						Draw_icon(g, y - 18 - 5, baseY, 28, 1);
+						g.DrawString(LT("仲良し"), y - 5, baseY);
 						g.SetColor(SC_WINDOW_BLACK);
-						g.DrawString("1ﾌﾟﾚｲ料金", 164, num3);
+						g.DrawString("1ﾌﾟﾚｲ料金", 164, baseY);
 					}
 					else
 					{
-						Draw_icon(g, y - 18, num3, 28, 1);
-						g.DrawString(LT("仲良し"), y, num3);
+						Draw_icon(g, y - 18, baseY, 28, 1);
+						g.DrawString(LT("仲良し"), y, baseY);
 						g.SetColor(SC_WINDOW_BLACK);
-						g.DrawString("1ﾌﾟﾚｲ料金", 169, num3);
+						g.DrawString("1ﾌﾟﾚｲ料金", 169, baseY);
 					}
 				}
 				else if (page_ == 3)
@@ -166,7 +166,7 @@ namespace form
 					for (int i = 0; i < 4; i++)
 					{
 						y = x + 40 * i;
-						hx = num3;
+						hx = baseY;
 						g.DrawString(GuestData.PARAM_NAME[i], y, hx, 2);
 					}
 				}
@@ -177,37 +177,37 @@ namespace form
 				data.BaseGameData baseGameData2 = vacanceGameData.GetBaseGameData();
 				if (page_ == 0)
 				{
-					g.DrawString(LT("名前"), 30, num3);
+					g.DrawString(LT("名前"), 30, baseY);
 					y = 125;
-					Draw_icon(g, y, num3 - 2, 6, baseGameData2.icon_);
-					g.DrawString(LT("好み"), y + 18, num3);
+					Draw_icon(g, y, baseY - 2, 6, baseGameData2.icon_);
+					g.DrawString(LT("好み"), y + 18, baseY);
 					y = 164;
-					g.DrawString(LT("費用"), y + 18, num3);
+					g.DrawString(LT("費用"), y + 18, baseY);
 				}
 				else if (page_ == 1)
 				{
-					g.DrawString(LT("名前"), 30, num3);
-					g.DrawString(LT("ﾊﾞﾄﾙｷｬﾗ"), 117, num3);
-					g.DrawString(LT("強さ"), 182, num3);
+					g.DrawString(LT("名前"), 30, baseY);
+					g.DrawString(LT("ﾊﾞﾄﾙｷｬﾗ"), 117, baseY);
+					g.DrawString(LT("強さ"), 182, baseY);
 				}
 				else if (page_ == 2)
 				{
-					g.DrawString(LT("名前"), 30, num3);
+					g.DrawString(LT("名前"), 30, baseY);
 					y = 123;
-					Draw_icon(g, y - 18, num3, 28, 1);
+					Draw_icon(g, y - 18, baseY, 28, 1);
 					if (En())
 					{
 						PushFontSize(g, 10);
-						g.DrawString(LT("仲良し"), y, num3 + 1);
+						g.DrawString(LT("仲良し"), y, baseY + 1);
 						g.SetColor(SC_WINDOW_BLACK);
-						g.DrawString("1ﾌﾟﾚｲ料金", 169, num3 + 1);
+						g.DrawString("1ﾌﾟﾚｲ料金", 169, baseY + 1);
 						BackFontSize(g);
 					}
 					else
 					{
-						g.DrawString(LT("仲良し"), y, num3);
+						g.DrawString(LT("仲良し"), y, baseY);
 						g.SetColor(SC_WINDOW_BLACK);
-						g.DrawString("1ﾌﾟﾚｲ料金", 169, num3);
+						g.DrawString("1ﾌﾟﾚｲ料金", 169, baseY);
 					}
 				}
 				else if (page_ == 3)
@@ -216,7 +216,7 @@ namespace form
 					for (int k = 0; k < 4; k++)
 					{
 						y = x + 40 * k;
-						hx = num3;
+						hx = baseY;
 						g.DrawString(GuestData.PARAM_NAME[k], y, hx, 2);
 					}
 				}
@@ -225,30 +225,30 @@ namespace form
 			{
 				if (page_ == 0)
 				{
-					g.DrawString(LT("名前"), 30, num3);
-					g.DrawString(LT("ﾊﾞﾄﾙｷｬﾗ"), 117, num3);
-					g.DrawString(LT("強さ"), 182, num3);
+					g.DrawString(LT("名前"), 30, baseY);
+					g.DrawString(LT("ﾊﾞﾄﾙｷｬﾗ"), 117, baseY);
+					g.DrawString(LT("強さ"), 182, baseY);
 				}
 				else if (page_ == 1)
 				{
-					g.DrawString(LT("名前"), 30, num3);
+					g.DrawString(LT("名前"), 30, baseY);
 					y = 123;
-					hx = num3;
+					hx = baseY;
 					if (En())
 					{
 						Draw_icon(g, y - 18, hx, 28, 1);
 						PushFontSize(g, 10);
-						g.DrawString(LT("仲良し"), y - 2, num3);
+						g.DrawString(LT("仲良し"), y - 2, baseY);
 						y = 169;
-						g.DrawString(LT("ﾌﾟﾚｲ料金"), y - 2, num3);
+						g.DrawString(LT("ﾌﾟﾚｲ料金"), y - 2, baseY);
 						BackFontSize(g);
 					}
 					else
 					{
 						Draw_icon(g, y - 18, hx, 28, 1);
-						g.DrawString(LT("仲良し"), y, num3);
+						g.DrawString(LT("仲良し"), y, baseY);
 						y = 169;
-						g.DrawString(LT("ﾌﾟﾚｲ料金"), y, num3);
+						g.DrawString(LT("ﾌﾟﾚｲ料金"), y, baseY);
 					}
 				}
 				else if (page_ == 2)
@@ -257,7 +257,7 @@ namespace form
 					for (int l = 0; l < 4; l++)
 					{
 						y = x + 40 * l;
-						hx = num3;
+						hx = baseY;
 						g.DrawString(GuestData.PARAM_NAME[l], y, hx, 2);
 					}
 				}
@@ -265,53 +265,53 @@ namespace form
 				{
 					g.SetColor(SC_WINDOW_BLACK);
 					y = 65;
-					hx = num3;
+					hx = baseY;
 					g.DrawImage(apdat_.resCom_.img[38], y, hx + 3);
 					y = 89;
 					g.DrawString(LT("メダル数"), y + 10 + 3 + 25, hx, 2);
 					y = 165;
-					g.DrawString(LT("景品獲得"), y, num3);
+					g.DrawString(LT("景品獲得"), y, baseY);
 				}
 			}
 			else if (type == TYPE_GAMEROOM2_FINISH_BONUS)
 			{
 				if (page_ == 0)
 				{
-					g.DrawString(LT("名前"), 30, num3);
+					g.DrawString(LT("名前"), 30, baseY);
 					data.GameData gameRoomGameData2 = udat_.GetGameRoomGameData();
 					data.BaseGameData baseGameData3 = gameRoomGameData2.GetBaseGameData();
-					int num4 = baseGameData3.gameRoomUpValue_[0];
+					int upParamIndex = baseGameData3.gameRoomUpValue_[0];
 					y = 129;
 					if (En())
 					{
-						Draw_icon(g, y - 4, num3 - 2, 19, num4);
+						Draw_icon(g, y - 4, baseY - 2, 19, upParamIndex);
 						PushFontSize(g, 10);
-						g.DrawString(GuestData.PARAM_NAME[num4], y + 18 - 4, num3);
+						g.DrawString(GuestData.PARAM_NAME[upParamIndex], y + 18 - 4, baseY);
 						g.SetColor(SC_WINDOW_BLACK);
-						g.DrawString(LT("上昇"), 184, num3);
+						g.DrawString(LT("上昇"), 184, baseY);
 						BackFontSize(g);
 					}
 					else
 					{
-						Draw_icon(g, y, num3 - 2, 19, num4);
-						g.DrawString(GuestData.PARAM_NAME[num4], y + 18, num3);
+						Draw_icon(g, y, baseY - 2, 19, upParamIndex);
+						g.DrawString(GuestData.PARAM_NAME[upParamIndex], y + 18, baseY);
 						g.SetColor(SC_WINDOW_BLACK);
-						g.DrawString(LT("上昇"), 188, num3);
+						g.DrawString(LT("上昇"), 188, baseY);
 					}
 				}
 				else if (page_ == 1)
 				{
-					g.DrawString(LT("名前"), 30, num3);
+					g.DrawString(LT("名前"), 30, baseY);
 					y = 123;
-					hx = num3;
+					hx = baseY;
 					Draw_icon(g, y - 18, hx, 28, 1);
 					if (En())
 					{
 						PushFontSize(g, 10);
 					}
-					g.DrawString(LT("仲良し"), y, num3);
+					g.DrawString(LT("仲良し"), y, baseY);
 					y = 169;
-					g.DrawString(LT("ﾌﾟﾚｲ料金"), y, num3);
+					g.DrawString(LT("ﾌﾟﾚｲ料金"), y, baseY);
 					if (En())
 					{
 						BackFontSize(g);
@@ -323,10 +323,10 @@ namespace form
 				data.GuestData guestData = guestData_;
 				g.SetColor(SC_WINDOW_BLACK);
 				string text = LT("<0>さんと仲良しな人達", guestData.name_);
-				int num5 = 18 + font.StringWidth(text);
-				Draw_icon(g, 120 - num5 / 2, num3 - 2, 24, guestData.id_);
+				int titleWidth = 18 + font.StringWidth(text);
+				Draw_icon(g, 120 - titleWidth / 2, baseY - 2, 24, guestData.id_);
 				g.SetColor(SC_WINDOW_BLACK);
-				g.DrawString(text, 120 - num5 / 2 + 18, num3);
+				g.DrawString(text, 120 - titleWidth / 2 + 18, baseY);
 			}
 			else if (type == TYPE_DEVEL_NV_SELE_DEVELOPER)
 			{
@@ -342,7 +342,7 @@ namespace form
 					{
 						y = x + 144;
 					}
-					hx = num3;
+					hx = baseY;
 					if (m == 0)
 					{
 						g.SetColor(SC_WINDOW_BLACK);
@@ -365,29 +365,29 @@ namespace form
 				}
 			}
 			x = 30;
-			num3 = 97 - num2 / 2;
-			for (int num6 = scrollValue_; num6 < ary1.Size(); num6++)
+			baseY = 97 - heightAdd / 2;
+			for (int listIndex = scrollValue_; listIndex < ary1.Size(); listIndex++)
 			{
-				int num7 = num6 - scrollValue_;
-				if (num7 >= 5)
+				int row = listIndex - scrollValue_;
+				if (row >= 5)
 				{
 					break;
 				}
 				data.GuestData guestData2 = null;
 				if (type == 45 || type == TYPE_GAMEROOM2_SELE_GUEST)
 				{
-					int num8 = ((JInteger)ary1.ElementAt(num6)).IntValue();
-					if (num8 != -1 && num8 != -2)
+					int guestId = ((JInteger)ary1.ElementAt(listIndex)).IntValue();
+					if (guestId != -1 && guestId != -2)
 					{
-						guestData2 = apdat_.guestData_[num8];
+						guestData2 = apdat_.guestData_[guestId];
 					}
 				}
 				else
 				{
-					guestData2 = (data.GuestData)ary1.ElementAt(num6);
+					guestData2 = (data.GuestData)ary1.ElementAt(listIndex);
 				}
 				y = x;
-				hx = num3 + num7 * (19 + num) + num / 2;
+				hx = baseY + row * (19 + rowGap) + rowGap / 2;
 				if (type == TYPE_CHARA_INFO_GOODFRIEND_LIST)
 				{
 					y += 8;
@@ -395,17 +395,17 @@ namespace form
 				if (type == TYPE_CHARA_INFO_GOODFRIEND_LIST)
 				{
 					TouchOption opt = TouchOption.Create().Margin(20, 20, 10, 10);
-					int num9 = (ary1.Size() <= 5) ? 10 : 11;
-					GameView.AddTouch(g, num9, y - 7, hx - 2 - num / 2, 191, 16 + num, 131072 | num6, opt);
+					int touchKind = (ary1.Size() <= 5) ? 10 : 11;
+					GameView.AddTouch(g, touchKind, y - 7, hx - 2 - rowGap / 2, 191, 16 + rowGap, 131072 | listIndex, opt);
 				}
 				else
 				{
 					if (type != TYPE_GAMEROOM2_FINISH_BONUS)
 					{
-						if (num6 == select_)
+						if (listIndex == select_)
 						{
 							g.SetColor(SC_WINDOW_SELECT);
-							g.FillRect(y - 7, hx - 2 - num / 2, 191, 16 + num);
+							g.FillRect(y - 7, hx - 2 - rowGap / 2, 191, 16 + rowGap);
 						}
 						bool bokashi = true;
 						if (type == TYPE_GAMEROOM2_SELE_GUEST)
@@ -421,8 +421,8 @@ namespace form
 						{
 							opt2.Flag(16);
 						}
-						int num10 = (ary1.Size() <= 5) ? 10 : 11;
-						GameView.AddTouch(g, num10, y - 7, hx - 2 - num / 2, 191, 16 + num, 131072 | num6, opt2);
+						int touchKind = (ary1.Size() <= 5) ? 10 : 11;
+						GameView.AddTouch(g, touchKind, y - 7, hx - 2 - rowGap / 2, 191, 16 + rowGap, 131072 | listIndex, opt2);
 					}
 					if (guestData2 != null && guestData2.new_)
 					{
@@ -432,15 +432,15 @@ namespace form
 					{
 						g.DrawImage(apdat_.resCom_.img[147], y - 20, hx + 2);
 					}
-					if (num6 == select_)
+					if (listIndex == select_)
 					{
 						apdat_.resCom_.seb[21].Draw(g, y - 9, hx + 8, apdat_.resCom_.img, -1);
 					}
 				}
 				if (guestData2 == null)
 				{
-					int num11 = ((JInteger)ary1.ElementAt(num6)).IntValue();
-					if (num11 == -1)
+					int entryId = ((JInteger)ary1.ElementAt(listIndex)).IntValue();
+					if (entryId == -1)
 					{
 						string text2 = LT("参加者を誘う");
 						g.SetColor(SC_WINDOW_BLACK);
@@ -480,33 +480,33 @@ namespace form
 							g.SetColor(SC_WINDOW_BLACK);
 							if (En())
 							{
-								int num12 = 0;
+								int nameOffsetY = 0;
 								Font font2 = g.GetFont();
 								if (font2.StringWidth(guestData2.name_) >= 130)
 								{
 									PushFontSize(g, 7);
-									num12 = 2;
+									nameOffsetY = 2;
 								}
 								else if (font2.StringWidth(guestData2.name_) >= 120)
 								{
 									PushFontSize(g, 8);
-									num12 = 2;
+									nameOffsetY = 2;
 								}
 								else if (font2.StringWidth(guestData2.name_) >= 100)
 								{
 									PushFontSize(g, 9);
-									num12 = 1;
+									nameOffsetY = 1;
 								}
 								else if (font2.StringWidth(guestData2.name_) >= 90)
 								{
 									PushFontSize(g, 10);
-									num12 = 1;
+									nameOffsetY = 1;
 								}
 								else
 								{
 									PushFontSize(g, 12);
 								}
-								g.DrawString(guestData2.name_, y + 18, hx + num12);
+								g.DrawString(guestData2.name_, y + 18, hx + nameOffsetY);
 								BackFontSize(g);
 							}
 							else
@@ -531,41 +531,41 @@ namespace form
 					{
 						if (page_ == 0)
 						{
-							int num13 = tmData_.IsEntryAble(guestData2) ? SC_WINDOW_BLACK : SC_WINDOW_GRAY;
+							int nameColor = tmData_.IsEntryAble(guestData2) ? SC_WINDOW_BLACK : SC_WINDOW_GRAY;
 							if (guestData2.IsTmHoliday())
 							{
-								num13 = SC_WINDOW_GRAY;
+								nameColor = SC_WINDOW_GRAY;
 							}
-							g.SetColor(num13);
+							g.SetColor(nameColor);
 							if (En())
 							{
-								int num14 = 0;
+								int nameOffsetY = 0;
 								Font font3 = g.GetFont();
 								if (font3.StringWidth(guestData2.name_) >= 130)
 								{
 									PushFontSize(g, 7);
-									num14 = 2;
+									nameOffsetY = 2;
 								}
 								else if (font3.StringWidth(guestData2.name_) >= 120)
 								{
 									PushFontSize(g, 8);
-									num14 = 2;
+									nameOffsetY = 2;
 								}
 								else if (font3.StringWidth(guestData2.name_) >= 100)
 								{
 									PushFontSize(g, 9);
-									num14 = 1;
+									nameOffsetY = 1;
 								}
 								else if (font3.StringWidth(guestData2.name_) >= 90)
 								{
 									PushFontSize(g, 10);
-									num14 = 1;
+									nameOffsetY = 1;
 								}
 								else
 								{
 									PushFontSize(g, 12);
 								}
-								g.DrawString(guestData2.name_, y + 18, hx + num14);
+								g.DrawString(guestData2.name_, y + 18, hx + nameOffsetY);
 								BackFontSize(g);
 							}
 							else
@@ -584,27 +584,27 @@ namespace form
 							apdat_.DrawNumImage(g, 17, (long)guestData2.gameLv_, y, hx + 1, 0, 4);
 							y = 141;
 							apdat_.DrawNumImage(g, 11, (long)guestData2.GetParam(0), y, hx + 1, 0, 4);
-							int num15 = guestData2.tmResult_[0];
-							int num16 = guestData2.tmResult_[1];
+							int winCount = guestData2.tmResult_[0];
+							int loseCount = guestData2.tmResult_[1];
 							y = 203;
-							apdat_.Draw_count2(g, y, hx + 1, num15 + num16, 9);
+							apdat_.Draw_count2(g, y, hx + 1, winCount + loseCount, 9);
 						}
 						else if (page_ == 2)
 						{
-							int num17 = guestData2.tmResult_[0];
-							int num18 = guestData2.tmResult_[1];
+							int winCount = guestData2.tmResult_[0];
+							int loseCount = guestData2.tmResult_[1];
 							int value = 0;
-							if (num17 + num18 > 0)
+							if (winCount + loseCount > 0)
 							{
-								value = num17 * 100 / (num17 + num18);
+								value = winCount * 100 / (winCount + loseCount);
 							}
-							int num19 = 0;
-							num19 = 89;
-							apdat_.DrawNumImage(g, 9, (long)num17, num19, hx + 1, 0, 4);
-							num19 = 144;
-							apdat_.DrawNumImage(g, 9, (long)num18, num19, hx + 1, 0, 4);
-							num19 = 205;
-							apdat_.Draw_parsent(g, num19, hx + 1, value, 9, 4);
+							int columnX = 0;
+							columnX = 89;
+							apdat_.DrawNumImage(g, 9, (long)winCount, columnX, hx + 1, 0, 4);
+							columnX = 144;
+							apdat_.DrawNumImage(g, 9, (long)loseCount, columnX, hx + 1, 0, 4);
+							columnX = 205;
+							apdat_.Draw_parsent(g, columnX, hx + 1, value, 9, 4);
 						}
 					}
 					else if (type == TYPE_GAMEROOM2_SELE_GUEST || type == TYPE_GAMEROOM2_SELE_GUESTADD)
@@ -616,33 +616,33 @@ namespace form
 							g.SetColor(SC_WINDOW_BLACK);
 							if (En())
 							{
-								int num20 = 0;
+								int nameOffsetY = 0;
 								Font font4 = g.GetFont();
 								if (font4.StringWidth(guestData2.name_) >= 130)
 								{
 									PushFontSize(g, 7);
-									num20 = 2;
+									nameOffsetY = 2;
 								}
 								else if (font4.StringWidth(guestData2.name_) >= 120)
 								{
 									PushFontSize(g, 8);
-									num20 = 2;
+									nameOffsetY = 2;
 								}
 								else if (font4.StringWidth(guestData2.name_) >= 100)
 								{
 									PushFontSize(g, 9);
-									num20 = 1;
+									nameOffsetY = 1;
 								}
 								else if (font4.StringWidth(guestData2.name_) >= 90)
 								{
 									PushFontSize(g, 10);
-									num20 = 1;
+									nameOffsetY = 1;
 								}
 								else
 								{
 									PushFontSize(g, 12);
 								}
-								g.DrawString(guestData2.name_, y + 18, hx + num20);
+								g.DrawString(guestData2.name_, y + 18, hx + nameOffsetY);
 								BackFontSize(g);
 							}
 							else
@@ -659,33 +659,33 @@ namespace form
 							g.SetColor(SC_WINDOW_BLACK);
 							if (En())
 							{
-								int num21 = 0;
+								int nameOffsetY = 0;
 								Font font5 = g.GetFont();
 								if (font5.StringWidth(guestData2.name_) >= 130)
 								{
 									PushFontSize(g, 7);
-									num21 = 2;
+									nameOffsetY = 2;
 								}
 								else if (font5.StringWidth(guestData2.name_) >= 120)
 								{
 									PushFontSize(g, 8);
-									num21 = 2;
+									nameOffsetY = 2;
 								}
 								else if (font5.StringWidth(guestData2.name_) >= 100)
 								{
 									PushFontSize(g, 9);
-									num21 = 1;
+									nameOffsetY = 1;
 								}
 								else if (font5.StringWidth(guestData2.name_) >= 90)
 								{
 									PushFontSize(g, 10);
-									num21 = 1;
+									nameOffsetY = 1;
 								}
 								else
 								{
 									PushFontSize(g, 12);
 								}
-								g.DrawString(guestData2.name_, y + 18, hx + num21);
+								g.DrawString(guestData2.name_, y + 18, hx + nameOffsetY);
 								BackFontSize(g);
 							}
 							else
@@ -703,33 +703,33 @@ namespace form
 							g.SetColor(SC_WINDOW_BLACK);
 							if (En())
 							{
-								int num22 = 0;
+								int nameOffsetY = 0;
 								Font font6 = g.GetFont();
 								if (font6.StringWidth(guestData2.name_) >= 130)
 								{
 									PushFontSize(g, 7);
-									num22 = 2;
+									nameOffsetY = 2;
 								}
 								else if (font6.StringWidth(guestData2.name_) >= 120)
 								{
 									PushFontSize(g, 8);
-									num22 = 2;
+									nameOffsetY = 2;
 								}
 								else if (font6.StringWidth(guestData2.name_) >= 100)
 								{
 									PushFontSize(g, 9);
-									num22 = 1;
+									nameOffsetY = 1;
 								}
 								else if (font6.StringWidth(guestData2.name_) >= 90)
 								{
 									PushFontSize(g, 10);
-									num22 = 1;
+									nameOffsetY = 1;
 								}
 								else
 								{
 									PushFontSize(g, 12);
 								}
-								g.DrawString(guestData2.name_, y + 18, hx + num22);
+								g.DrawString(guestData2.name_, y + 18, hx + nameOffsetY);
 								BackFontSize(g);
 							}
 							else
@@ -738,8 +738,8 @@ namespace form
 							}
 							guestData2.Draw_goodFriendNum(g, 152, hx + 1);
 							y = 210;
-							int num23 = guestData2.playMoneyAdd_goodFriend_;
-							apdat_.Draw_plusMoney(g, y, hx, num23, 9, 4);
+							int friendMoneyAdd = guestData2.playMoneyAdd_goodFriend_;
+							apdat_.Draw_plusMoney(g, y, hx, friendMoneyAdd, 9, 4);
 						}
 						else if (page_ == 3)
 						{
@@ -778,15 +778,15 @@ namespace form
 							g.DrawString(guestData2.name_, y + 18, hx);
 							guestData2.Draw_goodFriendNum(g, 152, hx + 1);
 							y = 210;
-							int num24 = guestData2.playMoneyAdd_goodFriend_;
-							apdat_.Draw_plusMoney(g, y, hx, num24, 9, 4);
+							int friendMoneyAdd = guestData2.playMoneyAdd_goodFriend_;
+							apdat_.Draw_plusMoney(g, y, hx, friendMoneyAdd, 9, 4);
 						}
 						else if (page_ == 3)
 						{
-							for (int num25 = 0; num25 < 4; num25++)
+							for (int paramIndex = 0; paramIndex < 4; paramIndex++)
 							{
-								value3 = y + 53 + 40 * num25;
-								apdat_.DrawNumImage(g, 11, (long)guestData2.GetParam(num25), value3, hx + 1, 0, 4);
+								value3 = y + 53 + 40 * paramIndex;
+								apdat_.DrawNumImage(g, 11, (long)guestData2.GetParam(paramIndex), value3, hx + 1, 0, 4);
 							}
 						}
 					}
@@ -813,10 +813,10 @@ namespace form
 						}
 						else if (page_ == 2)
 						{
-							for (int num26 = 0; num26 < 4; num26++)
+							for (int paramIndex = 0; paramIndex < 4; paramIndex++)
 							{
-								value4 = y + 53 + 40 * num26;
-								apdat_.DrawNumImage(g, 11, (long)guestData2.GetParam(num26), value4, hx + 1, 0, 4);
+								value4 = y + 53 + 40 * paramIndex;
+								apdat_.DrawNumImage(g, 11, (long)guestData2.GetParam(paramIndex), value4, hx + 1, 0, 4);
 							}
 						}
 						else if (page_ == 3)
@@ -850,33 +850,33 @@ namespace form
 							g.SetColor(SC_WINDOW_BLACK);
 							if (En())
 							{
-								int num27 = 0;
+								int nameOffsetY = 0;
 								Font font7 = g.GetFont();
 								if (font7.StringWidth(guestData2.name_) >= 130)
 								{
 									PushFontSize(g, 7);
-									num27 = 2;
+									nameOffsetY = 2;
 								}
 								else if (font7.StringWidth(guestData2.name_) >= 120)
 								{
 									PushFontSize(g, 8);
-									num27 = 2;
+									nameOffsetY = 2;
 								}
 								else if (font7.StringWidth(guestData2.name_) >= 100)
 								{
 									PushFontSize(g, 9);
-									num27 = 1;
+									nameOffsetY = 1;
 								}
 								else if (font7.StringWidth(guestData2.name_) >= 90)
 								{
 									PushFontSize(g, 10);
-									num27 = 1;
+									nameOffsetY = 1;
 								}
 								else
 								{
 									PushFontSize(g, 12);
 								}
-								g.DrawString(guestData2.name_, y + 18, hx + num27);
+								g.DrawString(guestData2.name_, y + 18, hx + nameOffsetY);
 								BackFontSize(g);
 							}
 							else
@@ -888,10 +888,10 @@ namespace form
 						{
 							data.GameData gameRoomGameData4 = udat_.GetGameRoomGameData();
 							data.BaseGameData baseGameData4 = gameRoomGameData4.GetBaseGameData();
-							int num28 = baseGameData4.gameRoomUpValue_[0];
+							int upParamIndex = baseGameData4.gameRoomUpValue_[0];
 							y = 165;
-							apdat_.DrawNumImage(g, 11, (long)guestData2.GetParam(num28), y, hx + 1, 0, 4);
-							int[] array = (int[])ary2.ElementAt(num6);
+							apdat_.DrawNumImage(g, 11, (long)guestData2.GetParam(upParamIndex), y, hx + 1, 0, 4);
+							int[] array = (int[])ary2.ElementAt(listIndex);
 							int value7 = array[2];
 							apdat_.Draw_plusValue(g, 210, hx + 1, (long)value7, 9, 4);
 						}
@@ -902,10 +902,10 @@ namespace form
 						}
 						else if (page_ == 2)
 						{
-							for (int num29 = 0; num29 < 4; num29++)
+							for (int paramIndex = 0; paramIndex < 4; paramIndex++)
 							{
-								value6 = y + 53 + 40 * num29;
-								apdat_.DrawNumImage(g, 11, (long)guestData2.GetParam(num29), value6, hx + 1, 0, 4);
+								value6 = y + 53 + 40 * paramIndex;
+								apdat_.DrawNumImage(g, 11, (long)guestData2.GetParam(paramIndex), value6, hx + 1, 0, 4);
 							}
 						}
 					}
@@ -923,13 +923,13 @@ namespace form
 							}
 							Draw_icon(g, y - 18, hx, 28, frame);
 						}
-						int num30 = 18;
+						int digitSeb = 18;
 						if (guestData3.goodFriend_[guestData2.id_] == 0)
 						{
-							num30 = 11;
+							digitSeb = 11;
 						}
-						apdat_.DrawNumImage(g, num30, (long)guestData3.goodFriend_[guestData2.id_], 210, hx + 1, 0, 4);
-						if (num6 == select_)
+						apdat_.DrawNumImage(g, digitSeb, (long)guestData3.goodFriend_[guestData2.id_], 210, hx + 1, 0, 4);
+						if (listIndex == select_)
 						{
 							apdat_.resCom_.seb[21].Draw(g, y - 9 - 10, hx + 8, apdat_.resCom_.img, -1);
 						}
@@ -939,83 +939,83 @@ namespace form
 						g.SetColor(SC_WINDOW_BLACK);
 						if (En())
 						{
-							int num31 = 0;
+							int nameOffsetY = 0;
 							Font font8 = g.GetFont();
 							if (font8.StringWidth(guestData2.name_) >= 130)
 							{
 								PushFontSize(g, 7);
-								num31 = 2;
+								nameOffsetY = 2;
 							}
 							else if (font8.StringWidth(guestData2.name_) >= 120)
 							{
 								PushFontSize(g, 8);
-								num31 = 2;
+								nameOffsetY = 2;
 							}
 							else if (font8.StringWidth(guestData2.name_) >= 100)
 							{
 								PushFontSize(g, 9);
-								num31 = 1;
+								nameOffsetY = 1;
 							}
 							else if (font8.StringWidth(guestData2.name_) >= 90)
 							{
 								PushFontSize(g, 10);
-								num31 = 1;
+								nameOffsetY = 1;
 							}
 							else
 							{
 								PushFontSize(g, 12);
 							}
-							g.DrawString(guestData2.name_, y + 18, hx + num31);
+							g.DrawString(guestData2.name_, y + 18, hx + nameOffsetY);
 							BackFontSize(g);
 						}
 						else
 						{
 							g.DrawString(guestData2.name_, y + 18, hx);
 						}
-						for (int num32 = 0; num32 < 2; num32++)
+						for (int paramIndex = 0; paramIndex < 2; paramIndex++)
 						{
-							int value8 = y + 131 + 50 * num32;
-							int param = guestData2.GetParam(num32);
+							int value8 = y + 131 + 50 * paramIndex;
+							int param = guestData2.GetParam(paramIndex);
 							apdat_.DrawNumImage(g, 11, (long)param, value8, hx + 1, 0, 4);
 						}
 					}
 				}
 			}
-			apdat_.DrawVerticalScroll2(g, 221, 85 - num2 / 2, 4, 110 + num2, scrollValue_, ary1.Size() - 1, 5);
-			num3 = 201 + num2 / 2;
+			apdat_.DrawVerticalScroll2(g, 221, 85 - heightAdd / 2, 4, 110 + heightAdd, scrollValue_, ary1.Size() - 1, 5);
+			baseY = 201 + heightAdd / 2;
 			if (type == TYPE_GAMEROOM2_FINISH_BONUS)
 			{
 				int ax = 152;
-				Draw_twoFaceCharaIcon_president(g, 120 - ax / 2, 120 + ax / 2, num3 - 1 - 1);
+				Draw_twoFaceCharaIcon_president(g, 120 - ax / 2, 120 + ax / 2, baseY - 1 - 1);
 				g.SetColor(SC_WINDOW_BLACK);
-				g.DrawString(LT("お疲れさまでした!"), 120, num3, 2);
+				g.DrawString(LT("お疲れさまでした!"), 120, baseY, 2);
 			}
 			else if (type == 45 || type == TYPE_GAMEROOM2_SELE_GUEST)
 			{
 				string text4 = LT("参加します");
 				int ax2 = 34 + font.StringWidth(text4);
-				apdat_.Draw_divValue(g, 120 - ax2 / 2, num3 + 1, udat_.activityCapList_.Size(), 7L, 11, 1);
+				apdat_.Draw_divValue(g, 120 - ax2 / 2, baseY + 1, udat_.activityCapList_.Size(), 7L, 11, 1);
 				g.SetColor(SC_WINDOW_BLACK);
-				g.DrawString(text4, 120 + ax2 / 2, num3, 4);
+				g.DrawString(text4, 120 + ax2 / 2, baseY, 4);
 			}
 			else if (type == TYPE_CHARA_INFO_GOODFRIEND_LIST)
 			{
-				hx = num3;
+				hx = baseY;
 				string text5 = LT("仲良し");
-				int num33 = 0;
+				int friendCount = 0;
 				data.GuestData guestData4 = guestData_;
-				for (int num34 = 0; num34 < ary1.Size(); num34++)
+				for (int friendIndex = 0; friendIndex < ary1.Size(); friendIndex++)
 				{
-					data.GuestData guestData5 = (data.GuestData)ary1.ElementAt(num34);
+					data.GuestData guestData5 = (data.GuestData)ary1.ElementAt(friendIndex);
 					if (guestData4.goodFriend_appearWin_[guestData5.id_])
 					{
-						num33++;
+						friendCount++;
 					}
 				}
 				y = 27;
 				g.SetColor(SC_WINDOW_BLACK);
 				g.DrawString(text5, y, hx);
-				g.DrawString2(LT("", num33), y + 54 + 11, hx + 1, 4);
+				g.DrawString2(LT("", friendCount), y + 54 + 11, hx + 1, 4);
 				string text6 = LT("1ﾌﾟﾚｲ料金");
 				int playMoneyAdd_goodFriend_ = guestData_.playMoneyAdd_goodFriend_;
 				y = 105;
@@ -1055,7 +1055,7 @@ namespace form
 				{
 					text7 = LT("開発者を選択してください");
 				}
-				g.DrawString(text7, 120, num3, 2);
+				g.DrawString(text7, 120, baseY, 2);
 			}
 			GameView.AddTouch(2, TouchOption.Create(2));
 		}
