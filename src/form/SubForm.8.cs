@@ -29,7 +29,7 @@ namespace form
 					ot1stNest = true;
 				}
 				int frameMax = 1;
-				if ((canvas_.CheckKeyState(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_ASSO_CHALLENGE_TOP))) && ot1stNest == false)
+				if ((canvas_.CheckKeyState(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64))) && ot1stNest == false)
 				{
 					frameMax = 4;
 				}
@@ -197,7 +197,7 @@ namespace form
 							{
 								add = 25;
 							}
-							else if (b <= MAKERAREA_USER_AX)
+							else if (b <= -30)
 							{
 								add = 15;
 							}
@@ -345,7 +345,7 @@ namespace form
 								apdat_.PlaySe(21);
 							}
 						}
-						else if (canvas_.CheckKeyPulse(1048576) == true || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_ASSO_CHALLENGE_TOP)))
+						else if (canvas_.CheckKeyPulse(1048576) == true || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
 						{
 							udat_.tm_[9] = 0;
 							TournamentManager.GetInstance().comboNumMax_ = 0;
@@ -378,7 +378,7 @@ namespace form
 			}
 			else if (type_ == 40)
 			{
-				if (canvas_.CheckKeyPulse(1048576) == true || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_ASSO_CHALLENGE_TOP)))
+				if (canvas_.CheckKeyPulse(1048576) == true || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
 				{
 					udat_.AddPopularActBonus(value2_);
 					udat_.AddActivityMeter(0, value3_);
@@ -529,7 +529,7 @@ namespace form
 						{
 							if (udat_.activityCapList_.Size() == 0)
 							{
-								apdat_.ExecEvent(TYPE_SHOPPING_ITEMSELECT2, null, null);
+								apdat_.ExecEvent(93, null, null);
 								return false;
 							}
 							else if (udat_.activityCapList_.Size() == 1)
@@ -578,7 +578,7 @@ namespace form
 				{
 					Pop();
 				}
-				else if (apdat_.IsPushSoftLabel(TYPE_DEVEL_NV_NEWGAME))
+				else if (apdat_.IsPushSoftLabel(54))
 				{
 					Proc_activityCapListSuffle();
 				}
@@ -617,7 +617,7 @@ namespace form
 					page_ = (page_ + 1) % selectMax2;
 				}
 
-				if (canvas_.CheckKeyPulse(1048576) == true || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_ASSO_CHALLENGE_TOP)))
+				if (canvas_.CheckKeyPulse(1048576) == true || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
 				{
 					if (page_ == 0)
 					{
@@ -659,7 +659,7 @@ namespace form
 							}
 							if (udat_.develBtmItemList_.Size() <= 1)
 							{
-								apdat_.ExecEvent(TYPE_GET_OBJ_TOGATHER, null, null);
+								apdat_.ExecEvent(101, null, null);
 								return false;
 							}
 							bgd.develNum_++;
@@ -741,7 +741,7 @@ namespace form
 				{
 
 				}
-				if (canvas_.CheckKeyPulse(1048576) == true || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_ASSO_CHALLENGE_TOP)))
+				if (canvas_.CheckKeyPulse(1048576) == true || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
 				{
 					if (page_ == 0)
 					{
@@ -782,7 +782,7 @@ namespace form
 					Update_devel();
 				}
 
-				if ((canvas_.CheckKeyPulse(1048576) == true || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_ASSO_CHALLENGE_TOP))))
+				if ((canvas_.CheckKeyPulse(1048576) == true || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64))))
 				{
 					bool next = (devel_[0] == 4 && devel_[1] >= ANIME_DEVEL[ANIME_DEVEL.Length - 1]);
 					if (next)
@@ -810,7 +810,7 @@ namespace form
 					AddEffectAnime(29, randomh, randomv, 0,0);
 				}
 
-				if ((canvas_.CheckKeyPulse(1048576) == true || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_ASSO_CHALLENGE_TOP))))
+				if ((canvas_.CheckKeyPulse(1048576) == true || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64))))
 				{
 					apdat_.AddPopupMessage(16, null);
 					Pop();
@@ -978,7 +978,7 @@ namespace form
 				{
 					apdat_.PlayJingle(7);
 				}
-				if (canvas_.CheckKeyPulse(1048576) == true || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_ASSO_CHALLENGE_TOP)))
+				if (canvas_.CheckKeyPulse(1048576) == true || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
 				{
 					if (frame_ < 40)
 					{
@@ -1040,7 +1040,7 @@ namespace form
 				{
 					apdat_.PlaySe(21);
 				}
-				if (canvas_.CheckKeyPulse(1048576) == true || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_ASSO_CHALLENGE_TOP)))
+				if (canvas_.CheckKeyPulse(1048576) == true || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
 				{
 					if (frame_ < 40)
 					{
@@ -1083,13 +1083,13 @@ namespace form
 						}
 					}
 				}
-				if (canvas_.CheckKeyPulse(1048576) == true || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_ASSO_CHALLENGE_TOP)))
+				if (canvas_.CheckKeyPulse(1048576) == true || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
 				{
 					if (select_ != 0)
 					{
 						RankUpTerm rankUpTerm = apdat_.rankUpTerm_[udat_.nowRank_];
 						int eventValue = rankUpTerm.terms_[select_ - 1];
-						int eventId = eventValue >= 9 ? 157 + eventValue - 9 : TYPE_DEVEL_NV_DEVELSTART + eventValue;
+						int eventId = eventValue >= 9 ? 157 + eventValue - 9 : 55 + eventValue;
 						apdat_.ExecEvent(eventId, null, null);
 						return false;
 					}
@@ -1145,11 +1145,11 @@ namespace form
 						apdat_.ExecEvent(47, null, null);
 						if (udat_.nowRank_ < 5)
 						{
-							apdat_.ExecEvent(TYPE_DEVEL_NV_SELE_DEVELOPER + (udat_.nowRank_ - 1), apdat_.save_.strs[0] + "\t" + udat_.nowRank_, null);
+							apdat_.ExecEvent(49 + (udat_.nowRank_ - 1), apdat_.save_.strs[0] + "\t" + udat_.nowRank_, null);
 						}
 						else if (udat_.nowRank_ == 5)
 						{
-							apdat_.ExecEvent(TYPE_DEVEL_NV_ANIME_ITEM, apdat_.save_.strs[0] + "\t" + udat_.nowRank_, null);
+							apdat_.ExecEvent(53, apdat_.save_.strs[0] + "\t" + udat_.nowRank_, null);
 						}
 						udat_.OffEventFlg(131072);
 						Pop();
@@ -1204,7 +1204,7 @@ namespace form
 					}
 				}
 
-				if (canvas_.CheckKeyPulse(1048576) == true || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_ASSO_CHALLENGE_TOP)))
+				if (canvas_.CheckKeyPulse(1048576) == true || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
 				{
 					if (page_ == 2 && frame_ >= TOWNRANKUP_ANIME_ALL[2][TOWNRANKUP_ANIME_ALL[2].Length - 1])
 					{

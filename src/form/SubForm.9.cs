@@ -64,7 +64,7 @@ public partial class SubForm : MyFormBase
 				this.select_ = 2;
 			}
 			this.oldSelect_ = this.select_;
-			if (this.canvas_.CheckKeyPulse(1048576) || (Config.DEBUG_CMD && this.canvas_.CheckKeyState(SubForm.TYPE_ASSO_CHALLENGE_TOP)))
+			if (this.canvas_.CheckKeyPulse(1048576) || (Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 			{
 				SubForm nextForm = null;
 				if (this.select_ == 0)
@@ -85,7 +85,7 @@ public partial class SubForm : MyFormBase
 					{
 						if (this.udat_.activityCapList_.Size() == 0)
 						{
-							this.apdat_.ExecEvent(SubForm.TYPE_SHOPPING_ITEMSELECT2, null, null);
+							this.apdat_.ExecEvent(93, null, null);
 							return false;
 						}
 						if (this.udat_.activityCapList_.Size() == 1)
@@ -133,7 +133,7 @@ public partial class SubForm : MyFormBase
 			{
 				this.Pop();
 			}
-			else if (this.apdat_.IsPushSoftLabel(SubForm.TYPE_DEVEL_NV_NEWGAME))
+			else if (this.apdat_.IsPushSoftLabel(54))
 			{
 				this.Proc_activityCapListSuffle();
 			}
@@ -183,7 +183,7 @@ public partial class SubForm : MyFormBase
 			{
 				this.page_ = (this.page_ + 1) % pageCount;
 			}
-			if (this.canvas_.CheckKeyPulse(1048576) || (Config.DEBUG_CMD && this.canvas_.CheckKeyState(SubForm.TYPE_ASSO_CHALLENGE_TOP)))
+			if (this.canvas_.CheckKeyPulse(1048576) || (Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 			{
 				GuestData selectedGuest = (GuestData)this.ary1.ElementAt(this.select_);
 				for (int j = 0; j < this.ary1.Size(); j++)
@@ -222,7 +222,7 @@ public partial class SubForm : MyFormBase
 			string leftLabel;
 			if (currentItem.IsAutoStockChangeAble())
 			{
-				leftLabel = AppData.softLabels_[SubForm.TYPE_DEVEL_NV_DEVELSTART];
+				leftLabel = AppData.softLabels_[55];
 			}
 			else
 			{
@@ -255,7 +255,7 @@ public partial class SubForm : MyFormBase
 				this.udat_.RefreshNewItem();
 				this.Pop();
 			}
-			else if (this.apdat_.IsPushSoftLabel(SubForm.TYPE_DEVEL_NV_DEVELSTART))
+			else if (this.apdat_.IsPushSoftLabel(55))
 			{
 				ItemData toggleItem = (ItemData)this.ary1.ElementAt(this.select_);
 				if (toggleItem.IsAutoStockChangeAble())
@@ -302,7 +302,7 @@ public partial class SubForm : MyFormBase
 			{
 				this.scrollValue_ = this.select_ - visibleRows + 1;
 			}
-			if (this.canvas_.CheckKeyPulse(1048576) || (Config.DEBUG_CMD && this.canvas_.CheckKeyState(SubForm.TYPE_ASSO_CHALLENGE_TOP)))
+			if (this.canvas_.CheckKeyPulse(1048576) || (Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 			{
 				if(this.select_ < this.arys[this.page_].Size())
 				{
@@ -315,7 +315,7 @@ public partial class SubForm : MyFormBase
 			{
 				return this.Pop();
 			}
-			else if (this.apdat_.IsPushSoftLabel(SubForm.TYPE_DEVEL_NV_LOCATIONTEST))
+			else if (this.apdat_.IsPushSoftLabel(58))
 			{
 				if (this.arys[this.page_].Size() > 0)
 				{
@@ -377,14 +377,14 @@ public partial class SubForm : MyFormBase
 				this.scrollValue_ = this.select_ - visibleRows + 1;
 			}
 			this.oldSelect_ = this.select_;
-			if (this.canvas_.CheckKeyPulse(1048576) || (Config.DEBUG_CMD && this.canvas_.CheckKeyState(SubForm.TYPE_ASSO_CHALLENGE_TOP)))
+			if (this.canvas_.CheckKeyPulse(1048576) || (Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 			{
 			}
 			else if (this.apdat_.IsPushSoftLabel(3))
 			{
 				return this.Pop();
 			}
-			else if (this.apdat_.IsPushSoftLabel(SubForm.TYPE_DEVEL_NV_SELE_ITEM))
+			else if (this.apdat_.IsPushSoftLabel(51))
 			{
 				SubForm allDifficultyForm = new SubForm(29);
 				this.Push(allDifficultyForm);
@@ -422,12 +422,12 @@ public partial class SubForm : MyFormBase
 					this.workI_[isLeft ? WORKI_SETTING_ARROW1_X : WORKI_SETTING_ARROW2_X],
 					this.workI_[isLeft ? WORKI_SETTING_ARROW1_Y : WORKI_SETTING_ARROW2_Y],
 					(isLeft ? 359 : 360),
-					(isLeft ? SubForm.TYPE_TENANT_INFO_NEWVER : SubForm.TYPE_TENANT_INFO_ITEMSELECT_UFO),
+					(isLeft ? 88 : 89),
 					0
 					};
 				}
 			}
-			if (this.canvas_.CheckKeyPulse(1048576) || (Config.DEBUG_CMD && this.canvas_.CheckKeyState(SubForm.TYPE_ASSO_CHALLENGE_TOP)) || this.apdat_.IsPushSoftLabel(1))
+			if (this.canvas_.CheckKeyPulse(1048576) || (Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)) || this.apdat_.IsPushSoftLabel(1))
 			{
 				if (this.select_ == 0)
 				{
@@ -472,7 +472,7 @@ public partial class SubForm : MyFormBase
 			{
 				this.scrollValue_ = this.select_ - visibleRows + 1;
 			}
-			if (this.canvas_.CheckKeyPulse(1048576) || (Config.DEBUG_CMD && this.canvas_.CheckKeyState(SubForm.TYPE_ASSO_CHALLENGE_TOP)))
+			if (this.canvas_.CheckKeyPulse(1048576) || (Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 			{
 				SpCornerData spCornerData = (SpCornerData)this.ary1.ElementAt(this.select_);
 				SubForm cornerForm = new SubForm(31);
@@ -501,7 +501,7 @@ public partial class SubForm : MyFormBase
 			{
 				this.page_ = (this.page_ + 1) % pageCount;
 			}
-			if (this.canvas_.CheckKeyPulse(1048576) || (Config.DEBUG_CMD && this.canvas_.CheckKeyState(SubForm.TYPE_ASSO_CHALLENGE_TOP)))
+			if (this.canvas_.CheckKeyPulse(1048576) || (Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 			{
 				if (this.type_ == 31)
 				{
@@ -524,7 +524,7 @@ public partial class SubForm : MyFormBase
 			{
 				this.apdat_.PlayJingle(8);
 			}
-			if (this.canvas_.CheckKeyPulse(1048576) || (Config.DEBUG_CMD && this.canvas_.CheckKeyState(SubForm.TYPE_ASSO_CHALLENGE_TOP)))
+			if (this.canvas_.CheckKeyPulse(1048576) || (Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 			{
 				if (this.frame_ >= MANYHUMAN_ANIME[MANYHUMAN_ANIME.Length - 1])
 				{
@@ -547,7 +547,7 @@ public partial class SubForm : MyFormBase
 				{
 					this.apdat_.PlayJingle(8);
 				}
-				if (this.Update_anime(this.type_) && (this.canvas_.CheckKeyPulse(1048576) || (Config.DEBUG_CMD && this.canvas_.CheckKeyState(SubForm.TYPE_ASSO_CHALLENGE_TOP))))
+				if (this.Update_anime(this.type_) && (this.canvas_.CheckKeyPulse(1048576) || (Config.DEBUG_CMD && this.canvas_.CheckKeyState(64))))
 				{
 					for (int n = 0; n < this.ary1.Size(); n++)
 					{
@@ -574,7 +574,7 @@ public partial class SubForm : MyFormBase
 				this.formMan_.DrawAllForms();
 			}
 			this.old_page_ = this.page_;
-			if (this.canvas_.CheckKeyPulse(1048576) || (Config.DEBUG_CMD && this.canvas_.CheckKeyState(SubForm.TYPE_ASSO_CHALLENGE_TOP)))
+			if (this.canvas_.CheckKeyPulse(1048576) || (Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 			{
 				if (this.page_ == -1 || this.page_ == 0 || this.page_ == 1 || this.page_ == 2 || this.page_ == 3)
 				{
@@ -657,7 +657,7 @@ public partial class SubForm : MyFormBase
 					if (this.type_ == SubForm.TYPE_CLERK_INFO2)
 					{
 						GuestData firedGuest = this.guestData_;
-						int eventId = SubForm.TYPE_CHARA_INFO_GOODFRIEND_LIST + GameUtil.Random(4);
+						int eventId = 84 + GameUtil.Random(4);
 						SubForm eventForm = this.apdat_.ExecEvent(eventId, null, null);
 						eventForm.humanCharaIndex_ = firedGuest.id_;
 						eventForm.humanCharaType_ = 1;
@@ -689,7 +689,7 @@ public partial class SubForm : MyFormBase
 							getObjForm.getObjType_ = 2;
 							getObjForm.getObjValue_ = hiredGuest.id_;
 							this.Push(getObjForm);
-							int eventId = SubForm.TYPE_TENANT_INFO_NEWVER + GameUtil.Random(4);
+							int eventId = 88 + GameUtil.Random(4);
 							SubForm eventForm = this.apdat_.ExecEvent(eventId, null, null);
 							eventForm.humanCharaType_ = 1;
 							eventForm.humanCharaIndex_ = hiredGuest.id_;
@@ -762,7 +762,7 @@ public partial class SubForm : MyFormBase
 				}
 			}
 			this.old_page_ = this.scrollValue_;
-			if (this.canvas_.CheckKeyPulse(1048576) || (Config.DEBUG_CMD && this.canvas_.CheckKeyState(SubForm.TYPE_ASSO_CHALLENGE_TOP)))
+			if (this.canvas_.CheckKeyPulse(1048576) || (Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 			{
 				if (this.type_ == SubForm.TYPE_CLERK_INFO2)
 				{
@@ -823,12 +823,12 @@ public partial class SubForm : MyFormBase
 					this.Push(this.dialog_);
 				}
 			}
-			else if (this.apdat_.IsPushSoftLabel(SubForm.TYPE_DEVEL_NV_ANIME_ITEM))
+			else if (this.apdat_.IsPushSoftLabel(53))
 			{
 				GuestData clerkGuest = this.guestData_;
 				if (this.udat_.clerkList_.Size() == 1)
 				{
-					this.apdat_.ExecEvent(SubForm.TYPE_CHARA_INFO_FAVORGAME_LIST, null, null);
+					this.apdat_.ExecEvent(83, null, null);
 				}
 				else if (this.guestData_.id_ == ((BaseData)GuestData.GetHeroData(0)).id_)
 				{
@@ -899,7 +899,7 @@ public partial class SubForm : MyFormBase
 					}
 				}
 			}
-			if (this.canvas_.CheckKeyPulse(1048576) || (Config.DEBUG_CMD && this.canvas_.CheckKeyState(SubForm.TYPE_ASSO_CHALLENGE_TOP)))
+			if (this.canvas_.CheckKeyPulse(1048576) || (Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 			{
 				if (this.isConfirm_)
 				{
@@ -908,9 +908,9 @@ public partial class SubForm : MyFormBase
 				int infoType = tenantBaseGameData.GetInfoType();
 				if (infoType == 2 && this.select_ == 0 && this.page_ == 0 && tenantMachine != null)
 				{
-					if (!this.apdat_.CheckAlreadyEvent(SubForm.TYPE_GENERATION_ALLINFO))
+					if (!this.apdat_.CheckAlreadyEvent(108))
 					{
-						this.apdat_.ExecEvent(SubForm.TYPE_GENERATION_ALLINFO, this.apdat_.camera.subGameMachine_.GetGameData().name_, null);
+						this.apdat_.ExecEvent(108, this.apdat_.camera.subGameMachine_.GetGameData().name_, null);
 					}
 					SubForm ufoItemForm = new SubForm(SubForm.TYPE_TENANT_INFO_ITEMSELECT_UFO);
 					ufoItemForm.gameMachine_ = tenantMachine;
@@ -951,7 +951,7 @@ public partial class SubForm : MyFormBase
 				}
 				else
 				{
-					if (this.apdat_.IsPushSoftLabel(SubForm.TYPE_DEVEL_NV_PARAMUP))
+					if (this.apdat_.IsPushSoftLabel(56))
 					{
 						this.subForm_ = new SubForm(21);
 						this.subForm_.gameData_ = tenantGameData;
@@ -1002,12 +1002,12 @@ public partial class SubForm : MyFormBase
 					this.workI_[isLeft ? WORKI_SETTING_ARROW1_X : WORKI_SETTING_ARROW2_X],
 					this.workI_[isLeft ? WORKI_SETTING_ARROW1_Y : WORKI_SETTING_ARROW2_Y],
 					(isLeft ? 359 : 360),
-					(isLeft ? SubForm.TYPE_TENANT_INFO_NEWVER : SubForm.TYPE_TENANT_INFO_ITEMSELECT_UFO),
+					(isLeft ? 88 : 89),
 					0
 					};
 				}
 			}
-			if (this.canvas_.CheckKeyPulse(1048576) || (Config.DEBUG_CMD && this.canvas_.CheckKeyState(SubForm.TYPE_ASSO_CHALLENGE_TOP)) || this.apdat_.IsPushSoftLabel(1))
+			if (this.canvas_.CheckKeyPulse(1048576) || (Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)) || this.apdat_.IsPushSoftLabel(1))
 			{
 				if (this.select_ == 0)
 				{
@@ -1018,7 +1018,7 @@ public partial class SubForm : MyFormBase
 					GameData settingGameData = settingMachine.GetGameData();
 					int infoTypeIndex = settingGameData.GetBaseGameData().GetInfoTypeIndex();
 					string eventText = this.gameMachine_.GetGameData().name_ + "\t" + data.BaseGameData.INFO_DIFFICULTSTR4[infoTypeIndex] + "\t" + data.BaseGameData.INFO_DIFFICULTSTR3[infoTypeIndex][this.workI_[WORKI_SETTING_VALUE]];
-					this.apdat_.ExecEvent(SubForm.TYPE_GENERATION_BONUSUP, eventText, null);
+					this.apdat_.ExecEvent(107, eventText, null);
 					this.Pop();
 				}
 			}
@@ -1040,7 +1040,7 @@ public partial class SubForm : MyFormBase
 			{
 				this.select_ = (this.select_ + 1) % menuCount;
 			}
-			if (this.canvas_.CheckKeyPulse(1048576) || (Config.DEBUG_CMD && this.canvas_.CheckKeyState(SubForm.TYPE_ASSO_CHALLENGE_TOP)))
+			if (this.canvas_.CheckKeyPulse(1048576) || (Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 			{
 				if (this.select_ == 0)
 				{
@@ -1066,7 +1066,7 @@ public partial class SubForm : MyFormBase
 			string leftLabel;
 			if (currentItem.IsAutoStockChangeAble())
 			{
-				leftLabel = AppData.softLabels_[SubForm.TYPE_DEVEL_NV_DEVELSTART];
+				leftLabel = AppData.softLabels_[55];
 			}
 			else
 			{
@@ -1104,7 +1104,7 @@ public partial class SubForm : MyFormBase
 			{
 				this.scrollValue_ = this.select_ - visibleRows + 1;
 			}
-			if (this.canvas_.CheckKeyPulse(1048576) || (Config.DEBUG_CMD && this.canvas_.CheckKeyState(SubForm.TYPE_ASSO_CHALLENGE_TOP)))
+			if (this.canvas_.CheckKeyPulse(1048576) || (Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 			{
 				if (shopMode_helpMsgCnt > 0)
 				{
@@ -1160,7 +1160,7 @@ public partial class SubForm : MyFormBase
 				this.udat_.RefreshNew_item();
 				this.Pop();
 			}
-			else if (this.apdat_.IsPushSoftLabel(SubForm.TYPE_DEVEL_NV_DEVELSTART))
+			else if (this.apdat_.IsPushSoftLabel(55))
 			{
 				ItemData toggleItem = (ItemData)this.ary1.ElementAt(this.select_);
 				if (toggleItem.IsAutoStockChangeAble())
@@ -1215,7 +1215,7 @@ public partial class SubForm : MyFormBase
 		{
 			if (this.page_ == 1)
 			{
-				if (this.frame_ > 10 && (this.frame_ > SubForm.TYPE_APLAN_TOP_NEWVER || this.canvas_.CheckKeyPulse(1048576)))
+				if (this.frame_ > 10 && (this.frame_ > 60 || this.canvas_.CheckKeyPulse(1048576)))
 				{
 					this.result_ = 1;
 					return this.Pop();
@@ -1331,7 +1331,7 @@ public partial class SubForm : MyFormBase
 			{
 				this.apdat_.PlayJingle(8);
 			}
-			if (this.canvas_.CheckKeyPulse(1048576) || (Config.DEBUG_CMD && this.canvas_.CheckKeyState(SubForm.TYPE_ASSO_CHALLENGE_TOP)))
+			if (this.canvas_.CheckKeyPulse(1048576) || (Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 			{
 				if (this.frame_ < 40)
 				{
@@ -1383,7 +1383,7 @@ public partial class SubForm : MyFormBase
 				}
 				this.apdat_.PlayJingle(jingle);
 			}
-			if (this.canvas_.CheckKeyPulse(1048576) || (Config.DEBUG_CMD && this.canvas_.CheckKeyState(SubForm.TYPE_ASSO_CHALLENGE_TOP)))
+			if (this.canvas_.CheckKeyPulse(1048576) || (Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 			{
 				if (this.frame_ < 40)
 				{
@@ -1503,7 +1503,7 @@ public partial class SubForm : MyFormBase
 				{
 					this.Update_anime(this.type_);
 				}
-				if (this.canvas_.CheckKeyPulse(1048576) || (Config.DEBUG_CMD && this.canvas_.CheckKeyState(SubForm.TYPE_ASSO_CHALLENGE_TOP)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					if (this.page_ == 0)
 					{
@@ -1646,7 +1646,7 @@ public partial class SubForm : MyFormBase
 				{
 					this.apdat_.PlayJingle(8);
 				}
-				if (this.canvas_.CheckKeyPulse(1048576) || (Config.DEBUG_CMD && this.canvas_.CheckKeyState(SubForm.TYPE_ASSO_CHALLENGE_TOP)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					if (this.frame_ < 40)
 					{
@@ -1664,7 +1664,7 @@ public partial class SubForm : MyFormBase
 				{
 					this.apdat_.PlaySe(21);
 				}
-				if (this.canvas_.CheckKeyPulse(1048576) || (Config.DEBUG_CMD && this.canvas_.CheckKeyState(SubForm.TYPE_ASSO_CHALLENGE_TOP)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					if (this.page_ == 0)
 					{
@@ -1709,7 +1709,7 @@ public partial class SubForm : MyFormBase
 				{
 					this.page_ = (this.page_ + 1) % 2;
 				}
-				if (this.canvas_.CheckKeyPulse(1048576) || (Config.DEBUG_CMD && this.canvas_.CheckKeyState(SubForm.TYPE_ASSO_CHALLENGE_TOP)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					this.Pop();
 				}
