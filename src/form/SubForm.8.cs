@@ -189,15 +189,15 @@ namespace form
 					}
 
 					{
-						int b = udat_.tmTotalData_[5] - tmData.GetTMLv(0, false);
+						int battlePointDiff = udat_.tmTotalData_[5] - tmData.GetTMLv(0, false);
 						int add = 0;
 						if (resultDataIndex == 2)
 						{
-							if (b <= -100)
+							if (battlePointDiff <= -100)
 							{
 								add = 25;
 							}
-							else if (b <= -30)
+							else if (battlePointDiff <= -30)
 							{
 								add = 15;
 							}
@@ -208,11 +208,11 @@ namespace form
 						}
 						else
 						{
-							if (b >= 100)
+							if (battlePointDiff >= 100)
 							{
 								add = -15;
 							}
-							else if (b >= 30)
+							else if (battlePointDiff >= 30)
 							{
 								add = -7;
 							}

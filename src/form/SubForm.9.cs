@@ -1625,9 +1625,9 @@ public partial class SubForm : MyFormBase
 							this.apdat_.ExecEvent(33, firstGuest.name_ + "\t" + secondGuest.name_, null);
 						}
 						int totalUpMoney = 0;
-						for (int b = 0; b < this.ary2.Size(); b++)
+						for (int bonusIndex = 0; bonusIndex < this.ary2.Size(); bonusIndex++)
 						{
-							int[] bonus = (int[])this.ary2.ElementAt(b);
+							int[] bonus = (int[])this.ary2.ElementAt(bonusIndex);
 							int goodFriendBonusUpMoney = GuestData.GetGoodFriendBonusUpMoney(bonus[0], bonus[1]);
 							totalUpMoney += goodFriendBonusUpMoney;
 						}
