@@ -61,7 +61,7 @@ public partial class SubForm: MyFormBase {
                         }
                         GuestData guestData = (GuestData)ary1.ElementAt(select_);
                         udat_.tHoldList_.AddElement(guestData);
-                        SubForm subForm = apdat_.ExecEvent(TYPE_GAMEROOM2_FINISH_BONUS + guestData.tmJoinCommentId_, null, null);
+                        SubForm subForm = apdat_.ExecEvent(76 + guestData.tmJoinCommentId_, null, null);
                         subForm.humanCharaType_ = 1;
                         subForm.humanCharaIndex_ = guestData.id_;
 
@@ -126,7 +126,7 @@ public partial class SubForm: MyFormBase {
                 int index = ((JInteger)ary1.ElementAt(select_)).IntValue();
                 if (index == -1) {
                     if (udat_.activityCapList_.Size() >= 7) {
-                        apdat_.ExecEvent(TYPE_SHOPPING_ITEMSELECT, null, null);
+                        apdat_.ExecEvent(92, null, null);
                         return;
                     } else {
                         if (type == 45) {
@@ -256,7 +256,7 @@ public partial class SubForm: MyFormBase {
                     subForm.isConfirm_ = true;
                     Push(subForm);
                 }
-            } else if(apdat_.IsPushSoftLabel(TYPE_DEVEL_NV_SELE_DEVELOPER)) {
+            } else if(apdat_.IsPushSoftLabel(49)) {
                 SubForm subForm = new SubForm(35);
                 subForm.tmData_ = tmData_;
                 Push(subForm);

@@ -574,7 +574,7 @@ namespace form {
 				} else {
 					apdat_.itemData_[road[DEVELROAD_ITEMDATAID]].Draw_icon(g, dx, dy, 0);
 					if (road[DEVELROAD_COMBICNT] > 0 && road[DEVELROAD_COMBICNT] % 8 < 4) {
-						apdat_.DrawSeb(g, dx - 1, dy - 3, apdat_.resCom_.seb[TYPE_GET_OBJ_FROM_AWARD_MANY], apdat_.resCom_.img[382], road[DEVELROAD_COMBICNT] % 16 / 4);
+						apdat_.DrawSeb(g, dx - 1, dy - 3, apdat_.resCom_.seb[98], apdat_.resCom_.img[382], road[DEVELROAD_COMBICNT] % 16 / 4);
 					}
 				}
 			}
@@ -866,9 +866,9 @@ namespace form {
 
 		public void Draw_locationTest(Graphics g)
 		{
-			apdat_.DrawWindow(g, 222, DEVELROAD_PY, 0, LT("ﾛｹｰｼｮﾝﾃｽﾄ"));
+			apdat_.DrawWindow(g, 222, 170, 0, LT("ﾛｹｰｼｮﾝﾃｽﾄ"));
 			apdat_.DrawBox(g, 15, 139, 224, 202);
-			g.DrawImage(apdat_.resEvent_.img[17], 30, TYPE_ASSO_CHALLENGE_P2);
+			g.DrawImage(apdat_.resEvent_.img[17], 30, 66);
 			int state = locationTest_[LOCATIONTEST_STATE];
 			int index = AppData.ClampMax(locationTest_[LOCATIONTEST_MSG_INDEX], ary1.Size() - 1);
 			bool jump = state == ANIMELOCATIONTEST_STATE04_EFF_JUMP;
