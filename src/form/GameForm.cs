@@ -897,9 +897,9 @@ namespace form
 			if (this.allDraw_ || this.staticCamX_ != Camera.pos.x_ || this.staticCamY_ != Camera.pos.y_)
 			{
 				this.apdat_.map_.Draw(g, true);
-				int num = this.apdat_.gameObjectSize_[3];
-				this.staticObjs_ = new int[num][];
-				for (int i = 0; i < num; i++)
+				int staticObjCount = this.apdat_.gameObjectSize_[3];
+				this.staticObjs_ = new int[staticObjCount][];
+				for (int i = 0; i < staticObjCount; i++)
 				{
 					this.staticObjs_[i] = (int[])this.apdat_.gameObjects_[3][i].Clone();
 				}

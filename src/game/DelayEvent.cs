@@ -110,12 +110,12 @@ namespace game
 			hour_ = StreamUtil.ReadInt(stream);
 			date_ = StreamUtil.ReadInt(stream);
 			args_ = StreamUtil.ReadString(stream);
-			int num = StreamUtil.ReadShort(stream);
+			int argiCount = StreamUtil.ReadShort(stream);
 			argi_ = null;
-			if (num >= 0)
+			if (argiCount >= 0)
 			{
-				argi_ = new int[num];
-				for (int i = 0; i < num; i++)
+				argi_ = new int[argiCount];
+				for (int i = 0; i < argiCount; i++)
 				{
 					argi_[i] = StreamUtil.ReadInt(stream);
 				}

@@ -1437,8 +1437,8 @@ namespace game
 			address_[1] = StreamUtil.ReadShort(stream);
 			deserialize_group_ = StreamUtil.ReadShort(stream);
 			groupOlder_ = StreamUtil.ReadShort(stream);
-			int num = StreamUtil.ReadShort(stream);
-			for (int i = 0; i < num; i++)
+			int count = StreamUtil.ReadShort(stream);
+			for (int i = 0; i < count; i++)
 			{
 				int ax = StreamUtil.ReadShort(stream);
 				int ay = StreamUtil.ReadShort(stream);
@@ -1457,8 +1457,8 @@ namespace game
 			haveObj_ = StreamUtil.ReadShort(stream);
 			haveObjItem_ = StreamUtil.ReadShort(stream);
 			playNum_ = StreamUtil.ReadShort(stream);
-			num = StreamUtil.ReadShort(stream);
-			for (int i = 0; i < num; i++)
+			count = StreamUtil.ReadShort(stream);
+			for (int i = 0; i < count; i++)
 			{
 				script_.AddElement(ReadInts(stream));
 			}
