@@ -75,14 +75,10 @@ public partial class AppData {
 	private static readonly int[][] DIRECT1 = new int[][] { new int[] { 0, -1 }, new int[] { 1, 0 }, new int[] { 0, 1 }, new int[] { -1, 0 } };
 	public const int EVENT_TOURNAMENT_BEFOREMORNING = 236;
 	public const int EV_ATR2_EVENT = 200, EV_TM_EXHIBITIONMATCH2 = 203, EVENTIDX_THE_SECOND_DEBUT_REAL_FIRST_LINE = 204;
-	private const int EVENT_GAMEDEVEL_ITEM0 = 97, EVENT_GAMEDEVEL_CAPACITY_MAX = 98;
 
-	// 逆コンパイルで名前に置き換わった数値
-	private const int EVA_MAX = 1000;
-	private const int RESCOM_IMG_WND_GSET_STAR = 255, EVENT_INIT_AURA = 128, EVENT_INIT_AURA2 = 192, EVENT_GAMEROOM_NONE_2HUMAN = 120;
-	private const int RESCOM_IMG_ICON_SECRET = 336, RESCOM_IMG_FUKIDASHI_BACK01 = 8, RESCOM_IMG_EFF_UP = 16, RESCOM_IMG_EFF_DOWN = 17;
+	// resCom_ の画像の番号
+	private const int RESCOM_IMG_FUKIDASHI_BACK01 = 8, RESCOM_IMG_EFF_UP = 16, RESCOM_IMG_EFF_DOWN = 17;
 	private const int RESCOM_IMG_GENERATION_CATEGORY = 18, RESCOM_IMG_GP_GETHEART = 19;
-	private const int RESCOM_IMG_WND_SETTING_OBJ01 = 200, RESCOM_IMG_WALLPUT01 = 180, RESCOM_IMG_BUILD_ANIME10 = 160, RESCOM_IMG_WND_GDAY_BAR = 140;
 
 	// ソフトキーのラベル
 	public static readonly string[] softLabels_ = new string[] {
