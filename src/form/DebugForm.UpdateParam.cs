@@ -204,8 +204,8 @@ public partial class DebugForm : MyFormBase{
 								if(defaultGdat.IsLocationTestGameData()){ continue; }
 								//置いてる台化 チェック
 								BaseGameData bg = defaultGdat.GetBaseGameData();
-								MapchipData mapchipData1 = bg.GetMapchipData();
-								if(mapchipData1.GetGameData() == null){ continue;}
+								MapchipData baseMapchipData = bg.GetMapchipData();
+								if(baseMapchipData.GetGameData() == null){ continue;}
 								break;
 							}
 							if(defaultGdat == null){ continue; }

@@ -293,19 +293,19 @@ namespace form
                             {
                                 for (int j = 0; j < apdat_.guestData_.Length; j++)
                                 {
-                                    GuestData guest2 = apdat_.guestData_[j];
+                                    GuestData friendGuest = apdat_.guestData_[j];
 
                                     if (i == j)
                                     {
                                         continue;
                                     }
 
-                                    if (guest2.charaType_ != 0)
+                                    if (friendGuest.charaType_ != 0)
                                     {
                                         continue;
                                     }
 
-                                    guest.AddGoodFriendPoint(guest2.id_, 500);
+                                    guest.AddGoodFriendPoint(friendGuest.id_, 500);
 
                                     
                                 }

@@ -49,16 +49,16 @@ namespace form
 				int infoTypeDispIndex = (int) baseData.GetInfoTypeIndex();
 				
 				//■ウィンドウ
-				string title2 = System.String.Empty;
+				string windowTitle = System.String.Empty;
 				if (baseData.playInfo_ == 1)
 				{
-					title2 = LT("ゲーム機情報");
+					windowTitle = LT("ゲーム機情報");
 				}
 				else
 				{
-					title2 = LT("設備情報");
+					windowTitle = LT("設備情報");
 				}
-				apdat_.DrawWindow(g, 220, DEF_WSIZE_H1, 0, title2);
+				apdat_.DrawWindow(g, 220, DEF_WSIZE_H1, 0, windowTitle);
 				int infoWindowH = 110;
 				if (page == 1)
 				{
@@ -228,14 +228,14 @@ namespace form
 				{
 					if (infoType != 3)
 					{
-						int ww2 = 81; int hh2 = 75;
+						int boxW = 81; int boxH = 75;
 						a = 30; b = 88;
 						g.SetColor(Graphics.GetColorOfRGB(181, 219, 166));
-						g.DrawRect(a, b, ww2 - 1, hh2 - 1);
+						g.DrawRect(a, b, boxW - 1, boxH - 1);
 						g.SetColor(Graphics.GetColorOfRGB(219, 249, 207));
-						g.FillRect(a + 1, b + 1, ww2 - 2, hh2 - 2);
-						g.ClipRect(a, b, ww2, hh2, true);
-						MapchipData.DrawMapchip2(g, a + ww2 / 2, b + hh2 / 2, baseData.mapchipDataId_, 0);
+						g.FillRect(a + 1, b + 1, boxW - 2, boxH - 2);
+						g.ClipRect(a, b, boxW, boxH, true);
+						MapchipData.DrawMapchip2(g, a + boxW / 2, b + boxH / 2, baseData.mapchipDataId_, 0);
 						g.PopClip();
 						if (gm != null)
 						{
@@ -251,16 +251,16 @@ namespace form
 						{
 							c = a;
 							d = b + 19 * i;
-							String name2 = System.String.Empty;
-							int ci = 0; int pgi = 18; int pgi2 = 0;
+							String paramName = System.String.Empty;
+							int ci = 0; int pgi = 18; int iconFrame = 0;
 							if (i == 0)
 							{
-								pgi = 31; pgi2 = 0;
-								name2 = BaseGameData.PARAM_NAME[3];
+								pgi = 31; iconFrame = 0;
+								paramName = BaseGameData.PARAM_NAME[3];
 								//メダル交換で名称を変える
 								if (baseData.playHow_ == 2)
 								{
-									name2 = "ﾒﾀﾞﾙﾚｰﾄ";
+									paramName = "ﾒﾀﾞﾙﾚｰﾄ";
 								}
 								if (gm != null)
 								{
@@ -273,8 +273,8 @@ namespace form
 							}
 							else if (i == 1)
 							{
-								pgi2 = 6;
-								name2 = BaseGameData.PARAM_NAME[0];
+								iconFrame = 6;
+								paramName = BaseGameData.PARAM_NAME[0];
 								if (gm != null)
 								{
 									ci = gm.GetParam(0);
@@ -286,8 +286,8 @@ namespace form
 							}
 							else if (i == 2)
 							{
-								pgi2 = 5;
-								name2 = BaseGameData.PARAM_NAME[1];
+								iconFrame = 5;
+								paramName = BaseGameData.PARAM_NAME[1];
 								if (gm != null)
 								{
 									ci = gm.GetParam(1);
@@ -299,8 +299,8 @@ namespace form
 							}
 							else if (i == 3)
 							{
-								pgi2 = 4;
-								name2 = BaseGameData.PARAM_NAME[2];
+								iconFrame = 4;
+								paramName = BaseGameData.PARAM_NAME[2];
 								if (gm != null)
 								{
 									ci = gm.GetParam(2);
@@ -312,12 +312,12 @@ namespace form
 							}
 							else if (i == 4)
 							{
-								pgi2 = 8;
-								name2 = BaseGameData.PARAM_NAME[4];
+								iconFrame = 8;
+								paramName = BaseGameData.PARAM_NAME[4];
 								// 場所代なら名前が変わる
 								if (BitUtil.Check(baseData.flag_, 131072))
 								{
-									name2 = LT("管理費");
+									paramName = LT("管理費");
 								}
 								if (gm != null)
 								{
@@ -328,16 +328,16 @@ namespace form
 									ci = gameData.GetParam(4);
 								}
 							}
-							if (pgi2 != -1)
+							if (iconFrame != -1)
 							{
-								Draw_icon(g, c, d - 2, pgi, pgi2);
+								Draw_icon(g, c, d - 2, pgi, iconFrame);
 							}
 							g.SetColor(SC_WINDOW_BLACK);
 							if (Language.GetLanguageCode() == "en-US")
 							{
 								MyFormBase.PushFontSize(g, 7);
 							}
-							g.DrawString(name2, c + 18, d);
+							g.DrawString(paramName, c + 18, d);
 							if (Language.GetLanguageCode() == "en-US")
 							{
 								MyFormBase.BackFontSize(g);
@@ -372,14 +372,14 @@ namespace form
 					}
 					else
 					{
-						int ww2 = 81; int hh2 = 75;
-						a = 120 - ww2 / 2; b = 88;
+						int boxW = 81; int boxH = 75;
+						a = 120 - boxW / 2; b = 88;
 						g.SetColor(Graphics.GetColorOfRGB(181, 219, 166));
-						g.DrawRect(a, b, ww2 - 1, hh2 - 1);
+						g.DrawRect(a, b, boxW - 1, boxH - 1);
 						g.SetColor(Graphics.GetColorOfRGB(219, 249, 207));
-						g.FillRect(a + 1, b + 1, ww2 - 2, hh2 - 2);
-						g.ClipRect(a, b, ww2, hh2, true);
-						MapchipData.DrawMapchip2(g, a + ww2 / 2, b + hh2 / 2, baseData.mapchipDataId_, 0);
+						g.FillRect(a + 1, b + 1, boxW - 2, boxH - 2);
+						g.ClipRect(a, b, boxW, boxH, true);
+						MapchipData.DrawMapchip2(g, a + boxW / 2, b + boxH / 2, baseData.mapchipDataId_, 0);
 						g.PopClip();
 						BaseGameData.Draw_explain(g, 172, gm, gameData);
 					}
@@ -392,22 +392,22 @@ namespace form
 					b = 103;
 					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawString(LT("プレイ回数"), a, b);
-					int playDatLay0 = 0;
+					int playCount = 0;
 					if (gm != null)
 					{
-						playDatLay0 = gm.playData_[0];
+						playCount = gm.playData_[0];
 					}
-					g.DrawString(LT("", playDatLay0), a + 138, b, Graphics.TOP | Graphics.RIGHT);
+					g.DrawString(LT("", playCount), a + 138, b, Graphics.TOP | Graphics.RIGHT);
 					//■クリア回数
 					b = 124;
 					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawString(LT("クリア回数"), a, b);
-					int playDatLay1 = 0;
+					int clearCount = 0;
 					if (gm != null)
 					{
-						playDatLay1 = gm.playData_[1];
+						clearCount = gm.playData_[1];
 					}
-					g.DrawString(LT("", playDatLay1), a + 138, b, Graphics.TOP | Graphics.RIGHT);
+					g.DrawString(LT("", clearCount), a + 138, b, Graphics.TOP | Graphics.RIGHT);
 					//■年利益
 					c = 61; d = 173;
 					g.DrawString(LT("年利益"), c, d);
@@ -503,8 +503,8 @@ namespace form
 							int tbw = 100;
 							c = 120 - tbw / 2 + tbw * i;
 							
-							String msg2 = (i == 0) ? LT("景品変更") : LT("設定変更");
-							int ww = (i == 0 ? 18 : 0) + f.StringWidth(msg2);
+							String buttonLabel = (i == 0) ? LT("景品変更") : LT("設定変更");
+							int ww = (i == 0 ? 18 : 0) + f.StringWidth(buttonLabel);
 							if (i == select_)
 							{
 								g.SetColor(SC_WINDOW_SELECT);
@@ -523,25 +523,25 @@ namespace form
 								{
 									if (Language.GetLanguageCode() == "zh-CN")
 									{
-										Font font2 = new Font();
-										int orgFontSize = font2.GetSize();
-										font2.SetSize(6, true);
-										g.SetFont(font2);
+										Font smallFont = new Font();
+										int orgFontSize = smallFont.GetSize();
+										smallFont.SetSize(6, true);
+										g.SetFont(smallFont);
 
-										String str2 = "关闭";
+										String autoStockLabel = "关闭";
 										int toColor = Graphics.GetColorOfRGB(0x02, 0x8F, 0xFA);
 										if (apdat_.itemData_[ufoItemId].isAutoStock_)
 										{
-											str2 = "开启";
+											autoStockLabel = "开启";
 											toColor = Graphics.GetColorOfRGB(0xFA, 0x02, 0x02);
 										}
 										g.SetColor(toColor);
 
-										g.DrawStringBold(str2, c - ww / 2 - 1, d - 4, -1);
+										g.DrawStringBold(autoStockLabel, c - ww / 2 - 1, d - 4, -1);
 
-										font2.SetSize(orgFontSize, true);
-										g.SetFont(font2);
-										font2.Dispose();
+										smallFont.SetSize(orgFontSize, true);
+										g.SetFont(smallFont);
+										smallFont.Dispose();
 									}
 									else
 									{
@@ -550,12 +550,12 @@ namespace form
 								}
 
 								g.SetColor(SC_WINDOW_BLACK);
-								g.DrawString(msg2, c - ww / 2 + 18, d + 2, Graphics.LEFT | Graphics.TOP);
+								g.DrawString(buttonLabel, c - ww / 2 + 18, d + 2, Graphics.LEFT | Graphics.TOP);
 							}
 							else
 							{
 								g.SetColor(SC_WINDOW_BLACK);
-								g.DrawString(msg2, c, d + 2, Graphics.TOP | Graphics.HCENTER);
+								g.DrawString(buttonLabel, c, d + 2, Graphics.TOP | Graphics.HCENTER);
 							}
 							if (i == select_)
 							{
@@ -574,8 +574,8 @@ namespace form
 							int tbw = 100;
 							c = 120 - tbw / 2 + tbw * i;
 
-							String msg2 = (i == 0) ? LT("名前変更") : LT("設定変更");
-							int ww = f.StringWidth(msg2);
+							String buttonLabel = (i == 0) ? LT("名前変更") : LT("設定変更");
+							int ww = f.StringWidth(buttonLabel);
 							if (i == select_)
 							{
 								g.SetColor(SC_WINDOW_SELECT);
@@ -587,7 +587,7 @@ namespace form
 							surface.GameView.AddTouch(g, 27, c - (ww + 16) / 2, d, ww + 16, 16, 131072 | i, to);
 
 							g.SetColor(SC_WINDOW_BLACK);
-							g.DrawString(msg2, c, d + 2, Graphics.TOP | Graphics.HCENTER);
+							g.DrawString(buttonLabel, c, d + 2, Graphics.TOP | Graphics.HCENTER);
 
 							if (i == select_)
 							{
@@ -641,16 +641,16 @@ namespace form
 								}
 								int px = c + 70 + 25;
 								
-								int pi2 = (gameMachine_ == null) ? 0 : gameMachine_.GetUpkeepCutRate();
+								int upkeepCutRate = (gameMachine_ == null) ? 0 : gameMachine_.GetUpkeepCutRate();
 								
 								int tm = 9;
-								if (pi2 > 0)
+								if (upkeepCutRate > 0)
 								{
-									apdat_.Draw_minusValue(g, px - 9 - 1, d + 1, pi2, tm, 4);
+									apdat_.Draw_minusValue(g, px - 9 - 1, d + 1, upkeepCutRate, tm, 4);
 								}
 								else
 								{
-									apdat_.Draw_minusValue(g, px - 9 - 1, d + 1, pi2, tm, 4);
+									apdat_.Draw_minusValue(g, px - 9 - 1, d + 1, upkeepCutRate, tm, 4);
 								}
 								apdat_.resCom_.seb[47].DrawFrame(g, px - 9, d + 1, apdat_.resCom_.img, 0, - 1);
 							}
@@ -674,11 +674,11 @@ namespace form
 			{
 				int tw = workI_[WORKI_SETTING_VALUE];
 
-				int tw2 = 0; int ui = 0; int up = 0;
+				int widthAdd = 0; int ui = 0; int up = 0;
 
 				//■ウィンドウ
-				apdat_.DrawWindow(g, 220 + tw2, DEF_WSIZE_H1 + up + ui, 0, System.String.Empty);
-				apdat_.DrawBox(g, 17 - tw2 / 2, 57 - ui / 2 + up / 2, 17 - tw2 / 2 + 202 + tw2, 57 - ui / 2 + up / 2 + 110 + ui + 17);
+				apdat_.DrawWindow(g, 220 + widthAdd, DEF_WSIZE_H1 + up + ui, 0, System.String.Empty);
+				apdat_.DrawBox(g, 17 - widthAdd / 2, 57 - ui / 2 + up / 2, 17 - widthAdd / 2 + 202 + widthAdd, 57 - ui / 2 + up / 2 + 110 + ui + 17);
 				
 				GameMachine gmach = gameMachine_;
 				GameData gData = gmach.GetGameData();
@@ -689,10 +689,10 @@ namespace form
 				//名前のメッセージ
 				b = 50;
 				String msg = LT("<0>の設定変更", gData.name_);
-				int w1 = 18 + f.StringWidth(msg);
-				Draw_icon(g, 120 - w1 / 2, b - 2, 6, (int)gData.GetBaseGameData().icon_);
+				int titleWidth = 18 + f.StringWidth(msg);
+				Draw_icon(g, 120 - titleWidth / 2, b - 2, 6, (int)gData.GetBaseGameData().icon_);
 				g.SetColor(SC_WINDOW_WHITE);
-				g.DrawString(msg, 120 + w1 / 2, b, Graphics.TOP | Graphics.RIGHT);
+				g.DrawString(msg, 120 + titleWidth / 2, b, Graphics.TOP | Graphics.RIGHT);
 				
 				//■部分1
 				a = 49; b = 81;
@@ -710,35 +710,35 @@ namespace form
 					}
 					else if (i == 1)
 					{
-						int pa = c + 2; int pa2 = d;
+						int leftArrowX = c + 2; int leftArrowY = d;
 						g.DrawImage(apdat_.resCom_.img[359], c + 2, d);
-						workI_[WORKI_SETTING_ARROW1_X] = (pa + 11); workI_[WORKI_SETTING_ARROW1_Y] = (pa2 + 11) + g.GetOriginY();
+						workI_[WORKI_SETTING_ARROW1_X] = (leftArrowX + 11); workI_[WORKI_SETTING_ARROW1_Y] = (leftArrowY + 11) + g.GetOriginY();
 
-						TouchOption to = TouchOption.Create();
-						to.Margin(20, 20, 20, 20);
-						to.ExtendValues(65552);
-						surface.GameView.AddTouch(g, 28, pa, pa2, 23, 23, 131072, to);
+						TouchOption leftArrowTouch = TouchOption.Create();
+						leftArrowTouch.Margin(20, 20, 20, 20);
+						leftArrowTouch.ExtendValues(65552);
+						surface.GameView.AddTouch(g, 28, leftArrowX, leftArrowY, 23, 23, 131072, leftArrowTouch);
 
 						g.DrawImage(apdat_.resCom_.img[362], c + 27, d);
 						int ax = 6; int aw = 1 + 1;
 						for (int ap = 0; ap < 5; ap++)
 						{
 							int axx = c + 34 + (ax + aw) * ap; int ayy = d + 5;
-							int p2 = (ap <= tw) ? 0 : 1;
-							apdat_.DrawSeb(g, axx, ayy, apdat_.resCom_.seb[80], apdat_.resCom_.img[202], p2);
+							int pipFrame = (ap <= tw) ? 0 : 1;
+							apdat_.DrawSeb(g, axx, ayy, apdat_.resCom_.seb[80], apdat_.resCom_.img[202], pipFrame);
 						}
 						
 						g.DrawImage(apdat_.resCom_.img[38], c + 72 + 8, d + 7);
 						apdat_.DrawNumImage(g, 17, tw + 1, c + 72 + 8 + 21, d + 7 - 1, 0, 2);
 						
-						int pb = c + 115; int pb2 = d;
+						int rightArrowX = c + 115; int rightArrowY = d;
 						g.DrawImage(apdat_.resCom_.img[360], c + 115, d);
-						workI_[WORKI_SETTING_ARROW2_X] = (pb + 11); workI_[WORKI_SETTING_ARROW2_Y] = (pb2 + 11) + g.GetOriginY();
+						workI_[WORKI_SETTING_ARROW2_X] = (rightArrowX + 11); workI_[WORKI_SETTING_ARROW2_Y] = (rightArrowY + 11) + g.GetOriginY();
 
-						TouchOption to2 = TouchOption.Create();
-						to2.Margin(20, 20, 20, 20);
-						to2.ExtendValues(65554);
-						surface.GameView.AddTouch(g, 28, pb, pb2, 23, 23, 131072, to2);
+						TouchOption rightArrowTouch = TouchOption.Create();
+						rightArrowTouch.Margin(20, 20, 20, 20);
+						rightArrowTouch.ExtendValues(65554);
+						surface.GameView.AddTouch(g, 28, rightArrowX, rightArrowY, 23, 23, 131072, rightArrowTouch);
 					}
 				}
 				
@@ -760,32 +760,32 @@ namespace form
 				for (int i = 0; i < 2; i++)
 				{
 					c = a + 13; d = b + 2 + 21 * i;
-					int hm = 0; String name2 = System.String.Empty; int S1 = 0;
+					int hm = 0; String paramName = System.String.Empty; int paramValue = 0;
 					int SX = (i == 0) ? power : 4 - power;
 					if (i == 0)
 					{
 						hm = 6;
-						name2 = BaseGameData.PARAM_NAME[0];
+						paramName = BaseGameData.PARAM_NAME[0];
 						if (gmach != null)
 						{
-							S1 = gmach.GetParam(0);
+							paramValue = gmach.GetParam(0);
 						}
 						else
 						{
-							S1 = gData.GetParam(0);
+							paramValue = gData.GetParam(0);
 						}
 					}
 					else if (i == 1)
 					{
 						hm = 5;
-						name2 = BaseGameData.PARAM_NAME[1];
+						paramName = BaseGameData.PARAM_NAME[1];
 						if (gmach != null)
 						{
-							S1 = gmach.GetParam(1);
+							paramValue = gmach.GetParam(1);
 						}
 						else
 						{
-							S1 = gData.GetParam(1);
+							paramValue = gData.GetParam(1);
 						}
 					}
 					
@@ -793,8 +793,8 @@ namespace form
 					Draw_icon(g, c, d - 2, 18, hm);
 					//名前
 					g.SetColor(SC_WINDOW_BLACK);
-					g.DrawString(name2, c + 19, d);
-					apdat_.DrawNumImage(g, 11, S1, c + 75 + 8, d + 1, 0, 4);
+					g.DrawString(paramName, c + 19, d);
+					apdat_.DrawNumImage(g, 11, paramValue, c + 75 + 8, d + 1, 0, 4);
 					//能力値
 					apdat_.DrawSeb(g, c + 84 + 5, d, apdat_.resCom_.seb[92 + i], apdat_.resCom_.img[366 + i], SX);
 		
@@ -806,17 +806,17 @@ namespace form
 					{
 						if (Language.GetLanguageCode() == "zh-CN")
 						{
-							Font font2 = new Font();
-							int orgFontSize = font2.GetSize();
-							font2.SetSize(8, true);
-							g.SetFont(font2);
+							Font smallFont = new Font();
+							int orgFontSize = smallFont.GetSize();
+							smallFont.SetSize(8, true);
+							g.SetFont(smallFont);
 
 							g.SetColor(255, 255, 0);
 							g.DrawStringBold("经验值", c + 118 + 5, d + 3, -16777216);
 
-							font2.SetSize(orgFontSize, true);
-							g.SetFont(font2);
-							font2.Dispose();
+							smallFont.SetSize(orgFontSize, true);
+							g.SetFont(smallFont);
+							smallFont.Dispose();
 						}
 						else
 						{
@@ -834,10 +834,10 @@ namespace form
 				//■ボタン配置
 				b = 199 + up / 2;
 				
-				TouchOption to3 = TouchOption.Create();
-				to3.Flag(256);
-				to3.Margin(30, 30, 30, 30);
-				Draw_btmMsg_touch(g, LT("決定"), 120, b, select_ == 1, select_ == 1, SC_WINDOW_BLACK, 1, to3);
+				TouchOption buttonTouch = TouchOption.Create();
+				buttonTouch.Flag(256);
+				buttonTouch.Margin(30, 30, 30, 30);
+				Draw_btmMsg_touch(g, LT("決定"), 120, b, select_ == 1, select_ == 1, SC_WINDOW_BLACK, 1, buttonTouch);
 			}
 
 			//■ショッピング画面
@@ -915,9 +915,9 @@ namespace form
 			//■ショッピング画面 アイテムリスト
 			else if (type_ == TYPE_SHOPPING_ITEMSELECT)
 			{
-				String title2 = LT("ﾊﾟﾝﾌﾟｷﾝ商会 <0>/<1>", (page_ + 1) + "\t" + 4);
+				String windowTitle = LT("ﾊﾟﾝﾌﾟｷﾝ商会 <0>/<1>", (page_ + 1) + "\t" + 4);
 				
-				apdat_.DrawWindow(g, 220, DEF_WSIZE_H1, 0, title2);
+				apdat_.DrawWindow(g, 220, DEF_WSIZE_H1, 0, windowTitle);
 				
 				apdat_.DrawBox(g, 17, 74, 219, 184);
 				
@@ -963,8 +963,8 @@ namespace form
 							pgi = 2;
 						}
 						int plk = BaseGameData.PARAM_ICON_DATA[pgi][0];
-						int pl0 = BaseGameData.PARAM_ICON_DATA[pgi][1];
-						Draw_icon(g, c, d - 2, plk, pl0);
+						int iconFrame = BaseGameData.PARAM_ICON_DATA[pgi][1];
+						Draw_icon(g, c, d - 2, plk, iconFrame);
 					}
 				}
 				else if (page_ == 3)
@@ -978,8 +978,8 @@ namespace form
 							d += 2;
 						}
 						int cgi = (i < 6) ? 8 : 9;//アイコンid
-						int c0 = (i < 6) ? i : i - 6; //アイコン番号
-						Draw_icon(g, c, d - 2, cgi, c0);
+						int iconFrame = (i < 6) ? i : i - 6; //アイコン番号
+						Draw_icon(g, c, d - 2, cgi, iconFrame);
 					}
 				}
 
@@ -988,15 +988,15 @@ namespace form
 				for (int i = scrollValue_; i < ary1.Size(); i++)
 				{
 
-					int i2 = i - scrollValue_;
-					if (i2 >= 5)
+					int rowIdx = i - scrollValue_;
+					if (rowIdx >= 5)
 					{
 						break;
 					}
 					
 					ItemData sp = (ItemData) ary1.ElementAt(i);
 					
-					c = a; d = b + i2 * 19;
+					c = a; d = b + rowIdx * 19;
 
 					if (i == select_)
 					{
@@ -1025,25 +1025,25 @@ namespace form
 					{
 						if (Language.GetLanguageCode() == "zh-CN")
 						{
-							Font font2 = new Font();
-							int orgFontSize = font2.GetSize();
-							font2.SetSize(6, true);
-							g.SetFont(font2);
+							Font smallFont = new Font();
+							int orgFontSize = smallFont.GetSize();
+							smallFont.SetSize(6, true);
+							g.SetFont(smallFont);
 
-							String str2 = "关闭";
+							String autoStockLabel = "关闭";
 							int toColor = Graphics.GetColorOfRGB(0x02, 0x8F, 0xFA);
 							if (sp.isAutoStock_)
 							{
-								str2 = "开启";
+								autoStockLabel = "开启";
 								toColor = Graphics.GetColorOfRGB(0xFA, 0x02, 0x02);
 							}
 							g.SetColor(toColor);
 
-							g.DrawStringBold(str2, c - 1, d - 6, -1);
+							g.DrawStringBold(autoStockLabel, c - 1, d - 6, -1);
 
-							font2.SetSize(orgFontSize, true);
-							g.SetFont(font2);
-							font2.Dispose();
+							smallFont.SetSize(orgFontSize, true);
+							g.SetFont(smallFont);
+							smallFont.Dispose();
 						}
 						else
 						{
@@ -1091,8 +1091,8 @@ namespace form
 								price = sp.GetPrice(1);
 							}
 							//購入予算の関係で、まだ購入できないアイテムは赤文字
-							int tm2 = (value1_ == 0 && !apdat_.ChPayMoney(price)) ? 14 : 11;
-							apdat_.Draw_money(g, c + 180, d + 1, price, tm2, 4);
+							int moneySeb = (value1_ == 0 && !apdat_.ChPayMoney(price)) ? 14 : 11;
+							apdat_.Draw_money(g, c + 180, d + 1, price, moneySeb, 4);
 						}
 						//景品
 						else if (page_ == 1 && sp.ufoItemType_ != -1)
@@ -1150,39 +1150,39 @@ namespace form
 					//提供サービス
 					else if (page_ == 2)
 					{
-						for (int i3 = 0; i3 < 4; i3++)
+						for (int serviceIdx = 0; serviceIdx < 4; serviceIdx++)
 						{
-							int bc = c + 45 + 43 * i3; int bd = d;
+							int bc = c + 45 + 43 * serviceIdx; int bd = d;
 							
-							int t2 = sp.tenantItemUp_[i3];
+							int serviceUp = sp.tenantItemUp_[serviceIdx];
 							
-							if (t2 > 0)
+							if (serviceUp > 0)
 							{
-								apdat_.DrawNumImage(g, 11, t2, bc, bd + 1, 0, 4);
+								apdat_.DrawNumImage(g, 11, serviceUp, bc, bd + 1, 0, 4);
 							}
 						}
 					}
 					//開発
 					else if (page_ == 3)
 					{
-						for (int i3 = 0; i3 < 8; i3++)
+						for (int popularIdx = 0; popularIdx < 8; popularIdx++)
 						{
-							int bc = c + 45 - 14 + 21 * i3; int bd = d;
-							int t2 = (i3 < 6) ? sp.develGenerationPopular_[i3] : sp.develGenderPopular_[i3 - 6];
-							if (t2 > 0)
+							int bc = c + 45 - 14 + 21 * popularIdx; int bd = d;
+							int popularUp = (popularIdx < 6) ? sp.develGenerationPopular_[popularIdx] : sp.develGenderPopular_[popularIdx - 6];
+							if (popularUp > 0)
 							{
-								int s2 = 0;
-								if (t2 > 2)
+								int plusSeb = 0;
+								if (popularUp > 2)
 								{
-									s2 = 9;
+									plusSeb = 9;
 								}
 								else
 								{
-									s2 = 11;
+									plusSeb = 11;
 								}
-								apdat_.Draw_plus(g, bc, bd, 1, s2, 4);
+								apdat_.Draw_plus(g, bc, bd, 1, plusSeb, 4);
 							}
-							else if (t2 < 0)
+							else if (popularUp < 0)
 							{
 								apdat_.Draw_minus(g, bc, bd, 1, 14, 4);
 							}
@@ -1228,11 +1228,11 @@ namespace form
 					//開発特徴
 					else
 					{
-						String nm2 = LT("ゲーム開発");
-						int w1 = 18 + f.StringWidth(nm2);
-						Draw_icon(g, 120 - w1 / 2, d - 2, 40, 0);
+						String develLabel = LT("ゲーム開発");
+						int labelWidth = 18 + f.StringWidth(develLabel);
+						Draw_icon(g, 120 - labelWidth / 2, d - 2, 40, 0);
 						g.SetColor(SC_WINDOW_BLACK);
-						g.DrawString(nm2, 120 + w1 / 2, d, Graphics.TOP | Graphics.RIGHT);
+						g.DrawString(develLabel, 120 + labelWidth / 2, d, Graphics.TOP | Graphics.RIGHT);
 					}
 				}
 			}
@@ -1245,54 +1245,54 @@ namespace form
 
 				ItemData sp = itemData_;
 				//購入？
-				bool p1 = value1_ == 0;
+				bool isBuy = value1_ == 0;
 				//個数
-				int p2 = value2_;
+				int itemCount = value2_;
 
 				//□アイテム名
 				b = 73;
-				String name2 = sp.name_;
-				int w2 = 18 + f.StringWidth(name2);
-				sp.Draw_icon(g, 120 - w2 / 2, b - 2, 0);
+				String itemName = sp.name_;
+				int nameWidth = 18 + f.StringWidth(itemName);
+				sp.Draw_icon(g, 120 - nameWidth / 2, b - 2, 0);
 
 				if (sp.IsAutoStockChangeAble())
 				{
 					if (Language.GetLanguageCode() == "zh-CN")
 					{
-						Font font2 = new Font();
-						int orgFontSize = font2.GetSize();
-						font2.SetSize(6, true);
-						g.SetFont(font2);
+						Font smallFont = new Font();
+						int orgFontSize = smallFont.GetSize();
+						smallFont.SetSize(6, true);
+						g.SetFont(smallFont);
 
-						String str2 = "关闭";
+						String autoStockLabel = "关闭";
 						int toColor = Graphics.GetColorOfRGB(0x02, 0x8F, 0xFA);
 						if (sp.isAutoStock_)
 						{
-							str2 = "开启";
+							autoStockLabel = "开启";
 							toColor = Graphics.GetColorOfRGB(0xFA, 0x02, 0x02);
 						}
 						g.SetColor(toColor);
 
-						g.DrawStringBold(str2, 120 - w2 / 2 - 1, b - 2 - 4, -1);
+						g.DrawStringBold(autoStockLabel, 120 - nameWidth / 2 - 1, b - 2 - 4, -1);
 
-						font2.SetSize(orgFontSize, true);
-						g.SetFont(font2);
-						font2.Dispose();
+						smallFont.SetSize(orgFontSize, true);
+						g.SetFont(smallFont);
+						smallFont.Dispose();
 					}
 					else
 					{
-						apdat_.DrawSeb(g, 120 - w2 / 2 - 1, b - 2 - 4, apdat_.resCom_.seb[97], apdat_.resCom_.img[381], sp.isAutoStock_ ? 0 : 1);
+						apdat_.DrawSeb(g, 120 - nameWidth / 2 - 1, b - 2 - 4, apdat_.resCom_.seb[97], apdat_.resCom_.img[381], sp.isAutoStock_ ? 0 : 1);
 					}
 				}
 
 				g.SetColor(SC_WINDOW_WHITE);
-				g.DrawString(name2, 120 + w2 / 2, b, Graphics.TOP | Graphics.RIGHT);
+				g.DrawString(itemName, 120 + nameWidth / 2, b, Graphics.TOP | Graphics.RIGHT);
 				
 				//■店員
 				a = 66; b = 89;
 				g.DrawImage(apdat_.resCom_.img[219], a, b);
 				g.SetColor(SC_WINDOW_BLACK);
-				g.DrawString(p1 ? LT("購入数を決めてね") : LT("売却数を決めてね"), a + 34 + 19 - 42, b - 1 + 4, Graphics.LEFT | Graphics.TOP);
+				g.DrawString(isBuy ? LT("購入数を決めてね") : LT("売却数を決めてね"), a + 34 + 19 - 42, b - 1 + 4, Graphics.LEFT | Graphics.TOP);
 				Draw_eventCharaClip(g, a + 19 - 42, b - 3 + 4, 3, 1, 18, 18);
 
 				//■選択肢
@@ -1301,64 +1301,64 @@ namespace form
 				{
 					c = a; d = b + 25 * i;
 					g.SetColor(SC_WINDOW_BLACK);
-					String cs2 = System.String.Empty;
+					String rowLabel = System.String.Empty;
 					if (i == 0)
 					{
-						cs2 = p1 ? LT("購入数") : LT("売却数");
+						rowLabel = isBuy ? LT("購入数") : LT("売却数");
 					}
 					else
 					{
-						cs2 = LT("合計金額");
+						rowLabel = LT("合計金額");
 					}
-					g.DrawString(cs2, c, d);
+					g.DrawString(rowLabel, c, d);
 
 					if (i == 0)
 					{
-						int pcx = c + 69 - 3; int pcx2 = c + 113 + 3;
+						int leftArrowX = c + 69 - 3; int rightArrowX = c + 113 + 3;
 
-						TouchOption to = TouchOption.Create().Margin(40, 10, 20, 20);
-						TouchOption to2 = TouchOption.Create().Margin(10, 40, 20, 20);
-						to.ExtendValues(131073);
-						to2.ExtendValues(131073);
-						surface.GameView.AddTouch(g, 21, c + pcx - 1, d + 10 - 3, apdat_.resCom_.seb[1], 0, 16, to);
-						surface.GameView.AddTouch(g, 21, c + pcx2 - 1 + 1, d + 10 - 3, apdat_.resCom_.seb[1], 1, 18, to2);
+						TouchOption leftArrowTouch = TouchOption.Create().Margin(40, 10, 20, 20);
+						TouchOption rightArrowTouch = TouchOption.Create().Margin(10, 40, 20, 20);
+						leftArrowTouch.ExtendValues(131073);
+						rightArrowTouch.ExtendValues(131073);
+						surface.GameView.AddTouch(g, 21, c + leftArrowX - 1, d + 10 - 3, apdat_.resCom_.seb[1], 0, 16, leftArrowTouch);
+						surface.GameView.AddTouch(g, 21, c + rightArrowX - 1 + 1, d + 10 - 3, apdat_.resCom_.seb[1], 1, 18, rightArrowTouch);
 
 						if (select_ == 1)
 						{
 							g.SetColor(SC_WINDOW_SELECT);
 							g.FillRect(c + 115, d - 1, 31, 14);
 						}
-						apdat_.DrawNumImage(g, 11, p2, c + 131, d + 1, 0, 2);
+						apdat_.DrawNumImage(g, 11, itemCount, c + 131, d + 1, 0, 2);
 					}
 					else if (i == 1)
 					{
-						int total = sp.GetPrice(p1 ? 0 : 1) * p2;
-						int tm2 = (p1 && !apdat_.ChPayMoney(total)) ? 14 : 9;
-						apdat_.Draw_money(g, c + 153, d + 1, total, tm2, 4);
+						int total = sp.GetPrice(isBuy ? 0 : 1) * itemCount;
+						int moneySeb = (isBuy && !apdat_.ChPayMoney(total)) ? 14 : 9;
+						apdat_.Draw_money(g, c + 153, d + 1, total, moneySeb, 4);
 					}
 				}
 				
 				//■ボタン配置
 				b = 176;
 				
-				TouchOption to3 = TouchOption.Create();
-				to3.Flag(272);
-				to3.Margin(30, 30, 20, 20);
-				Draw_btmMsg_touch(g, p1 ? LT("購入する") : LT("売却する"), 120, b, select_ == 0, select_ == 0, SC_WINDOW_BLACK, 0, to3);
+				TouchOption buttonTouch = TouchOption.Create();
+				buttonTouch.Flag(272);
+				buttonTouch.Margin(30, 30, 20, 20);
+				Draw_btmMsg_touch(g, isBuy ? LT("購入する") : LT("売却する"), 120, b, select_ == 0, select_ == 0, SC_WINDOW_BLACK, 0, buttonTouch);
 			}
 
 			// はじめから
 			else if (type_ == TYPE_NEWGAME)
 			{
-				int lift = 32; int sc4 = -12;
+				int lift = 32; int layoutOffsetY = -12;
 
 				//タイトル
 				apdat_.DrawWindow(g, 220, 186 + lift, 0, LT("はじめから"));
-				apdat_.DrawBox(g, 17, 48 - lift / 2 + sc4, 17 + 202, (48 - lift / 2 + sc4) + 145 + lift);
+				apdat_.DrawBox(g, 17, 48 - lift / 2 + layoutOffsetY, 17 + 202, (48 - lift / 2 + layoutOffsetY) + 145 + lift);
 
-				GuestData ug1 = GuestData.GetHeroData(0);
+				GuestData hero = GuestData.GetHeroData(0);
 				
-				a = 0; b = 65 - lift / 2 + sc4;
+				a = 0; b = 65 - lift / 2 + layoutOffsetY;
 				g.DrawImage(apdat_.resEvent_.img[9], 15 * 2, b, 0, 9, 180, 63);
 				g.SetColor(Graphics.GetColorOfRGB(52, 133, 255));
 				g.DrawRect(30, b, 179, 31 * 2);
@@ -1366,24 +1366,24 @@ namespace form
 				for (int i = 0; i < 2; i++)
 				{
 					c = a + 163 + 21 * i; d = b + 62;
-					int charaIndex = 0; int type2 = 0;
+					int charaIndex = 0; int eventCharaId = 0;
 					if (i == 0)
 					{
-						type2 = CHARATYPE_0_NETI;
+						eventCharaId = CHARATYPE_0_NETI;
 					}
 					else if (i == 1)
 					{
-						type2 = CHARATYPE_1_KITA;
+						eventCharaId = CHARATYPE_1_KITA;
 					}
 
 					if (page_ == 1)
 					{
 						charaIndex = CHAR_PIC_3_WELCOME_NCHR;
-						Draw_eventChara(g, c, d, type2, charaIndex, DIRT_2_NEWGAME_M, frame_);
+						Draw_eventChara(g, c, d, eventCharaId, charaIndex, DIRT_2_NEWGAME_M, frame_);
 					}
 					else
 					{
-						Draw_eventCharaFrame(g, c, d, type2, charaIndex, DIRT_2_NEWGAME_M, 0);
+						Draw_eventCharaFrame(g, c, d, eventCharaId, charaIndex, DIRT_2_NEWGAME_M, 0);
 					}
 
 					//ふきだし
@@ -1394,14 +1394,14 @@ namespace form
 					}
 				}
 
-				b = 206 + lift / 2 + sc4 + 1;
+				b = 206 + lift / 2 + layoutOffsetY + 1;
 				//選んでいるか？
-				bool sl2 = select_ == 4;
+				bool isStartSelected = select_ == 4;
 				String msg = LT("ゲームを開始する");
 				c = 120; d = b;
 				
 				int ufo_txtw = g.GetFont(null).StringWidth(msg);
-				if (sl2)
+				if (isStartSelected)
 				{
 					g.SetColor(SC_WINDOW_SELECT);
 					g.FillRect(c - (ufo_txtw + 16) / 2, d, ufo_txtw + 16, 16);
@@ -1420,7 +1420,7 @@ namespace form
 				g.DrawString(msg, c, d + 2, Graphics.TOP | Graphics.HCENTER);
 
 				//選んでいれば選択肢カーソル
-				if (sl2)
+				if (isStartSelected)
 				{
 					if (page_ == 0)
 					{
@@ -1434,7 +1434,7 @@ namespace form
 				
 				String[] opse = new string[4] { LT("お店の名前"), LT("店長の名前"), LT("性別"), LT("ﾊﾞﾄﾙｷｬﾗ"), };
 
-				a = 27; b = 135 - lift / 2 + sc4;
+				a = 27; b = 135 - lift / 2 + layoutOffsetY;
 				
 				for (int i = 0; i < opse.Length; i++)
 				{
@@ -1459,7 +1459,7 @@ namespace form
 						d += 10;
 					}
 
-					int px = c + TRCX; int pw2 = 100; int ph2 = 16; int px2 = px - pw2 / 2; int py2 = d - (ph2 - 12) / 2;
+					int px = c + TRCX; int rowW = 100; int rowH = 16; int rowX = px - rowW / 2; int rowY = d - (rowH - 12) / 2;
 
 					g.SetColor(SC_WINDOW_BLUE);
 					if (isDebug)
@@ -1480,10 +1480,10 @@ namespace form
 					{
 						// 男の人数
 						int plx = 0;
-						for (int i2 = 0; i2 < ary1.Size(); i2++)
+						for (int faceIdx = 0; faceIdx < ary1.Size(); faceIdx++)
 						{
-							int[] gsex2 = (int[]) ary1.ElementAt(i2);
-							if (gsex2[GuestData.FACEDATAIDX_00_GENDER] == 0)
+							int[] faceData = (int[]) ary1.ElementAt(faceIdx);
+							if (faceData[GuestData.FACEDATAIDX_00_GENDER] == 0)
 							{
 								plx++;
 							}
@@ -1491,7 +1491,7 @@ namespace form
 						
 						//性別
 						bool isMen = workI_[WORKI_NEWGAME_FACEINDEX] < plx;
-						String p1 = GuestData.GENDER_STR[isMen ? 0 : 1];
+						String genderStr = GuestData.GENDER_STR[isMen ? 0 : 1];
 						int plz = isMen ? workI_[WORKI_NEWGAME_FACEINDEX] : workI_[WORKI_NEWGAME_FACEINDEX] - plx;
 						//表示切り替え
 						if (isMen)
@@ -1506,7 +1506,7 @@ namespace form
 						if (MyFormBase.En())
 						{
 							MyFormBase.PushFontSize(g,9);
-							g.DrawString(LT(p1) + "0" + plz, c + f.StringWidth(opse[i]), d + 1);
+							g.DrawString(LT(genderStr) + "0" + plz, c + f.StringWidth(opse[i]), d + 1);
 							if (MyFormBase.En())
 							{
 								MyFormBase.BackFontSize(g);
@@ -1514,7 +1514,7 @@ namespace form
 						}
 						else
 						{
-							g.DrawString(LT(p1) + "0" + plz, c + f.StringWidth(opse[i]) + 11, d);
+							g.DrawString(LT(genderStr) + "0" + plz, c + f.StringWidth(opse[i]) + 11, d);
 						}
 					}
 					//バトルキャラの番号
@@ -1541,7 +1541,7 @@ namespace form
 						if (i != NEWGAME_SELE_SEX_2 && i != NEWGAME_SELE_BCHARA_3)
 						{
 							g.SetColor(SC_WINDOW_SELECT);
-							g.FillRect(px2, py2, pw2, ph2);
+							g.FillRect(rowX, rowY, rowW, rowH);
 						}
 					}
 					if (page_ == 0)
@@ -1551,7 +1551,7 @@ namespace form
 						{
 							to.Flag(256);
 						}
-						surface.GameView.AddTouch(g, 11, px2, py2, pw2, ph2, 131072 | i, to);
+						surface.GameView.AddTouch(g, 11, rowX, rowY, rowW, rowH, 131072 | i, to);
 					}
 					
 					//名前のずらし量
@@ -1600,17 +1600,17 @@ namespace form
 						if (MyFormBase.En())
 						{
 							Font font = g.GetFont(null);
-							if (font.StringWidth(ug1.name_) >= 130)
+							if (font.StringWidth(hero.name_) >= 130)
 							{
 								MyFormBase.PushFontSize(g,8);
 								pgm = 2;
 							}
-							else if (font.StringWidth(ug1.name_) >= 120)
+							else if (font.StringWidth(hero.name_) >= 120)
 							{
 								MyFormBase.PushFontSize(g,9);
 								pgm = 2;
 							}
-							else if (font.StringWidth(ug1.name_) >= 100)
+							else if (font.StringWidth(hero.name_) >= 100)
 							{
 								MyFormBase.PushFontSize(g,10);
 								pgm = 1;
@@ -1620,7 +1620,7 @@ namespace form
 								MyFormBase.PushFontSize(g,12);
 							}
 						}
-						g.DrawString(ug1.name_, px, d + pgm, Graphics.TOP | Graphics.HCENTER);
+						g.DrawString(hero.name_, px, d + pgm, Graphics.TOP | Graphics.HCENTER);
 						if (MyFormBase.En())
 						{
 							MyFormBase.BackFontSize(g);
@@ -1630,34 +1630,34 @@ namespace form
 					{
 						int UDPX = frame_ % 16 / 4;
 						//人
-						UserData.SetDispPlayerData(0, ug1, UDPX, 2, frame_);
+						UserData.SetDispPlayerData(0, hero, UDPX, 2, frame_);
 						UserData.DrawDispPlayer(g, px - 2, d + 17 + 3, 0, UDPX);
 						
 						if (i != select_)
 						{
-							apdat_.DrawSeb(g, px - 40 - 5 + 6, (d + ph2 / 2) - 1, apdat_.resCom_.seb[1], apdat_.resCom_.img[27], 0);
-							apdat_.DrawSeb(g, px + 40 + 7 - 15, (d + ph2 / 2) - 1, apdat_.resCom_.seb[1], apdat_.resCom_.img[27], 1);
+							apdat_.DrawSeb(g, px - 40 - 5 + 6, (d + rowH / 2) - 1, apdat_.resCom_.seb[1], apdat_.resCom_.img[27], 0);
+							apdat_.DrawSeb(g, px + 40 + 7 - 15, (d + rowH / 2) - 1, apdat_.resCom_.seb[1], apdat_.resCom_.img[27], 1);
 						}
 					} //バトルキャラ
 					else if (i == 3)
 					{
-						ActChara p2 = (ActChara) ary2.ElementAt(workI_[WORKI_NEWGAME_BCHARAINDEX]);
-						Draw_icon(g, px - 9, d - 2 + 16 - 4, 14, p2.id_);
+						ActChara battleChara = (ActChara) ary2.ElementAt(workI_[WORKI_NEWGAME_BCHARAINDEX]);
+						Draw_icon(g, px - 9, d - 2 + 16 - 4, 14, battleChara.id_);
 
-						int[] pl2 = apdat_.resTM_.seb[6].GetSprite(p2.nameLogoIndex_, 0);
-						apdat_.DrawSeb(g, px - pl2[4] / 2 + 9 - 9 - 2, (d + 4 + 14) - 5, apdat_.resTM_.seb[6], apdat_.resTM_.img[35], p2.nameLogoIndex_);
+						int[] logoSprite = apdat_.resTM_.seb[6].GetSprite(battleChara.nameLogoIndex_, 0);
+						apdat_.DrawSeb(g, px - logoSprite[4] / 2 + 9 - 9 - 2, (d + 4 + 14) - 5, apdat_.resTM_.seb[6], apdat_.resTM_.img[35], battleChara.nameLogoIndex_);
 
 						if (i != select_)
 						{
-							apdat_.DrawSeb(g, px - 40 - 5 + 6, (d + ph2 / 2) - 1, apdat_.resCom_.seb[1], apdat_.resCom_.img[27], 0);
-							apdat_.DrawSeb(g, px + 40 + 7 - 15, (d + ph2 / 2) - 1, apdat_.resCom_.seb[1], apdat_.resCom_.img[27], 1);
+							apdat_.DrawSeb(g, px - 40 - 5 + 6, (d + rowH / 2) - 1, apdat_.resCom_.seb[1], apdat_.resCom_.img[27], 0);
+							apdat_.DrawSeb(g, px + 40 + 7 - 15, (d + rowH / 2) - 1, apdat_.resCom_.seb[1], apdat_.resCom_.img[27], 1);
 						}
 					}
 					
 					//選択カーソル
 					if (i == select_)
 					{
-						apdat_.resCom_.seb[21].Draw(g, px2, py2 + ph2 / 2, apdat_.resCom_.img, - 1);
+						apdat_.resCom_.seb[21].Draw(g, rowX, rowY + rowH / 2, apdat_.resCom_.img, - 1);
 					}
 				}
 
@@ -1674,17 +1674,17 @@ namespace form
 						d += 10;
 					}
 
-					int px = c + TRCX; int ph2 = 16;
+					int px = c + TRCX; int rowH = 16;
 					
 					if (i == select_ && (i == NEWGAME_SELE_SEX_2 || i == NEWGAME_SELE_BCHARA_3))
 					{
-						TouchOption to2 = TouchOption.Create().Margin(0, 0, 0, 0);
-						TouchOption to3 = TouchOption.Create().Margin(0, 0, 0, 0);
+						TouchOption leftArrowTouch = TouchOption.Create().Margin(0, 0, 0, 0);
+						TouchOption rightArrowTouch = TouchOption.Create().Margin(0, 0, 0, 0);
 						
-						to2.ExtendValues(131072 | i);
-						to3.ExtendValues(131072 | i);
-						surface.GameView.AddTouch(g, 18, px - 40 - 5 + 6, (d + ph2 / 2) - 1, apdat_.resCom_.seb[1], 0, 16, to2);
-						surface.GameView.AddTouch(g, 18, px + 40 + 7 - 15, (d + ph2 / 2) - 1, apdat_.resCom_.seb[1], 1, 18, to3);
+						leftArrowTouch.ExtendValues(131072 | i);
+						rightArrowTouch.ExtendValues(131072 | i);
+						surface.GameView.AddTouch(g, 18, px - 40 - 5 + 6, (d + rowH / 2) - 1, apdat_.resCom_.seb[1], 0, 16, leftArrowTouch);
+						surface.GameView.AddTouch(g, 18, px + 40 + 7 - 15, (d + rowH / 2) - 1, apdat_.resCom_.seb[1], 1, 18, rightArrowTouch);
 					}
 				}
 
@@ -1759,20 +1759,20 @@ namespace form
 					g.ClipRect(c + 3, d + 3, 80, 64, true);
 					BaseGameData p = (BaseGameData) apdat_.baseGameData_[getObjValue_];
 					
-					MapchipData plfe = p.GetMapchipData(); int pix4 = 0; int piy3 = 0;
+					MapchipData plfe = p.GetMapchipData(); int mapOffsetX = 0; int mapOffsetY = 0;
 					if (p.buildType_ == 0)
 					{
-						pix4 = 0; piy3 += - 5;
+						mapOffsetX = 0; mapOffsetY += - 5;
 					}
 					else if (plfe.buildLayoutPattern_ == 0)
 					{
-						pix4 = - 7;
+						mapOffsetX = - 7;
 					}
 					else if (plfe.buildLayoutPattern_ == 1)
 					{
-						pix4 = 1;
+						mapOffsetX = 1;
 					}
-					MapchipData.DrawMapchip2(g, 120 + pix4, d + 40 + piy3, p.mapchipDataId_, 0);
+					MapchipData.DrawMapchip2(g, 120 + mapOffsetX, d + 40 + mapOffsetY, p.mapchipDataId_, 0);
 			
 					g.PopClip();
 				} //景品
@@ -1793,13 +1793,13 @@ namespace form
 				} //開発キット
 				else if (getObjType_ == GETOBJ_5_KIT)
 				{
-					bririlin.unity.ui.Image pix2 = apdat_.resCom_.img[341];
-					g.DrawImage(pix2, 120 - pix2.GetWidth() / 2, b - 2);
+					bririlin.unity.ui.Image kitImg = apdat_.resCom_.img[341];
+					g.DrawImage(kitImg, 120 - kitImg.GetWidth() / 2, b - 2);
 				} //移動キット
 				else if (getObjType_ == GETOBJ_6_MOVE)
 				{
-					bririlin.unity.ui.Image pix2 = apdat_.resCom_.img[119];
-					g.DrawImage(pix2, 120 - pix2.GetWidth() / 2, b - 2 + 4);
+					bririlin.unity.ui.Image kitImg = apdat_.resCom_.img[119];
+					g.DrawImage(kitImg, 120 - kitImg.GetWidth() / 2, b - 2 + 4);
 				} //満足ポイント
 				else if (getObjType_ == GETOBJ_8)
 				{
@@ -1817,14 +1817,14 @@ namespace form
 				} //サービス
 				else if (getObjType_ == GETOBJ_10)
 				{
-					ActivityData pl3 = (ActivityData) apdat_.activityData_[getObjValue_];
+					ActivityData activity = (ActivityData) apdat_.activityData_[getObjValue_];
 					
-					pl3.Draw_icon(g, 112, d);
+					activity.Draw_icon(g, 112, d);
 				}
 				else if (getObjType_ == GETOBJ_11)
 				{
-					ItemData pl3 = (ItemData) apdat_.itemData_[getObjValue_];
-					pl3.Draw_icon(g, 112, d, 0);
+					ItemData item = (ItemData) apdat_.itemData_[getObjValue_];
+					item.Draw_icon(g, 112, d, 0);
 				} //専門コーナー
 				else if (getObjType_ == GETOBJ_12)
 				{
@@ -1847,25 +1847,25 @@ namespace form
 							c = 55 + 21 * i;
 						}
 						
-						int MX = 0; int type2 = 0;
+						int MX = 0; int eventCharaId = 0;
 						if (i == 0)
 						{
-							type2 = CHARATYPE_1_KITA;
+							eventCharaId = CHARATYPE_1_KITA;
 						}
 						else if (i == 1)
 						{
-							type2 = CHARATYPE_0_NETI;
+							eventCharaId = CHARATYPE_0_NETI;
 						}
 						
 						//リアクション
 						if (frame_ >= 40)
 						{
 							MX = 3;
-							Draw_eventChara(g, c, d, type2, MX, DIRT_1_BASICCHR, frame_ - 40);
+							Draw_eventChara(g, c, d, eventCharaId, MX, DIRT_1_BASICCHR, frame_ - 40);
 						}
 						else
 						{
-							Draw_eventCharaFrame(g, c, d, type2, MX, DIRT_1_BASICCHR, 0);
+							Draw_eventCharaFrame(g, c, d, eventCharaId, MX, DIRT_1_BASICCHR, 0);
 						}
 					}
 
@@ -1896,24 +1896,24 @@ namespace form
 					{
 						c = 46 + 17 * i;
 						
-						int MX = 0; int type2 = 0;
+						int MX = 0; int eventCharaId = 0;
 						if (i == 0)
 						{
-							type2 = CHARATYPE_1_KITA;
+							eventCharaId = CHARATYPE_1_KITA;
 						}
 						else if (i == 1)
 						{
-							type2 = CHARATYPE_0_NETI;
+							eventCharaId = CHARATYPE_0_NETI;
 						}
 						//リアクション
 						if (frame_ >= 40)
 						{
 							MX = 3;
-							Draw_eventChara(g, c, d, type2, MX, DIRT_1_BASICCHR, frame_ - 40);
+							Draw_eventChara(g, c, d, eventCharaId, MX, DIRT_1_BASICCHR, frame_ - 40);
 						}
 						else
 						{
-							Draw_eventCharaFrame(g, c, d, type2, MX, DIRT_1_BASICCHR, 0);
+							Draw_eventCharaFrame(g, c, d, eventCharaId, MX, DIRT_1_BASICCHR, 0);
 						}
 					}
 
@@ -1928,22 +1928,22 @@ namespace form
 				else if (type_ == TYPE_GET_OBJ_TOGATHER)
 				{
 					d = b + 60;
-					int plwn1 = 0; int pdgi = 0;
+					int spSeb = 0; int pdgi = 0;
 					if (frame_ >= 40)
 					{
-						int plo1 = 6; int plo2 = 16; int plo3 = plo1 * 2 + plo2;
-						int plo4 = (frame_ - 40) % plo3;
-						if (plo4 >= plo1 && plo4 < plo1 + plo2)
+						int jumpWait = 6; int jumpTime = 16; int jumpCycle = jumpWait * 2 + jumpTime;
+						int cycleFrame = (frame_ - 40) % jumpCycle;
+						if (cycleFrame >= jumpWait && cycleFrame < jumpWait + jumpTime)
 						{
-							plwn1 = 1;
-							pdgi = (int) GameUtil.GetParabolaPos(5, plo2, plo4 - plo1);
+							spSeb = 1;
+							pdgi = (int) GameUtil.GetParabolaPos(5, jumpTime, cycleFrame - jumpWait);
 						}
 					}
 					a = 44;
-					Draw_spChara(g, a, d - pdgi, 7, plwn1, 0, 0);
+					Draw_spChara(g, a, d - pdgi, 7, spSeb, 0, 0);
 					
 					a = 64;
-					Draw_spChara(g, a, d - pdgi, 6, plwn1, 0, 0);
+					Draw_spChara(g, a, d - pdgi, 6, spSeb, 0, 0);
 					c = 190;
 					GuestData gd = (GuestData) apdat_.guestData_[getObjValue2_];
 					//人
@@ -1964,24 +1964,24 @@ namespace form
 					{
 						c = 46 + 17 * i;
 						
-						int MX = 0; int type2 = 0;
+						int MX = 0; int eventCharaId = 0;
 						if (i == 0)
 						{
-							type2 = CHARATYPE_1_KITA;
+							eventCharaId = CHARATYPE_1_KITA;
 						}
 						else if (i == 1)
 						{
-							type2 = CHARATYPE_0_NETI;
+							eventCharaId = CHARATYPE_0_NETI;
 						}
 						//リアクション
 						if (frame_ >= 40)
 						{
 							MX = 3;
-							Draw_eventChara(g, c, d, type2, MX, DIRT_1_BASICCHR, frame_ - 40);
+							Draw_eventChara(g, c, d, eventCharaId, MX, DIRT_1_BASICCHR, frame_ - 40);
 						}
 						else
 						{
-							Draw_eventCharaFrame(g, c, d, type2, MX, DIRT_1_BASICCHR, 0);
+							Draw_eventCharaFrame(g, c, d, eventCharaId, MX, DIRT_1_BASICCHR, 0);
 						}
 					}
 					
@@ -2004,8 +2004,8 @@ namespace form
 					{
 						c = 65;
 					}
-					GuestData pl3 = (GuestData) udat_.GetGameDevelDeveloperData();
-					UserData.SetDispPlayerData(0, pl3, 0, 1, frame_);
+					GuestData developer = (GuestData) udat_.GetGameDevelDeveloperData();
+					UserData.SetDispPlayerData(0, developer, 0, 1, frame_);
 					UserData.DrawDispPlayer(g, c, d);
 					//吹き出し
 					if (frame_ >= 40)
@@ -2023,43 +2023,43 @@ namespace form
 							c = 55 - 21 * i;
 						}
 						
-						int MX = 0; int type2 = 0;
+						int MX = 0; int eventCharaId = 0;
 						if (i == 0)
 						{
-							type2 = CHARATYPE_1_KITA;
+							eventCharaId = CHARATYPE_1_KITA;
 						}
 						else if (i == 1)
 						{
-							type2 = CHARATYPE_0_NETI;
+							eventCharaId = CHARATYPE_0_NETI;
 						}
 						//リアクション
 						if (frame_ >= 40)
 						{
 							MX = 3;
-							Draw_eventChara(g, c, d, type2, MX, DIRT_2_NEWGAME_M, frame_ - 40);
+							Draw_eventChara(g, c, d, eventCharaId, MX, DIRT_2_NEWGAME_M, frame_ - 40);
 						}
 						else
 						{
-							Draw_eventCharaFrame(g, c, d, type2, MX, DIRT_2_NEWGAME_M, 0);
+							Draw_eventCharaFrame(g, c, d, eventCharaId, MX, DIRT_2_NEWGAME_M, 0);
 						}
 					}
 				}
 				else
 				{
-					int MX = 0; int plwn2 = 0;
+					int MX = 0; int animFrame = 0;
 					d = b + 60;
 					//左右
 					for (int i = 0; i < 2; i++)
 					{
 						c = 54 + 132 * i;
-						int type2 = 0;
+						int eventCharaId = 0;
 						if (i == 0)
 						{
-							type2 = CHARATYPE_0_NETI;
+							eventCharaId = CHARATYPE_0_NETI;
 						}
 						else
 						{
-							type2 = CHARATYPE_1_KITA;
+							eventCharaId = CHARATYPE_1_KITA;
 						}
 						
 						int MXX = 1 + i;
@@ -2067,9 +2067,9 @@ namespace form
 						if (frame_ >= 40)
 						{
 							MX = 1;
-							plwn2 = frame_;
+							animFrame = frame_;
 						}
-						Draw_eventChara(g, c, d, type2, MX, MXX, plwn2);
+						Draw_eventChara(g, c, d, eventCharaId, MX, MXX, animFrame);
 					}
 				}
 				
@@ -2226,11 +2226,11 @@ namespace form
 						GameData developingGameData = GameData.Get_develGameData();
 						BaseGameData bd = (BaseGameData) developingGameData.GetBaseGameData();
 						String gameName = bd.name_;
-						String p1 = LT("のゲーム開発を");
-						int w1 = 18 + f.StringWidth(gameName) + f.StringWidth(p1);
+						String suffix = LT("のゲーム開発を");
+						int lineWidth = 18 + f.StringWidth(gameName) + f.StringWidth(suffix);
 						d = b + 14;
-						Draw_icon(g, 120 - w1 / 2, d - 2, 6, (int) bd.icon_);
-						g.DrawString2("<co=0065FF>" + gameName + "</co>" + p1, 120 + w1 / 2, d, Graphics.TOP | Graphics.RIGHT);
+						Draw_icon(g, 120 - lineWidth / 2, d - 2, 6, (int) bd.icon_);
+						g.DrawString2("<co=0065FF>" + gameName + "</co>" + suffix, 120 + lineWidth / 2, d, Graphics.TOP | Graphics.RIGHT);
 						g.DrawString(LT("完了しました!!"), 120, d + 20, Graphics.TOP | Graphics.HCENTER);
 					}
 				} //景品
@@ -2254,11 +2254,11 @@ namespace form
 					else if (type_ == TYPE_GET_OBJ_FROM_AWARD_MANY)
 					{
 						g.SetColor(SC_WINDOW_BLACK);
-						String c1 = spc.name_;
-						String p1 = LT("を");
-						int w1 = 18 + f.StringWidth(c1) + f.StringWidth(p1);
-						spc.Draw_icon(g, 120 - w1 / 2, b + 14 - 2, 0);
-						g.DrawString2("<co=0065FF>" + c1 + "</co>" + p1, 120 + w1 / 2, b + 14, Graphics.TOP | Graphics.RIGHT);
+						String objName = spc.name_;
+						String suffix = LT("を");
+						int lineWidth = 18 + f.StringWidth(objName) + f.StringWidth(suffix);
+						spc.Draw_icon(g, 120 - lineWidth / 2, b + 14 - 2, 0);
+						g.DrawString2("<co=0065FF>" + objName + "</co>" + suffix, 120 + lineWidth / 2, b + 14, Graphics.TOP | Graphics.RIGHT);
 						g.DrawString(LT("", getObjValue2_), 120, b + 14 + 20, Graphics.TOP | Graphics.HCENTER);
 					}
 					else
@@ -2283,11 +2283,11 @@ namespace form
 				else if (getObjType_ == GETOBJ_8)
 				{
 					g.SetColor(SC_WINDOW_BLACK);
-					String c1 = "満足ﾎﾟｲﾝﾄ";
-					String p1 = LT("を");
-					int w1 = 18 + f.StringWidth(c1) + f.StringWidth(p1);
-					Draw_icon(g, (120 - w1 / 2), b + 17 - 2, 18, 0);
-					g.DrawString2(LT("", c1), 120 + w1 / 2, b + 17, Graphics.TOP | Graphics.RIGHT);
+					String objName = "満足ﾎﾟｲﾝﾄ";
+					String suffix = LT("を");
+					int lineWidth = 18 + f.StringWidth(objName) + f.StringWidth(suffix);
+					Draw_icon(g, (120 - lineWidth / 2), b + 17 - 2, 18, 0);
+					g.DrawString2(LT("", objName), 120 + lineWidth / 2, b + 17, Graphics.TOP | Graphics.RIGHT);
 					if (MyFormBase.En())
 					{
 						g.DrawString2("<co=000000>" + LT("入手しました。") + "</co>", 120, (b + 17 + 18), Graphics.TOP | Graphics.HCENTER);
@@ -2300,11 +2300,11 @@ namespace form
 				else if (getObjType_ == GETOBJ_9)
 				{
 					g.SetColor(SC_WINDOW_BLACK);
-					String c1 = LT("開発ﾎﾟｲﾝﾄ");
-					String p1 = LT("を");
-					int w1 = 18 + f.StringWidth(c1) + f.StringWidth(p1);
-					Draw_icon(g, 120 - w1 / 2, b + 17 - 2, 18, 2);
-					g.DrawString2(LT("", c1), 120 + w1 / 2, b + 17, Graphics.TOP | Graphics.RIGHT);
+					String objName = LT("開発ﾎﾟｲﾝﾄ");
+					String suffix = LT("を");
+					int lineWidth = 18 + f.StringWidth(objName) + f.StringWidth(suffix);
+					Draw_icon(g, 120 - lineWidth / 2, b + 17 - 2, 18, 2);
+					g.DrawString2(LT("", objName), 120 + lineWidth / 2, b + 17, Graphics.TOP | Graphics.RIGHT);
 					if (MyFormBase.En())
 					{
 						g.DrawString2("<co=000000>" + LT("入手しました。") + "</co>", 120, (b + 17 + 18), Graphics.TOP | Graphics.HCENTER);
@@ -2373,14 +2373,14 @@ namespace form
 				b = 68;
 				g.DrawImage(apdat_.resEvent_.img[17] , 30, b);
 				b = 176;
-				bool p3 = false;
+				bool useCurtain = false;
 				if (page_ == 2 || page_ == 1)
 				{
-					p3 = true;
+					useCurtain = true;
 				}
 				
 				//カーテン開閉
-				if (p3)
+				if (useCurtain)
 				{
 					int pgf = GameUtil.RateConvert(frame_, 5, 40, 0, 48, true);
 					g.ClipRect(0, b - 18, 240, pgf, true);
@@ -2399,24 +2399,24 @@ namespace form
 				}
 				else if (page_ == 2)
 				{
-					String s1 = "満足ﾎﾟｲﾝﾄ";
-					String p1 = LT("を");
+					String objName = "満足ﾎﾟｲﾝﾄ";
+					String suffix = LT("を");
 					int heart = GuestData.GetGoodFriendBonusHeart(pgd1, pgd2);
 					//幅を求める
-					int w1 = f.StringWidth(s1) + 2 + 16 + 4 + main.AppData.GetFig(heart) * 8 + 4 + f.StringWidth(p1);
+					int lineWidth = f.StringWidth(objName) + 2 + 16 + 4 + main.AppData.GetFig(heart) * 8 + 4 + f.StringWidth(suffix);
 					g.SetColor(SC_WINDOW_BLACK);
-					g.DrawString(s1, 120 - w1 / 2, (b - 10), Graphics.TOP | Graphics.LEFT);
+					g.DrawString(objName, 120 - lineWidth / 2, (b - 10), Graphics.TOP | Graphics.LEFT);
 					//ハートアイコン
-					Draw_icon(g, 120 - w1 / 2 + f.StringWidth(s1) + 2, (b - 10) - 2, 18, 0);
-					apdat_.DrawNumImage(g, 11, heart, 120 - w1 / 2 + (f.StringWidth(s1) + 2) + 20, (b - 10) + 1, 0, 1);
+					Draw_icon(g, 120 - lineWidth / 2 + f.StringWidth(objName) + 2, (b - 10) - 2, 18, 0);
+					apdat_.DrawNumImage(g, 11, heart, 120 - lineWidth / 2 + (f.StringWidth(objName) + 2) + 20, (b - 10) + 1, 0, 1);
 					g.SetColor(SC_WINDOW_BLACK);
-					g.DrawString(p1, (120 + w1 / 2), (b - 10), Graphics.TOP | Graphics.RIGHT);
+					g.DrawString(suffix, (120 + lineWidth / 2), (b - 10), Graphics.TOP | Graphics.RIGHT);
 					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawString(LT("獲得しました!"), 120, (b + 10), Graphics.TOP | Graphics.HCENTER);
 				} //ボーナス
 				else if (page_ == PAGE_BF_BONUS_3 || page_ == PAGE_BF_BONUS_4 || page_ == PAGE_BF_BONUS_5)
 				{
-					int[] gsex2 = null;
+					int[] bonusEntry = null;
 					for (int i = 0; i < ary2.Size(); i++)
 					{
 						int[] p_sex = (int[]) ary2.ElementAt(i);
@@ -2424,7 +2424,7 @@ namespace form
 						{
 							if (p_sex[0] == 1)
 							{
-								gsex2 = p_sex;
+								bonusEntry = p_sex;
 								break;
 							}
 						}
@@ -2432,57 +2432,57 @@ namespace form
 						{
 							if (p_sex[0] == 0)
 							{
-								gsex2 = p_sex;
+								bonusEntry = p_sex;
 								break;
 							}
 						}
 						else if (page_ == 5 && p_sex[0] == 2)
 						{
-							gsex2 = p_sex;
+							bonusEntry = p_sex;
 							break;
 						}
 					}
-					if (gsex2 != null)
+					if (bonusEntry != null)
 					{
 						//お金の追加分を求める
-						int cGoodFriendBonusUpMoney = GuestData.GetGoodFriendBonusUpMoney(gsex2[0], gsex2[1]);
+						int cGoodFriendBonusUpMoney = GuestData.GetGoodFriendBonusUpMoney(bonusEntry[0], bonusEntry[1]);
 						c = 120; d = b - 10;
-						String p1 = System.String.Empty;
-						int p2 = 0;
+						String label = System.String.Empty;
+						int iconFrame = 0;
 						if (page_ == 3)
 						{
-							p1 = LT("世代ｷﾞｬｯﾌﾟﾎﾞｰﾅｽ");
-							p2 = 1;
+							label = LT("世代ｷﾞｬｯﾌﾟﾎﾞｰﾅｽ");
+							iconFrame = 1;
 						}
 						else if (page_ == 4)
 						{
-							p1 = LT("異性ﾎﾞｰﾅｽ");
-							p2 = 0;
+							label = LT("異性ﾎﾞｰﾅｽ");
+							iconFrame = 0;
 						}
 						else if (page_ == 5)
 						{
-							p1 = LT("店員ﾎﾞｰﾅｽ");
-							p2 = 1;
+							label = LT("店員ﾎﾞｰﾅｽ");
+							iconFrame = 1;
 						}
-						int w1 = 18 + f.StringWidth(p1);
-						apdat_.DrawSeb(g, c - w1 / 2 + 8, (d - 1) + 7, apdat_.resCom_.seb[53], apdat_.resCom_.img[217], p2);
+						int lineWidth = 18 + f.StringWidth(label);
+						apdat_.DrawSeb(g, c - lineWidth / 2 + 8, (d - 1) + 7, apdat_.resCom_.seb[53], apdat_.resCom_.img[217], iconFrame);
 						if (page_ == 3)
 						{
-							g.DrawString2(LT(MyFormBase.Jp() ? "<co=0064FF>世代ｷﾞｬｯﾌﾟﾎﾞｰﾅｽ</co>" : "<co=0064FF>世代ｷﾞｬｯﾌﾟﾎﾞｰﾅｽ"), (c - w1 / 2 + 16 + 2), d);
+							g.DrawString2(LT(MyFormBase.Jp() ? "<co=0064FF>世代ｷﾞｬｯﾌﾟﾎﾞｰﾅｽ</co>" : "<co=0064FF>世代ｷﾞｬｯﾌﾟﾎﾞｰﾅｽ"), (c - lineWidth / 2 + 16 + 2), d);
 						}
 						else if (page_ == 4)
 						{
-							g.DrawString2(LT(MyFormBase.Jp() ? "<co=0064FF>異性ﾎﾞｰﾅｽ</co>" : "<co=0064FF>異性ﾎﾞｰﾅｽ"), (c - w1 / 2 + 16 + 2), d);
+							g.DrawString2(LT(MyFormBase.Jp() ? "<co=0064FF>異性ﾎﾞｰﾅｽ</co>" : "<co=0064FF>異性ﾎﾞｰﾅｽ"), (c - lineWidth / 2 + 16 + 2), d);
 						}
 						else if (page_ == 5)
 						{
-							g.DrawString2(LT(MyFormBase.Jp() ? "<co=0064FF>店員ﾎﾞｰﾅｽ</co>" : "<co=0064FF>店員ﾎﾞｰﾅｽ"), (c - w1 / 2 + 16 + 2), d);
+							g.DrawString2(LT(MyFormBase.Jp() ? "<co=0064FF>店員ﾎﾞｰﾅｽ</co>" : "<co=0064FF>店員ﾎﾞｰﾅｽ"), (c - lineWidth / 2 + 16 + 2), d);
 						}
-						p1 = LT("１プレイ料金");
-						w1 = f.StringWidth(p1) + 20 + 18 + main.AppData.GetFig(cGoodFriendBonusUpMoney) * 8;
+						label = LT("１プレイ料金");
+						lineWidth = f.StringWidth(label) + 20 + 18 + main.AppData.GetFig(cGoodFriendBonusUpMoney) * 8;
 						g.SetColor(SC_WINDOW_BLACK);
-						g.DrawString(p1, (c - w1 / 2), d + 20);
-						apdat_.Draw_plusMoney(g, (c + w1 / 2), (d + 20) + 1, cGoodFriendBonusUpMoney, 9, 4);
+						g.DrawString(label, (c - lineWidth / 2), d + 20);
+						apdat_.Draw_plusMoney(g, (c + lineWidth / 2), (d + 20) + 1, cGoodFriendBonusUpMoney, 9, 4);
 						if (frame_ < 12)
 						{
 							int pth = frame_ % 12 / 4;
@@ -2492,7 +2492,7 @@ namespace form
 				}
 				
 				//クリップの終わり
-				if (p3)
+				if (useCurtain)
 				{
 					g.PopClip();
 				}
@@ -2524,29 +2524,29 @@ namespace form
 				
 				d = 142;
 				
-				int pth2 = 0; int pb5 = 0; int pbn = 0;
-				int h1 = 12; int PRH1 = 20; int pt6 = 0;
+				int animeType = 0; int animeIndex = 0; int pbn = 0;
+				int meetHalfGap = 12; int approachExtra = 20; int halfGap = 0;
 				
 				if (page_ == 0)
 				{
-					pth2 = 0;
-					pb5 = 0;
-					pt6 = h1 + PRH1;
+					animeType = 0;
+					animeIndex = 0;
+					halfGap = meetHalfGap + approachExtra;
 					if (animeData_[0] == 1)
 					{
-						pb5 = game.Human.GetAnimeIndex(pth2, animeData_[1]);
-						pt6 = GameUtil.RateConvert(animeData_[1], 0, ANIME_ACTLVUP_BEFRIEND[animeData_[0]], h1 + PRH1, h1, true);
+						animeIndex = game.Human.GetAnimeIndex(animeType, animeData_[1]);
+						halfGap = GameUtil.RateConvert(animeData_[1], 0, ANIME_ACTLVUP_BEFRIEND[animeData_[0]], meetHalfGap + approachExtra, meetHalfGap, true);
 					}
 					else if (animeData_[0] > 1)
 					{
-						pt6 = h1;
+						halfGap = meetHalfGap;
 					}
 				}
 				else
 				{
-					pth2 = 8;
-					pb5 = game.Human.GetAnimeIndex(pth2, frame2_);
-					pt6 = h1;
+					animeType = 8;
+					animeIndex = game.Human.GetAnimeIndex(animeType, frame2_);
+					halfGap = meetHalfGap;
 				}
 				
 				for (int i = 0; i < 2; i++)
@@ -2560,18 +2560,18 @@ namespace form
 					{
 						gd_ = pgd2;
 					}
-					int MA2 = i + 1;
-					c = (0 + 120) - pt6 + pt6 * 2 * i;
+					int direct = i + 1;
+					c = (0 + 120) - halfGap + halfGap * 2 * i;
 					
 					//キャラクターの人タイプナンバー
-					int p1tp = pth2;
+					int p1tp = animeType;
 					if (gd_.charaType_ == 1)
 					{
-						if (pth2 == 0)
+						if (animeType == 0)
 						{
 							p1tp = 12;
 						}
-						else if (pth2 == 8)
+						else if (animeType == 8)
 						{
 							p1tp = 14;
 						}
@@ -2583,7 +2583,7 @@ namespace form
 					
 					apdat_.DrawSeb(g, c, d - 1, apdat_.resHuman_.seb[17], apdat_.resHuman_.img[0], 1);
 
-					UserData.SetDispPlayerData(p1tp, gd_, pb5, MA2, frame2_);
+					UserData.SetDispPlayerData(p1tp, gd_, animeIndex, direct, frame2_);
 					UserData.DrawDispPlayer(g, c, d + pbn);
 
 					//ふきだし
@@ -2602,11 +2602,11 @@ namespace form
 					{
 						int plxf = frame_ % ANIMESTATE_ACTBEFRIEND_FUKIDASHITIME[ANIMESTATE_ACTBEFRIEND_FUKIDASHITIME.Length - 1];
 						int plyx = 0;
-						for (int i2 = 0; i2 < ANIMESTATE_ACTBEFRIEND_FUKIDASHITIME.Length; i2++)
+						for (int phaseIdx = 0; phaseIdx < ANIMESTATE_ACTBEFRIEND_FUKIDASHITIME.Length; phaseIdx++)
 						{
-							if (plxf < ANIMESTATE_ACTBEFRIEND_FUKIDASHITIME[i2])
+							if (plxf < ANIMESTATE_ACTBEFRIEND_FUKIDASHITIME[phaseIdx])
 							{
-								plyx = i2;
+								plyx = phaseIdx;
 								break;
 							}
 						}
@@ -2657,54 +2657,54 @@ namespace form
 					Draw_btmCursor(g, frame_ - 40);
 				}
 				
-				int[][] pos1 = new int[][]{new int[]{59, 141}, new int[]{77, 135}, new int[]{154, 132}, new int[]{171, 138}, new int[]{189, 143}};
-				int[][] pos2 = new int[][]{new int[]{69, 128}, new int[]{55, 135}, new int[]{95, 132}, new int[]{78, 139}, new int[]{60, 145}, new int[]{171, 128}, new int[]{185, 135}, new int[]{145, 132}, new int[]{162, 139}, new int[]{180, 145}};
+				int[][] fivePositions = new int[][]{new int[]{59, 141}, new int[]{77, 135}, new int[]{154, 132}, new int[]{171, 138}, new int[]{189, 143}};
+				int[][] tenPositions = new int[][]{new int[]{69, 128}, new int[]{55, 135}, new int[]{95, 132}, new int[]{78, 139}, new int[]{60, 145}, new int[]{171, 128}, new int[]{185, 135}, new int[]{145, 132}, new int[]{162, 139}, new int[]{180, 145}};
 				int[][] postmp = null;
 				if (type_ == TYPE_BEFRIEND5)
 				{
-					postmp = pos1;
+					postmp = fivePositions;
 				}
 				else
 				{
-					postmp = pos2;
+					postmp = tenPositions;
 				}
 				for (int i = 0; i < main.AppData.ClampMax(postmp.Length, ary1.Size()); i++)
 				{
-					GuestData ug1 = (GuestData) ary1.ElementAt(i);
+					GuestData friendGuest = (GuestData) ary1.ElementAt(i);
 					
-					int pal = postmp[i][0]; int p2 = postmp[i][1];
-					int gi = ug1.charaType_ == 0 ? 8 : 14;
-					int dp1 = game.Human.GetAnimeIndex(gi, frame_);
+					int charaX = postmp[i][0]; int charaY = postmp[i][1];
+					int gi = friendGuest.charaType_ == 0 ? 8 : 14;
+					int animeIndex = game.Human.GetAnimeIndex(gi, frame_);
 					
-					int MA2 = 1;
+					int direct = 1;
 					if (i >= postmp.Length / 2)
 					{
-						MA2 = 2;
+						direct = 2;
 					}
-					apdat_.DrawSeb(g, pal, p2 - 1, apdat_.resHuman_.seb[17], apdat_.resHuman_.img[0], 1);
-					UserData.SetDispPlayerData(gi, ug1, dp1, MA2, frame2_);
-					UserData.DrawDispPlayer(g, pal, p2, 0, dp1);
+					apdat_.DrawSeb(g, charaX, charaY - 1, apdat_.resHuman_.seb[17], apdat_.resHuman_.img[0], 1);
+					UserData.SetDispPlayerData(gi, friendGuest, animeIndex, direct, frame2_);
+					UserData.DrawDispPlayer(g, charaX, charaY, 0, animeIndex);
 				}
 				
 				//真ん中キャラ
 				int cX = 120; int cY = 140;
 				int cOneCycle = game.Human.HUMAN_ANIME[8][game.Human.HUMAN_ANIME[8].Length - 1] * 5;
-				int c2 = frame2_ % (cOneCycle * 2);
+				int twoCycleFrame = frame2_ % (cOneCycle * 2);
 				
-				int wait3 = c2 % cOneCycle;
-				int pth4 = game.Human.GetAnimeIndex(8, wait3);
+				int cycleFrame = twoCycleFrame % cOneCycle;
+				int centerAnimeIndex = game.Human.GetAnimeIndex(8, cycleFrame);
 				int pgi = 2;
-				if (c2 >= cOneCycle)
+				if (twoCycleFrame >= cOneCycle)
 				{
 					pgi = 1;
 				}
 				
-				int pgi2 = gd_.charaType_ == 0 ? 8 : 14;
+				int charaSeb = gd_.charaType_ == 0 ? 8 : 14;
 				apdat_.DrawSeb(g, cX, cY - 1, apdat_.resHuman_.seb[17], apdat_.resHuman_.img[0], 1);
-				UserData.SetDispPlayerData(pgi2, gd_, pth4, pgi, frame2_);
-				UserData.DrawDispPlayer(g, cX, cY, 0, pth4);
+				UserData.SetDispPlayerData(charaSeb, gd_, centerAnimeIndex, pgi, frame2_);
+				UserData.DrawDispPlayer(g, cX, cY, 0, centerAnimeIndex);
 				//ふきだし
-				if (wait3 < 30)
+				if (cycleFrame < 30)
 				{
 					apdat_.Draw_fukidashi(g, LT("ありがとう"), cX, cY - 51);
 				}
@@ -2732,10 +2732,10 @@ namespace form
 			//報告
 			else if (type_ == 110)
 			{
-				TMData p8 = tmData_;
-				GuestData p9 = (GuestData) apdat_.guestData_[p8.ntmGuestData_[0]];
-				String c3 = LT("報告");
-				apdat_.DrawWindow(g, 210, 158 - 46, 0, c3);
+				TMData tmData = tmData_;
+				GuestData playerGuest = (GuestData) apdat_.guestData_[tmData.ntmGuestData_[0]];
+				String windowTitle = LT("報告");
+				apdat_.DrawWindow(g, 210, 158 - 46, 0, windowTitle);
 				apdat_.DrawBox(g, 19, 85, 221, 171);
 				
 				a = 28; b = 106;
@@ -2743,7 +2743,7 @@ namespace form
 
 				a = 26; b = 152;
 				BaseGameData pla = BaseGameData.gameData_tmUse;
-				int pla2 = pla.mapchipDataId_;
+				int mapchipId = pla.mapchipDataId_;
 				for (int i = 0; i < gameDisplayParam.Length; i++)
 				{
 					gameDisplayParam[i] = 0;
@@ -2754,31 +2754,31 @@ namespace form
 				gameDisplayParam[0] = BitUtil.On(gameDisplayParam[0], 1);
 				gameDisplayParam[1] = tp1;
 				gameDisplayParam[2] = tp2;
-				MapchipData.Draw_mapchip(g, a, b, 0, apdat_.mapchipData_[pla2], 1, gameDisplayParam, 0);
+				MapchipData.Draw_mapchip(g, a, b, 0, apdat_.mapchipData_[mapchipId], 1, gameDisplayParam, 0);
 				//人
 				int plx = 25; int ply = 17;
 				int plwz = udat_.GetAuraFrame(frame2_);
 				
-				int k2 = 2;
-				int MA2 = 0;
-				int dir2 = 0;
+				int charaSeb = 2;
+				int animeIndex = 0;
+				int direct = 0;
 				
 				game.UserData.dispHuman_.handMotion_ = frame_ % 70 < 20 ? 2 : 3;
 				game.UserData.dispHuman_.handMotionCnt_ = frame2_;
 				
-				UserData.SetDispPlayerData(k2, p9, MA2, dir2, frame2_);
-				UserData.DrawDispPlayer(g, a + plx, b + ply, 0, MA2);
+				UserData.SetDispPlayerData(charaSeb, playerGuest, animeIndex, direct, frame2_);
+				UserData.DrawDispPlayer(g, a + plx, b + ply, 0, animeIndex);
 				
 				//アイコン
-				int w1 = a; int h1 = b - 50;
+				int iconBaseX = a; int iconBaseY = b - 50;
 				g.SetColor(SC_WINDOW_BLACK);
-				Draw_icon(g, w1 + 7, h1 + 23, 13, (int) p8.ntmChara_[0]);
+				Draw_icon(g, iconBaseX + 7, iconBaseY + 23, 13, (int) tmData.ntmChara_[0]);
 				//能力値
-				int tmLv = p8.GetTMLv(0, true);
-				int imageCnt2 = GuestData.GetTmCharaRankIndex(tmLv);
+				int tmLv = tmData.GetTMLv(0, true);
+				int rankIndex = GuestData.GetTmCharaRankIndex(tmLv);
 				
-				Draw_icon(g, w1 + 29 - 4, h1 + 11 - 2, 23, (imageCnt2));
-				Draw_tmParamMeter(g, w1 + 29 + 8, h1 + 11, tmLv, false, 31);
+				Draw_icon(g, iconBaseX + 29 - 4, iconBaseY + 11 - 2, 23, (rankIndex));
+				Draw_tmParamMeter(g, iconBaseX + 29 + 8, iconBaseY + 11, tmLv, false, 31);
 				
 				a = 103; b = 110;
 				g.DrawImage(apdat_.resCom_.img[363], a, b);
@@ -2795,9 +2795,9 @@ namespace form
 				{
 					c = a + 58;
 					d = b + 33 + 16 * i;
-					String wkp3 = i == 0 ? LT("<0>選手の", p8.ntmPlayerName_[0]) : LT("うでまえが上昇!!");
+					String lineText = i == 0 ? LT("<0>選手の", tmData.ntmPlayerName_[0]) : LT("うでまえが上昇!!");
 					g.SetColor(SC_WINDOW_BLACK);
-					g.DrawString(wkp3, c, d, Graphics.TOP | Graphics.HCENTER);
+					g.DrawString(lineText, c, d, Graphics.TOP | Graphics.HCENTER);
 				}
 				
 				//ボタン待ち時間

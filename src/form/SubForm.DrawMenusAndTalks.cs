@@ -40,8 +40,8 @@ namespace form
 				}
 				if (IsMenu() && !apdat_.IsTopForm(this))
 				{
-					FormBase topForm2 = formMan_.GetTopForm();
-					if (topForm2.GetId() == 4 && !((SubForm)topForm2).IsMenu())
+					FormBase topForm = formMan_.GetTopForm();
+					if (topForm.GetId() == 4 && !((SubForm)topForm).IsMenu())
 					{
 						return;
 					}
@@ -84,7 +84,7 @@ namespace form
 					err_line = 2062;
 					int buttonSpacing = 72;
 					int width = 200;
-					int width2 = 200;
+					int touchHeightAdd = 200;
 					for (int j = 0; j < selectButtons_.Length; j++)
 					{
 						if (selectButtons_[j] != null)
@@ -97,7 +97,7 @@ namespace form
 							}
 							g.SetColor(SC_WINDOW_BLACK);
 							g.DrawString(selectButtons_[j], buttonX, 167f, 2);
-							surface.GameView.AddTouch(g, 3, buttonX - maxLabelWidth / 2 - 5 - width / 2, 164 - width2 / 2, maxLabelWidth + 10 + width, 17 + width2, 131072 | j);
+							surface.GameView.AddTouch(g, 3, buttonX - maxLabelWidth / 2 - 5 - width / 2, 164 - touchHeightAdd / 2, maxLabelWidth + 10 + width, 17 + touchHeightAdd, 131072 | j);
 						}
 					}
 				}
@@ -214,19 +214,19 @@ namespace form
 						g.SetColor(colorOfRGB);
 						if (Language.GetLanguageCode() == "en-US")
 						{
-							Font font2 = g.GetFont();
+							Font nameFont = g.GetFont();
 							int nameOffsetY = 0;
-							if (font2.StringWidth(guestData.name_) >= 130)
+							if (nameFont.StringWidth(guestData.name_) >= 130)
 							{
 								PushFontSize(g, 9);
 								nameOffsetY = 2;
 							}
-							else if (font2.StringWidth(guestData.name_) >= 120)
+							else if (nameFont.StringWidth(guestData.name_) >= 120)
 							{
 								PushFontSize(g, 10);
 								nameOffsetY = 2;
 							}
-							else if (font2.StringWidth(guestData.name_) >= 100)
+							else if (nameFont.StringWidth(guestData.name_) >= 100)
 							{
 								PushFontSize(g, 11);
 								nameOffsetY = 1;
@@ -249,9 +249,9 @@ namespace form
 					if (humanCharaIndex_ >= 0)
 					{
 						TMData tMData = apdat_.tmData_[humanCharaIndex_];
-						GuestData guestData2 = apdat_.guestData_[tMData.ntmGuestData_[0]];
+						GuestData speakerGuest = apdat_.guestData_[tMData.ntmGuestData_[0]];
 						int animIndex = 0;
-						UserData.SetDispPlayerData(0, guestData2, animIndex, 2, 0);
+						UserData.SetDispPlayerData(0, speakerGuest, animIndex, 2, 0);
 						UserData.DrawDispPlayer(g, posX, posY, 0, animIndex);
 						g.SetColor(colorOfRGB);
 						g.DrawString(tMData.ntmPlayerName_[0], nameX, nameY);
@@ -259,8 +259,8 @@ namespace form
 				}
 				else if (humanCharaType_ == 3 && humanCharaIndex_ >= 0)
 				{
-					TMData tMData2 = apdat_.tmData_[humanCharaIndex_];
-					if (tMData2.type_ == 2)
+					TMData speakerTmData = apdat_.tmData_[humanCharaIndex_];
+					if (speakerTmData.type_ == 2)
 					{
 						Draw_eventCharaFrame(g, posX, posY, 2, 0, 2, 0);
 						g.SetColor(colorOfRGB);
@@ -276,11 +276,11 @@ namespace form
 					}
 					else
 					{
-						GuestData guestData3 = apdat_.guestData_[tMData2.ntmGuestData_[0]];
-						UserData.SetDispPlayerData(0, guestData3, 0, 2, 0);
+						GuestData speakerGuest = apdat_.guestData_[speakerTmData.ntmGuestData_[0]];
+						UserData.SetDispPlayerData(0, speakerGuest, 0, 2, 0);
 						UserData.DrawDispPlayer(g, posX, posY, 0, 0);
 						g.SetColor(colorOfRGB);
-						g.DrawString(tMData2.ntmPlayerName_[0], nameX, nameY);
+						g.DrawString(speakerTmData.ntmPlayerName_[0], nameX, nameY);
 					}
 				}
 				surface.GameView.AddTouch(2);
@@ -376,7 +376,7 @@ namespace form
 				int[] guestXs;
 				int shownCount;
 				int shownIdx;
-				GuestData guestData4;
+				GuestData shownGuest;
 				int slot;
 				int num18;
 				int animFrame;
@@ -399,7 +399,7 @@ namespace form
 				bool selected;
 				bool showCursor;
 				int touchIndex;
-				Font font3;
+				Font nameFont;
 				int nameOffsetY;
 				int nameOffsetX;
 				int guestCount;
@@ -408,10 +408,10 @@ namespace form
 				int storePopular;
 				int actLv;
 				int guestIdx;
-				GuestData guestData5;
+				GuestData guest;
 				int machineIdx;
 				GameMachine gameMachine;
-				BaseGameData baseGameData2;
+				BaseGameData machineBaseGameData;
 				int infoRow;
 				int infoValue;
 				int infoValueX;
@@ -423,16 +423,16 @@ namespace form
 				int charaIndex;
 				int charaMode;
 				int charaDir;
-				TMData tMData3;
+				TMData tmData;
 				string tmName;
 				int memberIdx;
-				GuestData guestData6;
+				GuestData memberGuest;
 				string roundLabel;
 				int iconX;
 				int iconY;
 				int tmLv;
 				int rankIndex;
-				string text4;
+				string titleText;
 				if (type_ == 10)
 				{
 					extraW = 0;
@@ -449,10 +449,10 @@ namespace form
 					{
 						key = LT("遊び方");
 					}
-					text4 = key;
+					titleText = key;
 					key = string.Concat(new object[]
 					{
-						text4,
+						titleText,
 						" ",
 						page_ + 1,
 						"/",
@@ -484,7 +484,7 @@ namespace form
 						};
 						for (shownCount = main.AppData.ClampMax(ary1.Size(), 4), shownIdx = 0; shownIdx < shownCount; shownIdx++)
 						{
-							guestData4 = (GuestData)ary1.ElementAt(shownIdx);
+							shownGuest = (GuestData)ary1.ElementAt(shownIdx);
 							slot = 0;
 							if (shownIdx == 0)
 							{
@@ -506,7 +506,7 @@ namespace form
 							posX = guestXs[slot];
 							posY = 154;
 							animFrame = frame_ % 12 / 6;
-							UserData.SetDispPlayerData(8, guestData4, animFrame, num18, frame2_);
+							UserData.SetDispPlayerData(8, shownGuest, animFrame, num18, frame2_);
 							UserData.DrawDispPlayer(g, posX, posY);
 							bubbleFrame = frame_ % ANIMESTATE_ACTBEFRIEND_FUKIDASHITIME[ANIMESTATE_ACTBEFRIEND_FUKIDASHITIME.Length - 1];
 							bubblePhase = 0;
@@ -701,21 +701,21 @@ namespace form
 							g.SetColor(SC_WINDOW_BLACK);
 							if (MyFormBase.En())
 							{
-								font3 = g.GetFont();
+								nameFont = g.GetFont();
 								nameOffsetY = 0;
 								nameOffsetX = 0;
-								if (font3.StringWidth(apdat_.save_.strs[0]) >= 130)
+								if (nameFont.StringWidth(apdat_.save_.strs[0]) >= 130)
 								{
 									PushFontSize(g, 9);
 									nameOffsetY = 1;
 									nameOffsetX = 2;
 								}
-								else if (font3.StringWidth(apdat_.save_.strs[0]) >= 120)
+								else if (nameFont.StringWidth(apdat_.save_.strs[0]) >= 120)
 								{
 									PushFontSize(g, 10);
 									nameOffsetY = 1;
 								}
-								else if (font3.StringWidth(apdat_.save_.strs[0]) >= 110)
+								else if (nameFont.StringWidth(apdat_.save_.strs[0]) >= 110)
 								{
 									PushFontSize(g, 11);
 									nameOffsetY = 0;
@@ -751,10 +751,10 @@ namespace form
 								actLv = udat_.actMeter_[2];
 								for (guestIdx = 0; guestIdx < apdat_.guestData_.Length; guestIdx++)
 								{
-									guestData5 = apdat_.guestData_[guestIdx];
-									if (guestData5.state_ == 1)
+									guest = apdat_.guestData_[guestIdx];
+									if (guest.state_ == 1)
 									{
-										if (guestData5.charaType_ == 0)
+										if (guest.charaType_ == 0)
 										{
 											guestCount++;
 										}
@@ -763,7 +763,7 @@ namespace form
 								for (machineIdx = 0; machineIdx < udat_.gameMachineList_.Size(); machineIdx++)
 								{
 									gameMachine = (GameMachine)udat_.gameMachineList_.ElementAt(machineIdx);
-									baseGameData2 = gameMachine.GetBaseGameData();
+									machineBaseGameData = gameMachine.GetBaseGameData();
 									machineCount++;
 								}
 								baseX = 25;
@@ -889,8 +889,8 @@ namespace form
 						}
 						else if (type_ == 35)
 						{
-							tMData3 = tmData_;
-							tmName = tMData3.name_;
+							tmData = tmData_;
+							tmName = tmData.name_;
 							apdat_.DrawWindow(g, 220, DEF_WSIZE_H1, 0, tmName);
 							apdat_.DrawBox(g, 17, 74, 219, 184);
 							baseY = 70;
@@ -898,19 +898,19 @@ namespace form
 							g.DrawString(LT("対戦相手情報"), 120f, baseY, 2);
 							baseX = 67;
 							baseY = 146;
-							for (memberIdx = 0; memberIdx < tMData3.GetMemberNum(); memberIdx++)
+							for (memberIdx = 0; memberIdx < tmData.GetMemberNum(); memberIdx++)
 							{
 								posX = baseX + 99 * memberIdx;
 								posY = baseY;
-								if (tMData3.IsOneMatch())
+								if (tmData.IsOneMatch())
 								{
 									posX += 49;
 								}
-								guestData6 = apdat_.guestData_[tMData3.ntmGuestData_[memberIdx]];
-								UserData.SetDispPlayerData(0, guestData6, 0, 2, frame_);
+								memberGuest = apdat_.guestData_[tmData.ntmGuestData_[memberIdx]];
+								UserData.SetDispPlayerData(0, memberGuest, 0, 2, frame_);
 								UserData.DrawDispPlayer(g, posX, posY - 1, 0, 0);
 								roundLabel = string.Empty;
-								if (tMData3.IsOneMatch())
+								if (tmData.IsOneMatch())
 								{
 									roundLabel = LT("1ﾏｯﾁ");
 								}
@@ -925,15 +925,15 @@ namespace form
 								g.SetColor(SC_WINDOW_BLACK);
 								g.DrawString(roundLabel, posX, posY - 49, 2);
 								g.SetColor(SC_WINDOW_BLACK);
-								g.DrawString(tMData3.ntmPlayerName_[memberIdx], posX, posY + 7, 2);
+								g.DrawString(tmData.ntmPlayerName_[memberIdx], posX, posY + 7, 2);
 								iconX = posX + 27 - 134;
 								iconY = posY - 36 + 61;
 								g.SetColor(SC_WINDOW_BLACK);
-								Draw_icon(g, iconX + 74, iconY - 2 + 16, 13, tMData3.ntmChara_[memberIdx]);
+								Draw_icon(g, iconX + 74, iconY - 2 + 16, 13, tmData.ntmChara_[memberIdx]);
 								iconX = posX + 27 - 78 - 91;
 								iconY = posY - 36 + 20 + 42;
 								g.SetColor(SC_WINDOW_BLACK);
-								tmLv = tMData3.GetTMLv(memberIdx, true);
+								tmLv = tmData.GetTMLv(memberIdx, true);
 								rankIndex = GuestData.GetTmCharaRankIndex(tmLv);
 								Draw_icon(g, iconX + 126 + 7, iconY - 1 + 1, 23, rankIndex);
 								Draw_tmParamMeter(g, iconX + 145, iconY + 1, tmLv);

@@ -174,12 +174,12 @@ namespace form
 			else if (type == 45 || type == 46)
 			{
 				data.GameData vacanceGameData = udat_.GetVacanceGameData();
-				data.BaseGameData baseGameData2 = vacanceGameData.GetBaseGameData();
+				data.BaseGameData vacanceBaseGameData = vacanceGameData.GetBaseGameData();
 				if (page_ == 0)
 				{
 					g.DrawString(LT("名前"), 30, baseY);
 					y = 125;
-					Draw_icon(g, y, baseY - 2, 6, baseGameData2.icon_);
+					Draw_icon(g, y, baseY - 2, 6, vacanceBaseGameData.icon_);
 					g.DrawString(LT("好み"), y + 18, baseY);
 					y = 164;
 					g.DrawString(LT("費用"), y + 18, baseY);
@@ -278,9 +278,9 @@ namespace form
 				if (page_ == 0)
 				{
 					g.DrawString(LT("名前"), 30, baseY);
-					data.GameData gameRoomGameData2 = udat_.GetGameRoomGameData();
-					data.BaseGameData baseGameData3 = gameRoomGameData2.GetBaseGameData();
-					int upParamIndex = baseGameData3.gameRoomUpValue_[0];
+					data.GameData gameRoomGameData = udat_.GetGameRoomGameData();
+					data.BaseGameData gameRoomBaseGameData = gameRoomGameData.GetBaseGameData();
+					int upParamIndex = gameRoomBaseGameData.gameRoomUpValue_[0];
 					y = 129;
 					if (En())
 					{
@@ -373,18 +373,18 @@ namespace form
 				{
 					break;
 				}
-				data.GuestData guestData2 = null;
+				data.GuestData rowGuest = null;
 				if (type == 45 || type == TYPE_GAMEROOM2_SELE_GUEST)
 				{
 					int guestId = ((JInteger)ary1.ElementAt(listIndex)).IntValue();
 					if (guestId != -1 && guestId != -2)
 					{
-						guestData2 = apdat_.guestData_[guestId];
+						rowGuest = apdat_.guestData_[guestId];
 					}
 				}
 				else
 				{
-					guestData2 = (data.GuestData)ary1.ElementAt(listIndex);
+					rowGuest = (data.GuestData)ary1.ElementAt(listIndex);
 				}
 				y = x;
 				hx = baseY + row * (19 + rowGap) + rowGap / 2;
@@ -411,24 +411,24 @@ namespace form
 						if (type == TYPE_GAMEROOM2_SELE_GUEST)
 						{
 							bokashi = false;
-							if (guestData2 == null)
+							if (rowGuest == null)
 							{
 								bokashi = true;
 							}
 						}
-						TouchOption opt2 = TouchOption.Create().Margin(20, 20, 10, 10);
+						TouchOption rowOpt = TouchOption.Create().Margin(20, 20, 10, 10);
 						if (bokashi)
 						{
-							opt2.Flag(16);
+							rowOpt.Flag(16);
 						}
 						int touchKind = (ary1.Size() <= 5) ? 10 : 11;
-						GameView.AddTouch(g, touchKind, y - 7, hx - 2 - rowGap / 2, 191, 16 + rowGap, 131072 | listIndex, opt2);
+						GameView.AddTouch(g, touchKind, y - 7, hx - 2 - rowGap / 2, 191, 16 + rowGap, 131072 | listIndex, rowOpt);
 					}
-					if (guestData2 != null && guestData2.new_)
+					if (rowGuest != null && rowGuest.new_)
 					{
 						g.DrawImage(apdat_.resCom_.img[147], y - 20, hx + 2);
 					}
-					if (guestData2 != null && (type_ == TYPE_GAMEROOM2_SELE_GUEST || type_ == TYPE_GAMEROOM2_SELE_GUESTADD || type_ == 45 || type_ == 46) && !guestData2.isJoinGameRoom_)
+					if (rowGuest != null && (type_ == TYPE_GAMEROOM2_SELE_GUEST || type_ == TYPE_GAMEROOM2_SELE_GUESTADD || type_ == 45 || type_ == 46) && !rowGuest.isJoinGameRoom_)
 					{
 						g.DrawImage(apdat_.resCom_.img[147], y - 20, hx + 2);
 					}
@@ -437,41 +437,41 @@ namespace form
 						apdat_.resCom_.seb[21].Draw(g, y - 9, hx + 8, apdat_.resCom_.img, -1);
 					}
 				}
-				if (guestData2 == null)
+				if (rowGuest == null)
 				{
 					int entryId = ((JInteger)ary1.ElementAt(listIndex)).IntValue();
 					if (entryId == -1)
 					{
-						string text2 = LT("参加者を誘う");
+						string inviteLabel = LT("参加者を誘う");
 						g.SetColor(SC_WINDOW_BLACK);
 						apdat_.DrawSeb(g, y - 1 + 8, hx + 6, apdat_.resCom_.seb[53], apdat_.resCom_.img[217], 0);
-						g.DrawString(text2, y - 1 + 16 + 2, hx);
+						g.DrawString(inviteLabel, y - 1 + 16 + 2, hx);
 					}
 					else
 					{
-						string text3 = LT("おまかせ");
+						string autoPickLabel = LT("おまかせ");
 						g.SetColor(SC_WINDOW_BLACK);
 						apdat_.DrawSeb(g, y - 1 + 8, hx + 6, apdat_.resCom_.seb[53], apdat_.resCom_.img[217], 1);
-						g.DrawString(text3, y - 1 + 16 + 2, hx);
+						g.DrawString(autoPickLabel, y - 1 + 16 + 2, hx);
 					}
 				}
 				else
 				{
 					if (type == TYPE_CHARA_INFO_GOODFRIEND_LIST)
 					{
-						if (guestData2.charaType_ == 0)
+						if (rowGuest.charaType_ == 0)
 						{
 							Draw_charaBackRect(g, y - 1, hx - 2, 16, 16);
-							Draw_charaClip(g, y - 1, hx - 1, guestData2.faceImg_, guestData2.bodyImg_, 1, 15, 14);
+							Draw_charaClip(g, y - 1, hx - 1, rowGuest.faceImg_, rowGuest.bodyImg_, 1, 15, 14);
 						}
-						else if (guestData2.charaType_ == 1)
+						else if (rowGuest.charaType_ == 1)
 						{
-							Draw_icon(g, y - 1, hx - 2, 24, guestData2.id_);
+							Draw_icon(g, y - 1, hx - 2, 24, rowGuest.id_);
 						}
 					}
 					else
 					{
-						Draw_icon(g, y - 1, hx - 2, 24, guestData2.id_);
+						Draw_icon(g, y - 1, hx - 2, 24, rowGuest.id_);
 					}
 					if (type == TYPE_CLERK_MANAGE)
 					{
@@ -481,23 +481,23 @@ namespace form
 							if (En())
 							{
 								int nameOffsetY = 0;
-								Font font2 = g.GetFont();
-								if (font2.StringWidth(guestData2.name_) >= 130)
+								Font nameFont = g.GetFont();
+								if (nameFont.StringWidth(rowGuest.name_) >= 130)
 								{
 									PushFontSize(g, 7);
 									nameOffsetY = 2;
 								}
-								else if (font2.StringWidth(guestData2.name_) >= 120)
+								else if (nameFont.StringWidth(rowGuest.name_) >= 120)
 								{
 									PushFontSize(g, 8);
 									nameOffsetY = 2;
 								}
-								else if (font2.StringWidth(guestData2.name_) >= 100)
+								else if (nameFont.StringWidth(rowGuest.name_) >= 100)
 								{
 									PushFontSize(g, 9);
 									nameOffsetY = 1;
 								}
-								else if (font2.StringWidth(guestData2.name_) >= 90)
+								else if (nameFont.StringWidth(rowGuest.name_) >= 90)
 								{
 									PushFontSize(g, 10);
 									nameOffsetY = 1;
@@ -506,33 +506,33 @@ namespace form
 								{
 									PushFontSize(g, 12);
 								}
-								g.DrawString(guestData2.name_, y + 18, hx + nameOffsetY);
+								g.DrawString(rowGuest.name_, y + 18, hx + nameOffsetY);
 								BackFontSize(g);
 							}
 							else
 							{
-								g.DrawString(guestData2.name_, y + 18, hx);
+								g.DrawString(rowGuest.name_, y + 18, hx);
 							}
-							guestData2.Draw_goodFriendNum(g, 164, hx + 1);
+							rowGuest.Draw_goodFriendNum(g, 164, hx + 1);
 							y = 210;
-							apdat_.DrawNumImage(g, 11, (long)guestData2.GetClerkPopular(), y, hx + 1, 0, 4);
+							apdat_.DrawNumImage(g, 11, (long)rowGuest.GetClerkPopular(), y, hx + 1, 0, 4);
 						}
 						else if (page_ == 1)
 						{
 							y = 87;
-							apdat_.DrawNumImage(g, 11, (long)guestData2.GetClerkData(1), y, hx + 1, 0, 4);
+							apdat_.DrawNumImage(g, 11, (long)rowGuest.GetClerkData(1), y, hx + 1, 0, 4);
 							y = 141;
-							apdat_.DrawNumImage(g, 11, (long)guestData2.GetClerkData(2), y, hx + 1, 0, 4);
+							apdat_.DrawNumImage(g, 11, (long)rowGuest.GetClerkData(2), y, hx + 1, 0, 4);
 							y = 210;
-							apdat_.Draw_money(g, y, hx, (long)guestData2.GetClerkData(0), 11);
+							apdat_.Draw_money(g, y, hx, (long)rowGuest.GetClerkData(0), 11);
 						}
 					}
 					else if (type == 34)
 					{
 						if (page_ == 0)
 						{
-							int nameColor = tmData_.IsEntryAble(guestData2) ? SC_WINDOW_BLACK : SC_WINDOW_GRAY;
-							if (guestData2.IsTmHoliday())
+							int nameColor = tmData_.IsEntryAble(rowGuest) ? SC_WINDOW_BLACK : SC_WINDOW_GRAY;
+							if (rowGuest.IsTmHoliday())
 							{
 								nameColor = SC_WINDOW_GRAY;
 							}
@@ -540,23 +540,23 @@ namespace form
 							if (En())
 							{
 								int nameOffsetY = 0;
-								Font font3 = g.GetFont();
-								if (font3.StringWidth(guestData2.name_) >= 130)
+								Font nameFont = g.GetFont();
+								if (nameFont.StringWidth(rowGuest.name_) >= 130)
 								{
 									PushFontSize(g, 7);
 									nameOffsetY = 2;
 								}
-								else if (font3.StringWidth(guestData2.name_) >= 120)
+								else if (nameFont.StringWidth(rowGuest.name_) >= 120)
 								{
 									PushFontSize(g, 8);
 									nameOffsetY = 2;
 								}
-								else if (font3.StringWidth(guestData2.name_) >= 100)
+								else if (nameFont.StringWidth(rowGuest.name_) >= 100)
 								{
 									PushFontSize(g, 9);
 									nameOffsetY = 1;
 								}
-								else if (font3.StringWidth(guestData2.name_) >= 90)
+								else if (nameFont.StringWidth(rowGuest.name_) >= 90)
 								{
 									PushFontSize(g, 10);
 									nameOffsetY = 1;
@@ -565,15 +565,15 @@ namespace form
 								{
 									PushFontSize(g, 12);
 								}
-								g.DrawString(guestData2.name_, y + 18, hx + nameOffsetY);
+								g.DrawString(rowGuest.name_, y + 18, hx + nameOffsetY);
 								BackFontSize(g);
 							}
 							else
 							{
-								g.DrawString(guestData2.name_, y + 18, hx);
+								g.DrawString(rowGuest.name_, y + 18, hx);
 							}
-							Draw_icon(g, y + 150 - 49, hx - 2 + 16 - 1, 13, guestData2.tmUseChara_);
-							int tmCharaEva = guestData2.GetTmCharaEva();
+							Draw_icon(g, y + 150 - 49, hx - 2 + 16 - 1, 13, rowGuest.tmUseChara_);
+							int tmCharaEva = rowGuest.GetTmCharaEva();
 							int tmCharaRankIndex = GuestData.GetTmCharaRankIndex(tmCharaEva);
 							Draw_icon(g, y + 126 + 7, hx - 1 + 1, 23, tmCharaRankIndex);
 							Draw_tmParamMeter(g, y + 145, hx + 1, tmCharaEva);
@@ -581,18 +581,18 @@ namespace form
 						else if (page_ == 1)
 						{
 							y = 78;
-							apdat_.DrawNumImage(g, 17, (long)guestData2.gameLv_, y, hx + 1, 0, 4);
+							apdat_.DrawNumImage(g, 17, (long)rowGuest.gameLv_, y, hx + 1, 0, 4);
 							y = 141;
-							apdat_.DrawNumImage(g, 11, (long)guestData2.GetParam(0), y, hx + 1, 0, 4);
-							int winCount = guestData2.tmResult_[0];
-							int loseCount = guestData2.tmResult_[1];
+							apdat_.DrawNumImage(g, 11, (long)rowGuest.GetParam(0), y, hx + 1, 0, 4);
+							int winCount = rowGuest.tmResult_[0];
+							int loseCount = rowGuest.tmResult_[1];
 							y = 203;
 							apdat_.Draw_count2(g, y, hx + 1, winCount + loseCount, 9);
 						}
 						else if (page_ == 2)
 						{
-							int winCount = guestData2.tmResult_[0];
-							int loseCount = guestData2.tmResult_[1];
+							int winCount = rowGuest.tmResult_[0];
+							int loseCount = rowGuest.tmResult_[1];
 							int value = 0;
 							if (winCount + loseCount > 0)
 							{
@@ -609,31 +609,31 @@ namespace form
 					}
 					else if (type == TYPE_GAMEROOM2_SELE_GUEST || type == TYPE_GAMEROOM2_SELE_GUESTADD)
 					{
-						data.GameData gameRoomGameData3 = udat_.GetGameRoomGameData();
-						int value2 = 0;
+						data.GameData gameRoomGameData = udat_.GetGameRoomGameData();
+						int columnX = 0;
 						if (page_ == 0)
 						{
 							g.SetColor(SC_WINDOW_BLACK);
 							if (En())
 							{
 								int nameOffsetY = 0;
-								Font font4 = g.GetFont();
-								if (font4.StringWidth(guestData2.name_) >= 130)
+								Font nameFont = g.GetFont();
+								if (nameFont.StringWidth(rowGuest.name_) >= 130)
 								{
 									PushFontSize(g, 7);
 									nameOffsetY = 2;
 								}
-								else if (font4.StringWidth(guestData2.name_) >= 120)
+								else if (nameFont.StringWidth(rowGuest.name_) >= 120)
 								{
 									PushFontSize(g, 8);
 									nameOffsetY = 2;
 								}
-								else if (font4.StringWidth(guestData2.name_) >= 100)
+								else if (nameFont.StringWidth(rowGuest.name_) >= 100)
 								{
 									PushFontSize(g, 9);
 									nameOffsetY = 1;
 								}
-								else if (font4.StringWidth(guestData2.name_) >= 90)
+								else if (nameFont.StringWidth(rowGuest.name_) >= 90)
 								{
 									PushFontSize(g, 10);
 									nameOffsetY = 1;
@@ -642,17 +642,17 @@ namespace form
 								{
 									PushFontSize(g, 12);
 								}
-								g.DrawString(guestData2.name_, y + 18, hx + nameOffsetY);
+								g.DrawString(rowGuest.name_, y + 18, hx + nameOffsetY);
 								BackFontSize(g);
 							}
 							else
 							{
-								g.DrawString(guestData2.name_, y + 18, hx);
+								g.DrawString(rowGuest.name_, y + 18, hx);
 							}
-							value2 = 159;
-							apdat_.DrawNumImage(g, 11, (long)guestData2.gameFavor_[gameRoomGameData3.baseGameDataId_], value2, hx + 1, 0, 4);
-							value2 = 209;
-							apdat_.DrawNumImage(g, 18, (long)guestData2.GetGRCost(), value2, hx, 0, 4);
+							columnX = 159;
+							apdat_.DrawNumImage(g, 11, (long)rowGuest.gameFavor_[gameRoomGameData.baseGameDataId_], columnX, hx + 1, 0, 4);
+							columnX = 209;
+							apdat_.DrawNumImage(g, 18, (long)rowGuest.GetGRCost(), columnX, hx, 0, 4);
 						}
 						else if (page_ == 1)
 						{
@@ -660,23 +660,23 @@ namespace form
 							if (En())
 							{
 								int nameOffsetY = 0;
-								Font font5 = g.GetFont();
-								if (font5.StringWidth(guestData2.name_) >= 130)
+								Font nameFont = g.GetFont();
+								if (nameFont.StringWidth(rowGuest.name_) >= 130)
 								{
 									PushFontSize(g, 7);
 									nameOffsetY = 2;
 								}
-								else if (font5.StringWidth(guestData2.name_) >= 120)
+								else if (nameFont.StringWidth(rowGuest.name_) >= 120)
 								{
 									PushFontSize(g, 8);
 									nameOffsetY = 2;
 								}
-								else if (font5.StringWidth(guestData2.name_) >= 100)
+								else if (nameFont.StringWidth(rowGuest.name_) >= 100)
 								{
 									PushFontSize(g, 9);
 									nameOffsetY = 1;
 								}
-								else if (font5.StringWidth(guestData2.name_) >= 90)
+								else if (nameFont.StringWidth(rowGuest.name_) >= 90)
 								{
 									PushFontSize(g, 10);
 									nameOffsetY = 1;
@@ -685,18 +685,18 @@ namespace form
 								{
 									PushFontSize(g, 12);
 								}
-								g.DrawString(guestData2.name_, y + 18, hx + nameOffsetY);
+								g.DrawString(rowGuest.name_, y + 18, hx + nameOffsetY);
 								BackFontSize(g);
 							}
 							else
 							{
-								g.DrawString(guestData2.name_, y + 18, hx);
+								g.DrawString(rowGuest.name_, y + 18, hx);
 							}
-							Draw_icon(g, y + 150 - 49, hx - 2 + 16, 13, guestData2.tmUseChara_);
-							int tmCharaEva2 = guestData2.GetTmCharaEva();
-							int tmCharaRankIndex2 = GuestData.GetTmCharaRankIndex(tmCharaEva2);
-							Draw_icon(g, y + 126 + 7, hx - 1 + 1, 23, tmCharaRankIndex2);
-							Draw_tmParamMeter(g, y + 145, hx + 1, tmCharaEva2);
+							Draw_icon(g, y + 150 - 49, hx - 2 + 16, 13, rowGuest.tmUseChara_);
+							int tmCharaEva = rowGuest.GetTmCharaEva();
+							int tmCharaRankIndex = GuestData.GetTmCharaRankIndex(tmCharaEva);
+							Draw_icon(g, y + 126 + 7, hx - 1 + 1, 23, tmCharaRankIndex);
+							Draw_tmParamMeter(g, y + 145, hx + 1, tmCharaEva);
 						}
 						else if (page_ == 2)
 						{
@@ -704,23 +704,23 @@ namespace form
 							if (En())
 							{
 								int nameOffsetY = 0;
-								Font font6 = g.GetFont();
-								if (font6.StringWidth(guestData2.name_) >= 130)
+								Font nameFont = g.GetFont();
+								if (nameFont.StringWidth(rowGuest.name_) >= 130)
 								{
 									PushFontSize(g, 7);
 									nameOffsetY = 2;
 								}
-								else if (font6.StringWidth(guestData2.name_) >= 120)
+								else if (nameFont.StringWidth(rowGuest.name_) >= 120)
 								{
 									PushFontSize(g, 8);
 									nameOffsetY = 2;
 								}
-								else if (font6.StringWidth(guestData2.name_) >= 100)
+								else if (nameFont.StringWidth(rowGuest.name_) >= 100)
 								{
 									PushFontSize(g, 9);
 									nameOffsetY = 1;
 								}
-								else if (font6.StringWidth(guestData2.name_) >= 90)
+								else if (nameFont.StringWidth(rowGuest.name_) >= 90)
 								{
 									PushFontSize(g, 10);
 									nameOffsetY = 1;
@@ -729,104 +729,104 @@ namespace form
 								{
 									PushFontSize(g, 12);
 								}
-								g.DrawString(guestData2.name_, y + 18, hx + nameOffsetY);
+								g.DrawString(rowGuest.name_, y + 18, hx + nameOffsetY);
 								BackFontSize(g);
 							}
 							else
 							{
-								g.DrawString(guestData2.name_, y + 18, hx);
+								g.DrawString(rowGuest.name_, y + 18, hx);
 							}
-							guestData2.Draw_goodFriendNum(g, 152, hx + 1);
+							rowGuest.Draw_goodFriendNum(g, 152, hx + 1);
 							y = 210;
-							int friendMoneyAdd = guestData2.playMoneyAdd_goodFriend_;
+							int friendMoneyAdd = rowGuest.playMoneyAdd_goodFriend_;
 							apdat_.Draw_plusMoney(g, y, hx, friendMoneyAdd, 9, 4);
 						}
 						else if (page_ == 3)
 						{
 							for (int n = 0; n < 4; n++)
 							{
-								value2 = y + 53 + 40 * n;
-								apdat_.DrawNumImage(g, 11, (long)guestData2.GetParam(n), value2, hx + 1, 0, 4);
+								columnX = y + 53 + 40 * n;
+								apdat_.DrawNumImage(g, 11, (long)rowGuest.GetParam(n), columnX, hx + 1, 0, 4);
 							}
 						}
 					}
 					else if (type == 45 || type == 46)
 					{
-						data.GameData vacanceGameData2 = udat_.GetVacanceGameData();
-						int value3 = 0;
+						data.GameData vacanceGameData = udat_.GetVacanceGameData();
+						int columnX = 0;
 						if (page_ == 0)
 						{
 							g.SetColor(SC_WINDOW_BLACK);
-							g.DrawString(guestData2.name_, y + 18, hx);
-							value3 = 159;
-							apdat_.DrawNumImage(g, 11, (long)guestData2.gameFavor_[vacanceGameData2.baseGameDataId_], value3, hx + 1, 0, 4);
-							apdat_.Draw_money(g, 210, hx + 1, (long)guestData2.GetActivityJoinCost(), 11);
+							g.DrawString(rowGuest.name_, y + 18, hx);
+							columnX = 159;
+							apdat_.DrawNumImage(g, 11, (long)rowGuest.gameFavor_[vacanceGameData.baseGameDataId_], columnX, hx + 1, 0, 4);
+							apdat_.Draw_money(g, 210, hx + 1, (long)rowGuest.GetActivityJoinCost(), 11);
 						}
 						else if (page_ == 1)
 						{
 							g.SetColor(SC_WINDOW_BLACK);
-							g.DrawString(guestData2.name_, y + 18, hx);
-							Draw_icon(g, y + 150 - 49, hx - 2 + 16, 13, guestData2.tmUseChara_);
-							int tmCharaEva3 = guestData2.GetTmCharaEva();
-							int tmCharaRankIndex3 = GuestData.GetTmCharaRankIndex(tmCharaEva3);
-							Draw_icon(g, y + 126 + 7, hx - 1 + 1, 23, tmCharaRankIndex3);
-							Draw_tmParamMeter(g, y + 145, hx + 1, tmCharaEva3);
+							g.DrawString(rowGuest.name_, y + 18, hx);
+							Draw_icon(g, y + 150 - 49, hx - 2 + 16, 13, rowGuest.tmUseChara_);
+							int tmCharaEva = rowGuest.GetTmCharaEva();
+							int tmCharaRankIndex = GuestData.GetTmCharaRankIndex(tmCharaEva);
+							Draw_icon(g, y + 126 + 7, hx - 1 + 1, 23, tmCharaRankIndex);
+							Draw_tmParamMeter(g, y + 145, hx + 1, tmCharaEva);
 						}
 						else if (page_ == 2)
 						{
 							g.SetColor(SC_WINDOW_BLACK);
-							g.DrawString(guestData2.name_, y + 18, hx);
-							guestData2.Draw_goodFriendNum(g, 152, hx + 1);
+							g.DrawString(rowGuest.name_, y + 18, hx);
+							rowGuest.Draw_goodFriendNum(g, 152, hx + 1);
 							y = 210;
-							int friendMoneyAdd = guestData2.playMoneyAdd_goodFriend_;
+							int friendMoneyAdd = rowGuest.playMoneyAdd_goodFriend_;
 							apdat_.Draw_plusMoney(g, y, hx, friendMoneyAdd, 9, 4);
 						}
 						else if (page_ == 3)
 						{
 							for (int paramIndex = 0; paramIndex < 4; paramIndex++)
 							{
-								value3 = y + 53 + 40 * paramIndex;
-								apdat_.DrawNumImage(g, 11, (long)guestData2.GetParam(paramIndex), value3, hx + 1, 0, 4);
+								columnX = y + 53 + 40 * paramIndex;
+								apdat_.DrawNumImage(g, 11, (long)rowGuest.GetParam(paramIndex), columnX, hx + 1, 0, 4);
 							}
 						}
 					}
 					else if (type == 23)
 					{
-						int value4 = 0;
+						int columnX = 0;
 						if (page_ == 0 || page_ == 1)
 						{
 							g.SetColor(SC_WINDOW_BLACK);
-							g.DrawString(guestData2.name_, y + 18, hx);
+							g.DrawString(rowGuest.name_, y + 18, hx);
 						}
 						if (page_ == 0)
 						{
-							Draw_icon(g, y + 150 - 49, hx - 2 + 16, 13, guestData2.tmUseChara_);
-							int tmCharaEva4 = guestData2.GetTmCharaEva();
-							int tmCharaRankIndex4 = GuestData.GetTmCharaRankIndex(tmCharaEva4);
-							Draw_icon(g, y + 126 + 7, hx - 1 + 1, 23, tmCharaRankIndex4);
-							Draw_tmParamMeter(g, y + 145, hx + 1, tmCharaEva4);
+							Draw_icon(g, y + 150 - 49, hx - 2 + 16, 13, rowGuest.tmUseChara_);
+							int tmCharaEva = rowGuest.GetTmCharaEva();
+							int tmCharaRankIndex = GuestData.GetTmCharaRankIndex(tmCharaEva);
+							Draw_icon(g, y + 126 + 7, hx - 1 + 1, 23, tmCharaRankIndex);
+							Draw_tmParamMeter(g, y + 145, hx + 1, tmCharaEva);
 						}
 						else if (page_ == 1)
 						{
-							guestData2.Draw_goodFriendNum(g, 152, hx + 1);
-							apdat_.Draw_plusMoney(g, 210, hx + 1, guestData2.Get1PlayMoney(true), 9, 4);
+							rowGuest.Draw_goodFriendNum(g, 152, hx + 1);
+							apdat_.Draw_plusMoney(g, 210, hx + 1, rowGuest.Get1PlayMoney(true), 9, 4);
 						}
 						else if (page_ == 2)
 						{
 							for (int paramIndex = 0; paramIndex < 4; paramIndex++)
 							{
-								value4 = y + 53 + 40 * paramIndex;
-								apdat_.DrawNumImage(g, 11, (long)guestData2.GetParam(paramIndex), value4, hx + 1, 0, 4);
+								columnX = y + 53 + 40 * paramIndex;
+								apdat_.DrawNumImage(g, 11, (long)rowGuest.GetParam(paramIndex), columnX, hx + 1, 0, 4);
 							}
 						}
 						else if (page_ == 3)
 						{
 							int value5 = 0;
-							value5 = guestData2.gameLv_;
+							value5 = rowGuest.gameLv_;
 							apdat_.DrawNumImage(g, 17, (long)value5, 78, hx + 1, 0, 4);
-							value5 = guestData2.medal_[0];
+							value5 = rowGuest.medal_[0];
 							apdat_.Draw_medalValue(g, 139, hx + 1, value5, 9, 4);
-							int[] ufoGetParam = guestData2.GetUfoGetParam();
+							int[] ufoGetParam = rowGuest.GetUfoGetParam();
 							value5 = ufoGetParam[0];
 							apdat_.DrawNumImage(g, 11, (long)value5, 196, hx + 1, 0, 4);
 							g.SetColor(SC_WINDOW_BLACK);
@@ -844,30 +844,30 @@ namespace form
 					}
 					else if (type == TYPE_GAMEROOM2_FINISH_BONUS)
 					{
-						int value6 = 0;
+						int columnX = 0;
 						if (page_ == 0 || page_ == 1)
 						{
 							g.SetColor(SC_WINDOW_BLACK);
 							if (En())
 							{
 								int nameOffsetY = 0;
-								Font font7 = g.GetFont();
-								if (font7.StringWidth(guestData2.name_) >= 130)
+								Font nameFont = g.GetFont();
+								if (nameFont.StringWidth(rowGuest.name_) >= 130)
 								{
 									PushFontSize(g, 7);
 									nameOffsetY = 2;
 								}
-								else if (font7.StringWidth(guestData2.name_) >= 120)
+								else if (nameFont.StringWidth(rowGuest.name_) >= 120)
 								{
 									PushFontSize(g, 8);
 									nameOffsetY = 2;
 								}
-								else if (font7.StringWidth(guestData2.name_) >= 100)
+								else if (nameFont.StringWidth(rowGuest.name_) >= 100)
 								{
 									PushFontSize(g, 9);
 									nameOffsetY = 1;
 								}
-								else if (font7.StringWidth(guestData2.name_) >= 90)
+								else if (nameFont.StringWidth(rowGuest.name_) >= 90)
 								{
 									PushFontSize(g, 10);
 									nameOffsetY = 1;
@@ -876,59 +876,59 @@ namespace form
 								{
 									PushFontSize(g, 12);
 								}
-								g.DrawString(guestData2.name_, y + 18, hx + nameOffsetY);
+								g.DrawString(rowGuest.name_, y + 18, hx + nameOffsetY);
 								BackFontSize(g);
 							}
 							else
 							{
-								g.DrawString(guestData2.name_, y + 18, hx);
+								g.DrawString(rowGuest.name_, y + 18, hx);
 							}
 						}
 						if (page_ == 0)
 						{
-							data.GameData gameRoomGameData4 = udat_.GetGameRoomGameData();
-							data.BaseGameData baseGameData4 = gameRoomGameData4.GetBaseGameData();
-							int upParamIndex = baseGameData4.gameRoomUpValue_[0];
+							data.GameData gameRoomGameData = udat_.GetGameRoomGameData();
+							data.BaseGameData gameRoomBaseGameData = gameRoomGameData.GetBaseGameData();
+							int upParamIndex = gameRoomBaseGameData.gameRoomUpValue_[0];
 							y = 165;
-							apdat_.DrawNumImage(g, 11, (long)guestData2.GetParam(upParamIndex), y, hx + 1, 0, 4);
+							apdat_.DrawNumImage(g, 11, (long)rowGuest.GetParam(upParamIndex), y, hx + 1, 0, 4);
 							int[] array = (int[])ary2.ElementAt(listIndex);
-							int value7 = array[2];
-							apdat_.Draw_plusValue(g, 210, hx + 1, (long)value7, 9, 4);
+							int paramUp = array[2];
+							apdat_.Draw_plusValue(g, 210, hx + 1, (long)paramUp, 9, 4);
 						}
 						else if (page_ == 1)
 						{
-							guestData2.Draw_goodFriendNum(g, 152, hx + 1);
-							apdat_.Draw_plusMoney(g, 210, hx + 1, guestData2.Get1PlayMoney(true), 9, 4);
+							rowGuest.Draw_goodFriendNum(g, 152, hx + 1);
+							apdat_.Draw_plusMoney(g, 210, hx + 1, rowGuest.Get1PlayMoney(true), 9, 4);
 						}
 						else if (page_ == 2)
 						{
 							for (int paramIndex = 0; paramIndex < 4; paramIndex++)
 							{
-								value6 = y + 53 + 40 * paramIndex;
-								apdat_.DrawNumImage(g, 11, (long)guestData2.GetParam(paramIndex), value6, hx + 1, 0, 4);
+								columnX = y + 53 + 40 * paramIndex;
+								apdat_.DrawNumImage(g, 11, (long)rowGuest.GetParam(paramIndex), columnX, hx + 1, 0, 4);
 							}
 						}
 					}
 					else if (type == TYPE_CHARA_INFO_GOODFRIEND_LIST)
 					{
 						g.SetColor(SC_WINDOW_BLACK);
-						g.DrawString(guestData2.name_, y + 20, hx);
-						data.GuestData guestData3 = guestData_;
-						if (guestData3.goodFriend_appearWin_[guestData2.id_])
+						g.DrawString(rowGuest.name_, y + 20, hx);
+						data.GuestData infoGuest = guestData_;
+						if (infoGuest.goodFriend_appearWin_[rowGuest.id_])
 						{
 							int frame = 1;
-							if (guestData3.gender_ != guestData2.gender_)
+							if (infoGuest.gender_ != rowGuest.gender_)
 							{
 								frame = 0;
 							}
 							Draw_icon(g, y - 18, hx, 28, frame);
 						}
 						int digitSeb = 18;
-						if (guestData3.goodFriend_[guestData2.id_] == 0)
+						if (infoGuest.goodFriend_[rowGuest.id_] == 0)
 						{
 							digitSeb = 11;
 						}
-						apdat_.DrawNumImage(g, digitSeb, (long)guestData3.goodFriend_[guestData2.id_], 210, hx + 1, 0, 4);
+						apdat_.DrawNumImage(g, digitSeb, (long)infoGuest.goodFriend_[rowGuest.id_], 210, hx + 1, 0, 4);
 						if (listIndex == select_)
 						{
 							apdat_.resCom_.seb[21].Draw(g, y - 9 - 10, hx + 8, apdat_.resCom_.img, -1);
@@ -940,23 +940,23 @@ namespace form
 						if (En())
 						{
 							int nameOffsetY = 0;
-							Font font8 = g.GetFont();
-							if (font8.StringWidth(guestData2.name_) >= 130)
+							Font nameFont = g.GetFont();
+							if (nameFont.StringWidth(rowGuest.name_) >= 130)
 							{
 								PushFontSize(g, 7);
 								nameOffsetY = 2;
 							}
-							else if (font8.StringWidth(guestData2.name_) >= 120)
+							else if (nameFont.StringWidth(rowGuest.name_) >= 120)
 							{
 								PushFontSize(g, 8);
 								nameOffsetY = 2;
 							}
-							else if (font8.StringWidth(guestData2.name_) >= 100)
+							else if (nameFont.StringWidth(rowGuest.name_) >= 100)
 							{
 								PushFontSize(g, 9);
 								nameOffsetY = 1;
 							}
-							else if (font8.StringWidth(guestData2.name_) >= 90)
+							else if (nameFont.StringWidth(rowGuest.name_) >= 90)
 							{
 								PushFontSize(g, 10);
 								nameOffsetY = 1;
@@ -965,18 +965,18 @@ namespace form
 							{
 								PushFontSize(g, 12);
 							}
-							g.DrawString(guestData2.name_, y + 18, hx + nameOffsetY);
+							g.DrawString(rowGuest.name_, y + 18, hx + nameOffsetY);
 							BackFontSize(g);
 						}
 						else
 						{
-							g.DrawString(guestData2.name_, y + 18, hx);
+							g.DrawString(rowGuest.name_, y + 18, hx);
 						}
 						for (int paramIndex = 0; paramIndex < 2; paramIndex++)
 						{
-							int value8 = y + 131 + 50 * paramIndex;
-							int param = guestData2.GetParam(paramIndex);
-							apdat_.DrawNumImage(g, 11, (long)param, value8, hx + 1, 0, 4);
+							int columnX = y + 131 + 50 * paramIndex;
+							int param = rowGuest.GetParam(paramIndex);
+							apdat_.DrawNumImage(g, 11, (long)param, columnX, hx + 1, 0, 4);
 						}
 					}
 				}
@@ -992,70 +992,70 @@ namespace form
 			}
 			else if (type == 45 || type == TYPE_GAMEROOM2_SELE_GUEST)
 			{
-				string text4 = LT("参加します");
-				int ax2 = 34 + font.StringWidth(text4);
-				apdat_.Draw_divValue(g, 120 - ax2 / 2, baseY + 1, udat_.activityCapList_.Size(), 7L, 11, 1);
+				string joinLabel = LT("参加します");
+				int joinWidth = 34 + font.StringWidth(joinLabel);
+				apdat_.Draw_divValue(g, 120 - joinWidth / 2, baseY + 1, udat_.activityCapList_.Size(), 7L, 11, 1);
 				g.SetColor(SC_WINDOW_BLACK);
-				g.DrawString(text4, 120 + ax2 / 2, baseY, 4);
+				g.DrawString(joinLabel, 120 + joinWidth / 2, baseY, 4);
 			}
 			else if (type == TYPE_CHARA_INFO_GOODFRIEND_LIST)
 			{
 				hx = baseY;
-				string text5 = LT("仲良し");
+				string friendLabel = LT("仲良し");
 				int friendCount = 0;
-				data.GuestData guestData4 = guestData_;
+				data.GuestData infoGuest = guestData_;
 				for (int friendIndex = 0; friendIndex < ary1.Size(); friendIndex++)
 				{
-					data.GuestData guestData5 = (data.GuestData)ary1.ElementAt(friendIndex);
-					if (guestData4.goodFriend_appearWin_[guestData5.id_])
+					data.GuestData friendGuest = (data.GuestData)ary1.ElementAt(friendIndex);
+					if (infoGuest.goodFriend_appearWin_[friendGuest.id_])
 					{
 						friendCount++;
 					}
 				}
 				y = 27;
 				g.SetColor(SC_WINDOW_BLACK);
-				g.DrawString(text5, y, hx);
+				g.DrawString(friendLabel, y, hx);
 				g.DrawString2(LT("", friendCount), y + 54 + 11, hx + 1, 4);
-				string text6 = LT("1ﾌﾟﾚｲ料金");
+				string playMoneyLabel = LT("1ﾌﾟﾚｲ料金");
 				int playMoneyAdd_goodFriend_ = guestData_.playMoneyAdd_goodFriend_;
 				y = 105;
 				g.SetColor(SC_WINDOW_BLACK);
-				g.DrawString(text6, y, hx);
+				g.DrawString(playMoneyLabel, y, hx);
 				apdat_.Draw_plusMoney(g, y + 106, hx + 1, playMoneyAdd_goodFriend_, 9, 4);
 			}
 			else
 			{
 				g.SetColor(SC_WINDOW_BLACK);
-				string text7 = string.Empty;
+				string hintText = string.Empty;
 				if (type == 44)
 				{
-					text7 = LT("ゲームを選択してください");
+					hintText = LT("ゲームを選択してください");
 				}
 				else if (type == 44)
 				{
-					text7 = LT("ゲームを選択してください");
+					hintText = LT("ゲームを選択してください");
 				}
 				else if (type == 34)
 				{
-					text7 = LT("出場選手を選択してください");
+					hintText = LT("出場選手を選択してください");
 				}
 				else if (type == 23)
 				{
-					text7 = LT("タッチで詳細");
+					hintText = LT("タッチで詳細");
 				}
 				else if (type == TYPE_CLERK_MANAGE)
 				{
-					text7 = LT("タッチで詳細");
+					hintText = LT("タッチで詳細");
 				}
 				else if (type == TYPE_GAMEROOM2_SELE_GUESTADD || type == 46)
 				{
-					text7 = LT("参加者を選択してください");
+					hintText = LT("参加者を選択してください");
 				}
 				else if (type == TYPE_DEVEL_NV_SELE_DEVELOPER)
 				{
-					text7 = LT("開発者を選択してください");
+					hintText = LT("開発者を選択してください");
 				}
-				g.DrawString(text7, 120, baseY, 2);
+				g.DrawString(hintText, 120, baseY, 2);
 			}
 			GameView.AddTouch(2, TouchOption.Create(2));
 		}
