@@ -45,8 +45,8 @@ namespace form
 				{
 					gameData = gameData_;
 				}
-				int infoType = (int) baseData.GetInfoType();
-				int infoTypeDispIndex = (int) baseData.GetInfoTypeIndex();
+				int infoType = baseData.GetInfoType();
+				int infoTypeDispIndex = baseData.GetInfoTypeIndex();
 				
 				//■ウィンドウ
 				string windowTitle = System.String.Empty;
@@ -82,7 +82,7 @@ namespace form
 					}
 					else
 					{
-						Draw_icon(g, a, b - 2, 6, (int) baseData.icon_);
+						Draw_icon(g, a, b - 2, 6, baseData.icon_);
 						g.DrawString(LT(gameData.name_), a + 18, b);
 					}
 					if (Language.GetLanguageCode() == "en-US")
@@ -152,7 +152,7 @@ namespace form
 					//人気度
 					a = 24;
 					g.SetColor(SC_WINDOW_BLACK);
-					Draw_icon(g, a, b - 2, 6, (int) baseData.icon_);
+					Draw_icon(g, a, b - 2, 6, baseData.icon_);
 					g.DrawString(gameData.name_, a + 18, b);
 					c = 144; d = b + 4 - 4 + 1;
 					
@@ -244,7 +244,7 @@ namespace form
 							int WKPX = c + 34 - 2;
 							
 							g.DrawImage(apdat_.resCom_.img[38], WKPX, d + 2);
-							apdat_.DrawNumImage(g, 17, (int) (gm.gameDifficult_ + 1), WKPX + 21, d + 1, 0, 2);
+							apdat_.DrawNumImage(g, 17, gm.gameDifficult_ + 1, WKPX + 21, d + 1, 0, 2);
 						}
 						a = 116; b = 96;
 						for (int i = 0; i < 5; i++)
@@ -684,13 +684,13 @@ namespace form
 				GameData gData = gmach.GetGameData();
 				
 				//ゲームの種類
-				int infoTypeIndex = (int)gData.GetBaseGameData().GetInfoTypeIndex();
+				int infoTypeIndex = gData.GetBaseGameData().GetInfoTypeIndex();
 				
 				//名前のメッセージ
 				b = 50;
 				String msg = LT("<0>の設定変更", gData.name_);
 				int titleWidth = 18 + f.StringWidth(msg);
-				Draw_icon(g, 120 - titleWidth / 2, b - 2, 6, (int)gData.GetBaseGameData().icon_);
+				Draw_icon(g, 120 - titleWidth / 2, b - 2, 6, gData.GetBaseGameData().icon_);
 				g.SetColor(SC_WINDOW_WHITE);
 				g.DrawString(msg, 120 + titleWidth / 2, b, Graphics.TOP | Graphics.RIGHT);
 				
@@ -1728,7 +1728,7 @@ namespace form
 				} //来店するお客さん
 				else if (getObjType_ == GETOBJ_1)
 				{
-					GuestData p = (GuestData) apdat_.guestData_[getObjValue_];
+					GuestData p = apdat_.guestData_[getObjValue_];
 					int plfg = frame_ % 16 / 4;
 					//人
 					UserData.SetDispPlayerData(0, p, plfg, 2, frame_);
@@ -1741,7 +1741,7 @@ namespace form
 				} //仲間になる人
 				else if (getObjType_ == GETOBJ_2)
 				{
-					GuestData p = (GuestData) apdat_.guestData_[getObjValue_];
+					GuestData p = apdat_.guestData_[getObjValue_];
 					int plfg = frame_ % 16 / 4;
 					//人
 					UserData.SetDispPlayerData(0, p, plfg, 2, frame_);
@@ -1757,7 +1757,7 @@ namespace form
 					c = 77; d = b - 10;
 					//枠
 					g.ClipRect(c + 3, d + 3, 80, 64, true);
-					BaseGameData p = (BaseGameData) apdat_.baseGameData_[getObjValue_];
+					BaseGameData p = apdat_.baseGameData_[getObjValue_];
 					
 					MapchipData plfe = p.GetMapchipData(); int mapOffsetX = 0; int mapOffsetY = 0;
 					if (p.buildType_ == 0)
@@ -1778,7 +1778,7 @@ namespace form
 				} //景品
 				else if (getObjType_ == GETOBJ_4_ITEM)
 				{
-					ItemData plfc = (ItemData) apdat_.itemData_[getObjValue_];
+					ItemData plfc = apdat_.itemData_[getObjValue_];
 					if (type_ == TYPE_GET_OBJ_FROM_AWARD_MANY)
 					{
 						//３桁ごとで８ドット分使うのでまずその幅を出す
@@ -1817,13 +1817,13 @@ namespace form
 				} //サービス
 				else if (getObjType_ == GETOBJ_10)
 				{
-					ActivityData activity = (ActivityData) apdat_.activityData_[getObjValue_];
+					ActivityData activity = apdat_.activityData_[getObjValue_];
 					
 					activity.Draw_icon(g, 112, d);
 				}
 				else if (getObjType_ == GETOBJ_11)
 				{
-					ItemData item = (ItemData) apdat_.itemData_[getObjValue_];
+					ItemData item = apdat_.itemData_[getObjValue_];
 					item.Draw_icon(g, 112, d, 0);
 				} //専門コーナー
 				else if (getObjType_ == GETOBJ_12)
@@ -1945,7 +1945,7 @@ namespace form
 					a = 64;
 					Draw_spChara(g, a, d - pdgi, 6, spSeb, 0, 0);
 					c = 190;
-					GuestData gd = (GuestData) apdat_.guestData_[getObjValue2_];
+					GuestData gd = apdat_.guestData_[getObjValue2_];
 					//人
 					UserData.SetDispPlayerData(0, gd, 0, 2, frame_);
 					UserData.DrawDispPlayer(g, c, d);
@@ -2004,7 +2004,7 @@ namespace form
 					{
 						c = 65;
 					}
-					GuestData developer = (GuestData) udat_.GetGameDevelDeveloperData();
+					GuestData developer = udat_.GetGameDevelDeveloperData();
 					UserData.SetDispPlayerData(0, developer, 0, 1, frame_);
 					UserData.DrawDispPlayer(g, c, d);
 					//吹き出し
@@ -2112,7 +2112,7 @@ namespace form
 				}
 				else if (getObjType_ == GETOBJ_1)
 				{
-					GuestData gd = (GuestData) apdat_.guestData_[getObjValue_];
+					GuestData gd = apdat_.guestData_[getObjValue_];
 					g.SetColor(SC_WINDOW_BLACK);
 					if (type_ == TYPE_GET_OBJ)
 					{
@@ -2145,7 +2145,7 @@ namespace form
 				}
 				else if (getObjType_ == GETOBJ_2)
 				{
-					GuestData gd = (GuestData) apdat_.guestData_[getObjValue_];
+					GuestData gd = apdat_.guestData_[getObjValue_];
 					
 					g.SetColor(SC_WINDOW_BLACK);
 					if (type_ == TYPE_GET_OBJ)
@@ -2158,7 +2158,7 @@ namespace form
 				} //施設を入手しました
 				else if (getObjType_ == GETOBJ_3_BUILD)
 				{
-					BaseGameData spi = (BaseGameData) apdat_.baseGameData_[getObjValue_];
+					BaseGameData spi = apdat_.baseGameData_[getObjValue_];
 					
 					g.SetColor(SC_WINDOW_BLACK);
 					if (type_ == TYPE_GET_OBJ)
@@ -2179,7 +2179,7 @@ namespace form
 					}
 					else if (type_ == TYPE_GET_OBJ_FROM_CHARA || type_ == TYPE_GET_OBJ_FROM_AWARD)
 					{
-						BaseGameData bd = (BaseGameData) baseGameData_;
+						BaseGameData bd = baseGameData_;
 						if (bd.playInfo_ == 1)
 						{
 							g.DrawString2(LT("<0>の", bd.name_), 120, (b + 8), Graphics.TOP | Graphics.HCENTER);
@@ -2224,19 +2224,19 @@ namespace form
 					{
 						//「」のゲーム開発を完了しました!!
 						GameData developingGameData = GameData.Get_develGameData();
-						BaseGameData bd = (BaseGameData) developingGameData.GetBaseGameData();
+						BaseGameData bd = developingGameData.GetBaseGameData();
 						String gameName = bd.name_;
 						String suffix = LT("のゲーム開発を");
 						int lineWidth = 18 + f.StringWidth(gameName) + f.StringWidth(suffix);
 						d = b + 14;
-						Draw_icon(g, 120 - lineWidth / 2, d - 2, 6, (int) bd.icon_);
+						Draw_icon(g, 120 - lineWidth / 2, d - 2, 6, bd.icon_);
 						g.DrawString2("<co=0065FF>" + gameName + "</co>" + suffix, 120 + lineWidth / 2, d, Graphics.TOP | Graphics.RIGHT);
 						g.DrawString(LT("完了しました!!"), 120, d + 20, Graphics.TOP | Graphics.HCENTER);
 					}
 				} //景品
 				else if (getObjType_ == GETOBJ_4_ITEM)
 				{
-					ItemData spc = (ItemData) apdat_.itemData_[getObjValue_];
+					ItemData spc = apdat_.itemData_[getObjValue_];
 					if (type_ == 99)
 					{
 						d = b + 6;
@@ -2316,7 +2316,7 @@ namespace form
 				} //サービスの獲得
 				else if (getObjType_ == GETOBJ_10)
 				{
-					ActivityData act = (ActivityData) apdat_.activityData_[getObjValue_];
+					ActivityData act = apdat_.activityData_[getObjValue_];
 					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawString(LT("サービスの提供の"), 120, (b + 8), Graphics.TOP | Graphics.HCENTER);
 					g.DrawString2(LT("<co=0065FF><0></co>を", act.name_), 120, (b + 8 + 17), Graphics.TOP | Graphics.HCENTER);
@@ -2331,14 +2331,14 @@ namespace form
 				}
 				else if (getObjType_ == GETOBJ_11)
 				{
-					ItemData spc = (ItemData) apdat_.itemData_[getObjValue_];
+					ItemData spc = apdat_.itemData_[getObjValue_];
 					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawString2(LT("「<co=0065FF><0></co>」を", spc.name_), 120, (b + 14), Graphics.TOP | Graphics.HCENTER);
 					g.DrawString(LT("入手しました。"), 120, (b + 14 + 18), Graphics.TOP | Graphics.HCENTER);
 				} //専門コーナー
 				else if (getObjType_ == GETOBJ_12)
 				{
-					SpCornerData sp = (SpCornerData) apdat_.spCornerData_[getObjValue_];
+					SpCornerData sp = apdat_.spCornerData_[getObjValue_];
 					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawString(LT("専門ｺｰﾅｰの"), 120, b + 8, Graphics.TOP | Graphics.HCENTER);
 					g.DrawString2(LT("<co=0065FF><0></co>を", sp.name_), 120, b + 8 + 17, Graphics.TOP | Graphics.HCENTER);
@@ -2733,7 +2733,7 @@ namespace form
 			else if (type_ == 110)
 			{
 				TMData tmData = tmData_;
-				GuestData playerGuest = (GuestData) apdat_.guestData_[tmData.ntmGuestData_[0]];
+				GuestData playerGuest = apdat_.guestData_[tmData.ntmGuestData_[0]];
 				String windowTitle = LT("報告");
 				apdat_.DrawWindow(g, 210, 158 - 46, 0, windowTitle);
 				apdat_.DrawBox(g, 19, 85, 221, 171);
@@ -2772,7 +2772,7 @@ namespace form
 				//アイコン
 				int iconBaseX = a; int iconBaseY = b - 50;
 				g.SetColor(SC_WINDOW_BLACK);
-				Draw_icon(g, iconBaseX + 7, iconBaseY + 23, 13, (int) tmData.ntmChara_[0]);
+				Draw_icon(g, iconBaseX + 7, iconBaseY + 23, 13, tmData.ntmChara_[0]);
 				//能力値
 				int tmLv = tmData.GetTMLv(0, true);
 				int rankIndex = GuestData.GetTmCharaRankIndex(tmLv);

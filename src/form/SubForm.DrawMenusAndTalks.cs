@@ -112,12 +112,12 @@ namespace form
 				Image img2 = apdat_.resCom_.img[392];
 				if (GameDefines.isshowbutton)
 				{
-					g.DrawImage(img, (float)newWidth, 100f);
+					g.DrawImage(img, newWidth, 100f);
 					surface.GameView.AddTouch(g, 4, newWidth, 100, 43, 43, 1048576);
 				}
 				if (GameDefines.siteArr[1] == "1")
 				{
-					g.DrawImage(img2, (float)newWidth, 150f);
+					g.DrawImage(img2, newWidth, 150f);
 					surface.GameView.AddTouch(g, 4, newWidth, 150, 43, 43, 1114112);
 				}
 			}
@@ -673,9 +673,9 @@ namespace form
 							Draw_icon(g, posX, posY - 2, 6, baseGameData.icon_);
 							g.SetColor(SC_WINDOW_BLACK);
 							g.DrawString("開発ﾎﾟｲﾝﾄ", posX + 18, posY);
-							apdat_.DrawNumImage(g, 11, (long)gameData.GetBaseGameData().GetDataParam(0), posX + 130, posY + 1, 0, 4);
+							apdat_.DrawNumImage(g, 11, gameData.GetBaseGameData().GetDataParam(0), posX + 130, posY + 1, 0, 4);
 							recyclePoint = gameData.GetGameRecycleGenrePoint(false);
-							apdat_.Draw_plusValue(g, posX + 172, posY + 1, (long)recyclePoint, 9, 4);
+							apdat_.Draw_plusValue(g, posX + 172, posY + 1, recyclePoint, 9, 4);
 							posY = 199 + offsetY;
 							buttonOffset = 50;
 							for (int button = 0; button < 2; button++)
@@ -740,7 +740,7 @@ namespace form
 								posX = 144;
 								posY = baseY + 4 - 4 + 1;
 								g.DrawImage(apdat_.resCom_.img[207], posX, posY);
-								apdat_.DrawNumImage(g, 9, (long)udat_.GetStorePopular(), posX + 44 + 30, posY + 12 + 4 - 15, 0, 4);
+								apdat_.DrawNumImage(g, 9, udat_.GetStorePopular(), posX + 44 + 30, posY + 12 + 4 - 15, 0, 4);
 							}
 							if (page_ == 0)
 							{
@@ -807,7 +807,7 @@ namespace form
 										infoValue = udat_.hscAchieveNum_;
 									}
 									infoValueX = posX + 82 + 6 + 4;
-									apdat_.DrawNumImage(g, 9, (long)infoValue, infoValueX, posY + 1, 0, 4);
+									apdat_.DrawNumImage(g, 9, infoValue, infoValueX, posY + 1, 0, 4);
 								}
 								baseX = 24;
 								baseY = 158;
@@ -828,13 +828,13 @@ namespace form
 									if (statRow == 0)
 									{
 										g.DrawImage(apdat_.resCom_.img[207], posX, posY);
-										apdat_.DrawNumImage(g, 9, (long)statValue, statX, posY, 0, 4);
+										apdat_.DrawNumImage(g, 9, statValue, statX, posY, 0, 4);
 									}
 									else if (statRow == 1)
 									{
 										g.DrawImage(apdat_.resCom_.img[208], posX, posY);
 										g.DrawImage(apdat_.resCom_.img[38], statX - 25 - 1 - 3, posY + 1 + 1);
-										apdat_.DrawNumImage(g, 17, (long)statValue, statX - 1, posY + 1, 0, 4);
+										apdat_.DrawNumImage(g, 17, statValue, statX - 1, posY + 1, 0, 4);
 									}
 								}
 							}

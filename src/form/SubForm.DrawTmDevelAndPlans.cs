@@ -57,7 +57,7 @@ namespace form
                             baseX = centerX;
                             baseY = titleY;
                             g.SetColor(SC_WINDOW_BLACK);
-                            g.DrawString(TMBATTLERESULT_RESULT_STR[result], (float)baseX, (float)(baseY - 26), 2);
+                            g.DrawString(TMBATTLERESULT_RESULT_STR[result], baseX, baseY - 26, 2);
                             g.ClipRect(0f, baseY - 30, 240f, 20f, true);
                             int charaSpan = 148;
                             for (int side = 0; side < 2; side++)
@@ -127,11 +127,11 @@ namespace form
                                 }
                                 if (row == 3)
                                 {
-                                    g.DrawImage(apdat_.resCom_.img[352], (float)(posX - 11), (float)(posY - 1));
+                                    g.DrawImage(apdat_.resCom_.img[352], posX - 11, posY - 1);
                                 }
                                 else
                                 {
-                                    g.DrawImage(apdat_.resCom_.img[351], (float)(posX - 7), (float)(posY - 1));
+                                    g.DrawImage(apdat_.resCom_.img[351], posX - 7, posY - 1);
                                 }
                                 string label = string.Empty;
                                 bool hasLabel = false;
@@ -170,25 +170,25 @@ namespace form
                                     {
                                         g.SetColor(SC_WINDOW_WHITE);
                                         MyFormBase.PushFontSize(g, 10);
-                                        g.DrawString(label, (float)(posX - 3), (float)(posY + 1));
+                                        g.DrawString(label, posX - 3, posY + 1);
                                         MyFormBase.BackFontSize(g);
                                     }
                                     else
                                     {
                                         g.SetColor(SC_WINDOW_BLACK);
-                                        g.DrawString(label, (float)posX, (float)posY);
+                                        g.DrawString(label, posX, posY);
                                     }
                                     if (row == 0 && tournament.bp_[0] != null && apdat_.resTM_ != null && tournament.bp_[0].powerP_[0] == tournament.bp_[0].GetPowerMax())
                                     {
-                                        g.DrawImage(apdat_.resTM_.img[60], (float)(posX + 41), (float)(posY + 1));
+                                        g.DrawImage(apdat_.resTM_.img[60], posX + 41, posY + 1);
                                     }
                                     else
                                     {
                                         if (row == 2)
                                         {
                                             int maxX = posX + font.StringWidth(label) + 3;
-                                            apdat_.DrawNumImage(g, 9, ((int)(workI_[6])), maxX, posY + 1, 0, 1);
-                                            g.DrawImage(apdat_.resCom_.img[345], (float)(maxX + ((main.AppData.GetFig(workI_[6])) * 8)), (float)posY);
+                                            apdat_.DrawNumImage(g, 9, workI_[6], maxX, posY + 1, 0, 1);
+                                            g.DrawImage(apdat_.resCom_.img[345], maxX + ((main.AppData.GetFig(workI_[6])) * 8), posY);
                                         }
                                     }
                                 }
@@ -219,17 +219,17 @@ namespace form
                                     }
                                 }
                                 shownValue = main.AppData.ClampMin(shownValue, 0);
-                                apdat_.DrawNumImage(g, 17, ((int)(shownValue)), posX + valueOffsetX, posY + 2, 0, 4);
+                                apdat_.DrawNumImage(g, 17, shownValue, posX + valueOffsetX, posY + 2, 0, 4);
                             }
                             data.GuestData guest = null;
                             if (udat_.playerList_ != null)
                             {
                                 int[] playerInfo = (int[])udat_.playerList_[0].ElementAt(0);
-                                guest = ((data.GuestData)(apdat_.guestData_[playerInfo[2]]));
+                                guest = apdat_.guestData_[playerInfo[2]];
                             }
                             else
                             {
-                                guest = ((data.GuestData)(apdat_.guestData_[0]));
+                                guest = apdat_.guestData_[0];
                             }
                             int rewardOffsetX = 92;
                             for (int panel = 0; panel < 2; panel++)
@@ -243,7 +243,7 @@ namespace form
                                 }
                                 if (panel == 0)
                                 {
-                                    g.DrawImage(apdat_.resCom_.img[353], (float)(posX - 1), (float)(posY - 3));
+                                    g.DrawImage(apdat_.resCom_.img[353], posX - 1, posY - 3);
                                     if ((bririlin.unity.util.Language.GetLanguageCode() == "zh-CN"))
                                     {
                                         bririlin.unity.ui.Font smallFont = new bririlin.unity.ui.Font();
@@ -251,7 +251,7 @@ namespace form
                                         smallFont.SetSize(6, true);
                                         g.SetFont(smallFont);
                                         g.SetColor(255, 255, 0);
-                                        g.DrawStringBold("经验值", (float)(posX - 1 + 65), (float)(posY - 3 + 9), -16777216);
+                                        g.DrawStringBold("经验值", posX - 1 + 65, posY - 3 + 9, -16777216);
                                         smallFont.SetSize(prevSize, true);
                                         g.SetFont(smallFont);
                                         smallFont.Dispose();
@@ -269,13 +269,13 @@ namespace form
                                         {
                                             jumpY = -((int)(game.GameUtil.GetParabolaValue(6f, ANIME_TBR_JT, frame_)));
                                         }
-                                        apdat_.Draw_plusValue(g, posX + rewardOffsetX + 33 - 2, posY + 4 + jumpY, ((int)(workI_[8])), 9, 1);
+                                        apdat_.Draw_plusValue(g, posX + rewardOffsetX + 33 - 2, posY + 4 + jumpY, workI_[8], 9, 1);
                                     }
                                 }
                                 else
                                 {
-                                    g.DrawImage(apdat_.resCom_.img[354], (float)(posX - 4), (float)(posY - 2));
-                                    g.DrawImage(apdat_.resCom_.img[355], (float)(posX + 64), (float)(posY + 4));
+                                    g.DrawImage(apdat_.resCom_.img[354], posX - 4, posY - 2);
+                                    g.DrawImage(apdat_.resCom_.img[355], posX + 64, posY + 4);
                                     string prizeLabel = string.Empty;
                                     if (itemData_ != null)
                                     {
@@ -297,7 +297,7 @@ namespace form
                                     {
                                         MyFormBase.PushFontSize(g, 10);
                                     }
-                                    g.DrawString(prizeLabel, (float)(posX + 62 - 1), (float)(posY + 10), 4);
+                                    g.DrawString(prizeLabel, posX + 62 - 1, posY + 10, 4);
                                     if (MyFormBase.En())
                                     {
                                         MyFormBase.BackFontSize(g);
@@ -307,7 +307,7 @@ namespace form
                                         int hiddenX = posX + 68;
                                         int hiddenY = posY + 9;
                                         g.SetColor(SC_WINDOW_BLACK);
-                                        g.DrawString(MyFormBase.LT("？？？？？"), (float)hiddenX, (float)hiddenY);
+                                        g.DrawString(MyFormBase.LT("？？？？？"), hiddenX, hiddenY);
                                     }
                                     else
                                     {
@@ -321,7 +321,7 @@ namespace form
                                             {
                                                 MyFormBase.PushFontSize(g, 10);
                                             }
-                                            g.DrawString(itemData_.name_, (float)(itemX + 19), (float)itemY);
+                                            g.DrawString(itemData_.name_, itemX + 19, itemY);
                                             if (MyFormBase.En())
                                             {
                                                 MyFormBase.BackFontSize(g);
@@ -333,7 +333,7 @@ namespace form
                                             int pointY = posY + 9;
                                             int points = workI_[9];
                                             Draw_icon(g, pointX, pointY - 2, 18, 0);
-                                            apdat_.Draw_plusValue(g, pointX + 19, pointY + 1, ((int)(points)), 9, 1);
+                                            apdat_.Draw_plusValue(g, pointX + 19, pointY + 1, points, 9, 1);
                                         }
                                     }
                                 }
@@ -357,12 +357,12 @@ namespace form
                                 posX = 59;
                                 posY = baseY;
                                 g.SetColor(SC_WINDOW_BLACK);
-                                g.DrawString(MyFormBase.LT("スコア"), (float)posX, (float)posY);
-                                apdat_.DrawNumImage(g, 17, ((int)(udat_.tm_[9])), posX + 117, posY + 1, 0, 4);
+                                g.DrawString(MyFormBase.LT("スコア"), posX, posY);
+                                apdat_.DrawNumImage(g, 17, udat_.tm_[9], posX + 117, posY + 1, 0, 4);
                                 baseX = 120;
                                 baseY = 99 - extraH / 2 - 6;
                                 int[] playerInfo = (int[])udat_.playerList_[0].ElementAt(0);
-                                data.GuestData player = ((data.GuestData)(apdat_.guestData_[playerInfo[2]]));
+                                data.GuestData player = apdat_.guestData_[playerInfo[2]];
                                 int[] markColors = new int[] { SC_WINDOW_BLUE, SC_WINDOW_RED }; string[] marks = new string[] { MyFormBase.LT("○"), MyFormBase.LT("×") };
                                 int markIndex = 0;
                                 for (int round = 0; round < 2; round++)
@@ -397,9 +397,9 @@ namespace form
                                         }
                                     }
                                     g.SetColor(markColors[markIndex]);
-                                    g.DrawString(marks[markIndex], (float)(posX - 23 - 6), (float)posY);
+                                    g.DrawString(marks[markIndex], posX - 23 - 6, posY);
                                     g.SetColor(SC_WINDOW_BLACK);
-                                    g.DrawString(MyFormBase.LT("─"), 120f, (float)posY, 2);
+                                    g.DrawString(MyFormBase.LT("─"), 120f, posY, 2);
                                     if (round == 0)
                                     {
                                         if (result >= 1)
@@ -423,7 +423,7 @@ namespace form
                                         }
                                     }
                                     g.SetColor(markColors[markIndex]);
-                                    g.DrawString(marks[markIndex], (float)(posX + 23 - 6), (float)posY);
+                                    g.DrawString(marks[markIndex], posX + 23 - 6, posY);
                                     int rivalIndex = 0;
                                     if (oneMatch)
                                     {
@@ -440,7 +440,7 @@ namespace form
                                             rivalIndex = 0;
                                         }
                                     }
-                                    data.GuestData rival = ((data.GuestData)(apdat_.guestData_[tmData.ntmGuestData_[rivalIndex]]));
+                                    data.GuestData rival = apdat_.guestData_[tmData.ntmGuestData_[rivalIndex]];
                                     Draw_icon(g, posX + 50 - 8, posY - 2, 25, rival.id_);
                                 }
                                 baseX = 70;
@@ -452,11 +452,11 @@ namespace form
                                     g.SetColor(SC_WINDOW_BLACK);
                                     if (row == 0)
                                     {
-                                        g.DrawString(MyFormBase.LT("お店人気"), (float)posX, (float)posY);
+                                        g.DrawString(MyFormBase.LT("お店人気"), posX, posY);
                                     }
                                     else
                                     {
-                                        g.DrawString("活動", (float)posX, (float)posY);
+                                        g.DrawString("活動", posX, posY);
                                     }
                                     int gain = 0;
                                     if (row == 0)
@@ -467,7 +467,7 @@ namespace form
                                     {
                                         gain = value3_;
                                     }
-                                    apdat_.Draw_plusValue(g, posX + 100, posY + 1, ((int)(gain)), 9, 4);
+                                    apdat_.Draw_plusValue(g, posX + 100, posY + 1, gain, 9, 4);
                                 }
                                 posY = 167;
                                 for (int side = 0; side < 2; side++)
@@ -506,15 +506,15 @@ namespace form
                                 {
                                     prizeLabel = MyFormBase.LT("参加賞");
                                 }
-                                int prizeWidth = font.StringWidth(prizeLabel) + 12 + 18 + font.StringWidth(((data.ItemData)itemData_).name_);
+                                int prizeWidth = font.StringWidth(prizeLabel) + 12 + 18 + font.StringWidth(itemData_.name_);
                                 posX = 30;
                                 posY = 172;
                                 g.SetColor(SC_WINDOW_BLACK);
-                                g.DrawString(prizeLabel, (float)(120 - prizeWidth / 2), (float)posY);
+                                g.DrawString(prizeLabel, 120 - prizeWidth / 2, posY);
                                 posX = 120;
-                                Draw_icon(g, 120 - prizeWidth / 2 + font.StringWidth(prizeLabel) + 12, posY - 2, 3, ((data.ItemData)itemData_).icon_);
+                                Draw_icon(g, 120 - prizeWidth / 2 + font.StringWidth(prizeLabel) + 12, posY - 2, 3, itemData_.icon_);
                                 g.SetColor(SC_WINDOW_BLACK);
-                                g.DrawString(((data.ItemData)itemData_).name_, (float)(120 + prizeWidth / 2), (float)posY, 4);
+                                g.DrawString(itemData_.name_, 120 + prizeWidth / 2, posY, 4);
                                 baseY = 195;
                                 Draw_btmMsg_touch(g, MyFormBase.LT("了解"), 120, baseY - 2, true, true, 0);
                                 surface.GameView.AddTouch(2, bririlin.unity.surface.TouchOption.Create(2));
@@ -534,14 +534,14 @@ namespace form
                                         apdat_.DrawBox(g, 17, 56, 223, 143);
                                         data.ActivityData activity = activityData_;
                                         data.GameData gameData = udat_.GetVacanceGameData();
-                                        data.BaseGameData baseGame = (data.BaseGameData)gameData.GetBaseGameData();
+                                        data.BaseGameData baseGame = gameData.GetBaseGameData();
                                         java.util.Vector capList = udat_.activityCapList_;
                                         int offsetX = -3;
                                         baseX = 44 + offsetX;
                                         baseY = 59;
                                         g.SetColor(SC_WINDOW_BLACK);
                                         g.SetColor(SC_WINDOW_NEW_BLACK);
-                                        g.DrawString(activity.name_, 120f, (float)(baseY - 4), 2);
+                                        g.DrawString(activity.name_, 120f, baseY - 4, 2);
                                         Draw_twoFaceCharaIcon_president(g, 50, 68, baseY - 6, 1, 1);
                                         baseX = 24;
                                         baseY = 73;
@@ -550,10 +550,10 @@ namespace form
                                             posX = baseX;
                                             posY = baseY + 40 * option;
                                             bool selected = option == select_;
-                                            g.DrawImage(apdat_.resCom_.img[348 + (selected ? 1 : 0)], (float)posX, (float)posY);
+                                            g.DrawImage(apdat_.resCom_.img[348 + (selected ? 1 : 0)], posX, posY);
                                             bririlin.unity.surface.TouchOption touch = bririlin.unity.surface.TouchOption.Create().Margin(20, 20, 10, 10);
                                             surface.GameView.AddTouch(g, 27, posX, posY, 191, 38, 131072 | option, touch);
-                                            g.DrawImage(apdat_.resCom_.img[346 + option], (float)(posX + 15 - 3), (float)(posY + 15 - 2));
+                                            g.DrawImage(apdat_.resCom_.img[346 + option], posX + 15 - 3, posY + 15 - 2);
                                             if (option == 0)
                                             {
                                                 int iconX = posX + 62 - 4;
@@ -569,7 +569,7 @@ namespace form
                                                 }
                                                 if (gameData != null)
                                                 {
-                                                    g.DrawString(gameData.name_, (float)(iconX + 22), (float)(iconY + 2), 1);
+                                                    g.DrawString(gameData.name_, iconX + 22, iconY + 2, 1);
                                                 }
                                                 if (MyFormBase.En())
                                                 {
@@ -582,7 +582,7 @@ namespace form
                                                     {
                                                         displayMode = game.GameMachine.GetGameDisplayModeUpdate(baseGame, frame_);
                                                     }
-                                                    data.MapchipData mapchip = (data.MapchipData)apdat_.mapchipData_[baseGame.mapchipDataId_];
+                                                    data.MapchipData mapchip = apdat_.mapchipData_[baseGame.mapchipDataId_];
                                                     data.MapchipData.Draw_mapchip(g, iconX + 96 - 14, iconY - 1 + 1, 0, mapchip, 1, displayMode, 0);
                                                 }
                                             }
@@ -591,9 +591,9 @@ namespace form
                                                 int countX = posX + 42;
                                                 int countY = posY + 11;
                                                 int count = capList.Size();
-                                                apdat_.DrawNumImage(g, 16, ((int)(count)), countX, countY, 0, 1);
+                                                apdat_.DrawNumImage(g, 16, count, countX, countY, 0, 1);
                                                 int digitsW = ((main.AppData.GetFig(count)) * 8);
-                                                g.DrawImage(apdat_.resCom_.img[265], (float)(countX + digitsW + 3), (float)(countY + 3 + 1));
+                                                g.DrawImage(apdat_.resCom_.img[265], countX + digitsW + 3, countY + 3 + 1);
                                                 int memberX = posX + 40 + 36;
                                                 int memberY = posY + 14 + 18;
                                                 for (int memberIdx = 0; memberIdx < capList.Size(); memberIdx++)
@@ -601,37 +601,37 @@ namespace form
                                                     data.GuestData member = (data.GuestData)(capList.ElementAt(memberIdx));
                                                     int charaX = memberX + 16 * memberIdx;
                                                     int charaY = memberY;
-                                                    if (((data.GuestData)member).charaType_ == 1)
+                                                    if (member.charaType_ == 1)
                                                     {
                                                         charaX += -2;
                                                     }
-                                                    int motion = ((data.GuestData)member).charaType_ == 0 ? 0 : 12;
+                                                    int motion = member.charaType_ == 0 ? 0 : 12;
                                                     int animIndex = 0;
                                                     if (select_ == 1)
                                                     {
-                                                        motion = ((data.GuestData)member).charaType_ == 0 ? 8 : 14;
+                                                        motion = member.charaType_ == 0 ? 8 : 14;
                                                         animIndex = game.Human.GetAnimeIndex(motion, frame_);
                                                     }
-                                                    if (((data.GuestData)member).IsAura())
+                                                    if (member.IsAura())
                                                     {
                                                         int auraFrame = udat_.GetAuraFrame(frame2_);
                                                         apdat_.DrawSeb(g, charaX, charaY + 2, apdat_.resEffect_.seb[5], apdat_.resEffect_.img[10], auraFrame);
                                                     }
                                                     if (motion == 14)
                                                     {
-                                                        apdat_.resClerk_.seb[0].Draw(g, (float)charaX, (float)charaY, apdat_.resClerk_.img, 0);
+                                                        apdat_.resClerk_.seb[0].Draw(g, charaX, charaY, apdat_.resClerk_.img, 0);
                                                     }
-                                                    game.UserData.SetDispPlayerData(motion, ((data.GuestData)member), animIndex, 2, frame2_);
+                                                    game.UserData.SetDispPlayerData(motion, member, animIndex, 2, frame2_);
                                                     game.UserData.DrawDispPlayer(g, charaX, charaY, 0, animIndex);
-                                                    if (!((data.GuestData)member).isJoinGameRoom_)
+                                                    if (!member.isJoinGameRoom_)
                                                     {
-                                                        g.DrawImage(apdat_.resCom_.img[147], (float)(charaX - 10), (float)(charaY - 35));
+                                                        g.DrawImage(apdat_.resCom_.img[147], charaX - 10, charaY - 35);
                                                     }
                                                 }
                                             }
                                             if (option == select_)
                                             {
-                                                apdat_.resCom_.seb[21].Draw(g, (float)posX, (float)(posY + 18), apdat_.resCom_.img, -1);
+                                                apdat_.resCom_.seb[21].Draw(g, posX, posY + 18, apdat_.resCom_.img, -1);
                                             }
                                         }
                                         baseX = 20;
@@ -664,12 +664,12 @@ namespace form
                                                             MyFormBase.PushFontSize(g, 12);
                                                         }
                                                     }
-                                                    g.DrawString(activity.explain_, 120f, (float)posY, 2);
+                                                    g.DrawString(activity.explain_, 120f, posY, 2);
                                                     MyFormBase.BackFontSize(g);
                                                 }
                                                 else
                                                 {
-                                                    g.DrawString(activity.explain_, 120f, (float)posY, 2);
+                                                    g.DrawString(activity.explain_, 120f, posY, 2);
                                                 }
                                             }
                                             else
@@ -681,7 +681,7 @@ namespace form
                                                 else
                                                 {
                                                     g.SetColor(SC_WINDOW_BLACK);
-                                                    g.DrawString(MyFormBase.LT("費用"), 68f, (float)posY, 1);
+                                                    g.DrawString(MyFormBase.LT("費用"), 68f, posY, 1);
                                                     int cost = 0;
                                                     cost += activity.GetCost() + gameData.GetActivityJoinCost();
                                                     for (int companionIdx = 0; companionIdx < capList.Size(); companionIdx++)
@@ -690,7 +690,7 @@ namespace form
                                                         cost += companion.GetActivityJoinCost();
                                                     }
                                                     int moneyColor = apdat_.ChPayMoney(cost) ? 11 : 14;
-                                                    apdat_.Draw_money(g, posX + 187 - 44, posY + 1, ((int)(cost)), moneyColor, 4);
+                                                    apdat_.Draw_money(g, posX + 187 - 44, posY + 1, cost, moneyColor, 4);
                                                 }
                                             }
                                         }
@@ -729,16 +729,16 @@ namespace form
                                                 {
                                                     if (type_ == 48)
                                                     {
-                                                        string title = MyFormBase.LT("ゲーム開発 <0>/2", ((int)(page_ + 1)));
+                                                        string title = MyFormBase.LT("ゲーム開発 <0>/2", page_ + 1);
                                                         apdat_.DrawWindow(g, DEF_WSIZE_W8, DEF_WSIZE_H8, 0, title);
                                                         apdat_.DrawBox(g, 11, 64, 230, 195);
                                                         Draw_titleBarArrow(g, DEF_WSIZE_W8, DEF_WSIZE_H8);
                                                         data.GameData gameData = udat_.GetGameDevelGameData();
-                                                        data.BaseGameData baseGame = ((data.BaseGameData)(gameData.GetBaseGameData()));
+                                                        data.BaseGameData baseGame = gameData.GetBaseGameData();
                                                         data.GuestData developer = udat_.GetGameDevelDeveloperData();
                                                         baseY = 60;
                                                         g.SetColor(SC_WINDOW_BLACK);
-                                                        g.DrawString(MyFormBase.LT("新しいゲームを開発"), 120f, (float)baseY, 2);
+                                                        g.DrawString(MyFormBase.LT("新しいゲームを開発"), 120f, baseY, 2);
                                                         int iconOffset = 80;
                                                         Draw_twoFaceCharaIcon(g, 120 - iconOffset, 120 + iconOffset, baseY + 3, 1);
                                                         if (page_ == 0)
@@ -788,7 +788,7 @@ namespace form
                                                                     g.PopClip();
                                                                     Draw_icon(g, posX + 5, posY + 6 - 2, 6, baseGame.icon_);
                                                                     g.SetColor(SC_WINDOW_BLACK);
-                                                                    g.DrawString(baseGame.name_, (float)(posX + slotW / 2), (float)(posY + slotH - 18), 2);
+                                                                    g.DrawString(baseGame.name_, posX + slotW / 2, posY + slotH - 18, 2);
                                                                 }
                                                                 else
                                                                 {
@@ -796,7 +796,7 @@ namespace form
                                                                     {
                                                                         g.SetColor(SC_WINDOW_BLUE);
                                                                         MyFormBase.PushFontSize(g, 10);
-                                                                        g.DrawString(MyFormBase.LT("開発者"), (float)(posX + 9), (float)(posY + 6));
+                                                                        g.DrawString(MyFormBase.LT("開発者"), posX + 9, posY + 6);
                                                                         MyFormBase.BackFontSize(g);
                                                                         g.SetColor(SC_WINDOW_BLACK);
                                                                         MyFormBase.PushFontSize(g, 10);
@@ -847,12 +847,12 @@ namespace form
                                                                                     }
                                                                                 }
                                                                             }
-                                                                            g.DrawString(developer.name_, (float)(posX + 7 - nameOffsetX), (float)(posY + 23 + nameOffsetY));
+                                                                            g.DrawString(developer.name_, posX + 7 - nameOffsetX, posY + 23 + nameOffsetY);
                                                                             MyFormBase.BackFontSize(g);
                                                                         }
                                                                         else
                                                                         {
-                                                                            g.DrawString(developer.name_, (float)(posX + 9), (float)(posY + 23 + nameOffsetY));
+                                                                            g.DrawString(developer.name_, posX + 9, posY + 23 + nameOffsetY);
                                                                         }
                                                                         MyFormBase.BackFontSize(g);
                                                                         game.UserData.SetDispPlayerData(0, developer, 0, 2, frame2_);
@@ -864,20 +864,20 @@ namespace form
                                                                         {
                                                                             g.SetColor(SC_WINDOW_BLUE);
                                                                             MyFormBase.PushFontSize(g, 10);
-                                                                            g.DrawString(MyFormBase.LT("ｱｲﾃﾑ"), (float)(posX + 8), (float)(posY + 8));
+                                                                            g.DrawString(MyFormBase.LT("ｱｲﾃﾑ"), posX + 8, posY + 8);
                                                                             MyFormBase.BackFontSize(g);
                                                                             g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(255, 217, 85));
                                                                             MyFormBase.PushFontSize(g, 10);
-                                                                            g.DrawStringBold(MyFormBase.LT("個使用"), (float)(posX + 96), (float)(posY + 8 + 1), bririlin.unity.ui.Graphics.GetColorOfRGB(104, 74, 34), 4);
+                                                                            g.DrawStringBold(MyFormBase.LT("個使用"), posX + 96, posY + 8 + 1, bririlin.unity.ui.Graphics.GetColorOfRGB(104, 74, 34), 4);
                                                                             MyFormBase.BackFontSize(g);
                                                                             int itemCount = udat_.develBtmItemList_.Size() <= 1 ? 0 : udat_.develBtmItemList_.Size() - 1;
-                                                                            apdat_.DrawNumImage(g, 8, ((int)(itemCount)), posX + 60, posY + 7, 0, 4);
+                                                                            apdat_.DrawNumImage(g, 8, itemCount, posX + 60, posY + 7, 0, 4);
                                                                         }
                                                                     }
                                                                 }
                                                                 if (slot == select_)
                                                                 {
-                                                                    apdat_.resCom_.seb[21].Draw(g, (float)(posX - 3), (float)(posY + slotH / 2 + 3), apdat_.resCom_.img, -1);
+                                                                    apdat_.resCom_.seb[21].Draw(g, posX - 3, posY + slotH / 2 + 3, apdat_.resCom_.img, -1);
                                                                 }
                                                             }
                                                             Draw_gameDevelInfoInBody(g, type_, 0, gameData);
@@ -944,9 +944,9 @@ namespace form
                                                                                     {
                                                                                         gameData = gameData_;
                                                                                     }
-                                                                                    data.BaseGameData baseGame = ((data.BaseGameData)(gameData.GetBaseGameData()));
+                                                                                    data.BaseGameData baseGame = gameData.GetBaseGameData();
                                                                                     data.GuestData developer = udat_.GetGameDevelDeveloperData();
-                                                                                    string title = MyFormBase.LT("ゲーム開発 <0>/2", ((int)(page_ + 1)));
+                                                                                    string title = MyFormBase.LT("ゲーム開発 <0>/2", page_ + 1);
                                                                                     apdat_.DrawWindow(g, DEF_WSIZE_W8, DEF_WSIZE_H8, 0, title);
                                                                                     apdat_.DrawBox(g, 11, 64, 230, 195);
                                                                                     if (finished)
@@ -967,7 +967,7 @@ namespace form
                                                                                         }
                                                                                     }
                                                                                     g.SetColor(SC_WINDOW_BLACK);
-                                                                                    g.DrawString(message, 120f, (float)baseY, 2);
+                                                                                    g.DrawString(message, 120f, baseY, 2);
                                                                                     g.ClipRect(0f, baseY + 25 - 30, 240f, 20f, true);
                                                                                     int charaSpan = 178;
                                                                                     for (int side = 0; side < 2; side++)
@@ -1029,7 +1029,7 @@ namespace form
                                                                                                 g.PopClip();
                                                                                                 Draw_icon(g, posX + 5, posY + 6 - 2, 6, baseGame.icon_);
                                                                                                 g.SetColor(SC_WINDOW_BLACK);
-                                                                                                g.DrawString(baseGame.name_, (float)(posX + slotW / 2), (float)(posY + slotH - 18), 2);
+                                                                                                g.DrawString(baseGame.name_, posX + slotW / 2, posY + slotH - 18, 2);
                                                                                             }
                                                                                             else
                                                                                             {
@@ -1039,11 +1039,11 @@ namespace form
                                                                                                     {
                                                                                                         g.SetColor(SC_WINDOW_BLUE);
                                                                                                         MyFormBase.PushFontSize(g, 10);
-                                                                                                        g.DrawString(MyFormBase.LT("開発者"), (float)(posX + 9), (float)(posY + 6));
+                                                                                                        g.DrawString(MyFormBase.LT("開発者"), posX + 9, posY + 6);
                                                                                                         MyFormBase.BackFontSize(g);
                                                                                                         g.SetColor(SC_WINDOW_BLACK);
                                                                                                         MyFormBase.PushFontSize(g, 10);
-                                                                                                        g.DrawString(developer.name_, (float)(posX + 9), (float)(posY + 23));
+                                                                                                        g.DrawString(developer.name_, posX + 9, posY + 23);
                                                                                                         MyFormBase.BackFontSize(g);
                                                                                                         game.UserData.SetDispPlayerData(0, developer, 0, 2, frame2_);
                                                                                                         game.UserData.DrawDispPlayer(g, posX + 91, posY + 34, 0, 0);
@@ -1052,12 +1052,12 @@ namespace form
                                                                                                         if (bririlin.unity.util.Language.GetLanguageCode() == "en-US")
                                                                                                         {
                                                                                                             MyFormBase.PushFontSize(g, 8);
-                                                                                                            g.DrawString(((string)(data.GuestData.PARAM_NAME[0])), (float)(posX + 11 + 18), (float)(posY + 46));
+                                                                                                            g.DrawString(data.GuestData.PARAM_NAME[0], posX + 11 + 18, posY + 46);
                                                                                                             MyFormBase.BackFontSize(g);
                                                                                                         }
                                                                                                         else
                                                                                                         {
-                                                                                                            g.DrawString(((string)(data.GuestData.PARAM_NAME[0])), (float)(posX + 11 + 18), (float)(posY + 45));
+                                                                                                            g.DrawString(data.GuestData.PARAM_NAME[0], posX + 11 + 18, posY + 45);
                                                                                                         }
                                                                                                     }
                                                                                                     else
@@ -1067,7 +1067,7 @@ namespace form
                                                                                                             int nameX = posX + 54;
                                                                                                             int nameY = posY + 35;
                                                                                                             g.SetColor(SC_WINDOW_BLUE);
-                                                                                                            g.DrawString(MyFormBase.LT("名前変更"), (float)nameX, (float)(nameY - 20), 2);
+                                                                                                            g.DrawString(MyFormBase.LT("名前変更"), nameX, nameY - 20, 2);
                                                                                                             int nameW = 84;
                                                                                                             if (select_ == 1)
                                                                                                             {
@@ -1077,10 +1077,10 @@ namespace form
                                                                                                             bririlin.unity.surface.TouchOption nameTouch = bririlin.unity.surface.TouchOption.Create(256).Margin(20, 20, 10, 10);
                                                                                                             surface.GameView.AddTouch(g, 27, nameX - (nameW + 8) / 2, nameY - 2, nameW + 8, 16, 131073, nameTouch);
                                                                                                             g.SetColor(SC_WINDOW_BLACK);
-                                                                                                            g.DrawString(gameData.name_, (float)nameX, (float)nameY, 2);
+                                                                                                            g.DrawString(gameData.name_, nameX, nameY, 2);
                                                                                                             if (select_ == 1)
                                                                                                             {
-                                                                                                                apdat_.resCom_.seb[21].Draw(g, (float)(nameX - (nameW + 8) / 2 - 5), (float)(nameY + 8), apdat_.resCom_.img, -1);
+                                                                                                                apdat_.resCom_.seb[21].Draw(g, nameX - (nameW + 8) / 2 - 5, nameY + 8, apdat_.resCom_.img, -1);
                                                                                                             }
                                                                                                         }
                                                                                                     }
@@ -1150,7 +1150,7 @@ namespace form
                                                                                                     apdat_.DrawWindow(g, 222, 170, 0, MyFormBase.LT("イベント"));
                                                                                                     apdat_.DrawBox(g, 15, 139, 224, 202);
                                                                                                     baseY = 67;
-                                                                                                    g.DrawImage(apdat_.resEvent_.img[11], 30f, (float)baseY);
+                                                                                                    g.DrawImage(apdat_.resEvent_.img[11], 30f, baseY);
                                                                                                     baseY = 152;
                                                                                                     int clipH = game.GameUtil.RateConvert(frame_, 5, 40, 0, 58, true);
                                                                                                     g.ClipRect(0f, baseY, 240f, clipH, true);
@@ -1158,31 +1158,31 @@ namespace form
                                                                                                     if (activity.effect_[0] == 1)
                                                                                                     {
                                                                                                         g.SetColor(SC_WINDOW_BLACK);
-                                                                                                        g.DrawString(MyFormBase.LT("<0>で", "サービスの提供"), 120f, (float)(posY + 7), 2);
-                                                                                                        g.DrawString2(MyFormBase.LT("お店の人気が<co=0065FF><0></co>ｱｯﾌﾟしました!!", ((int)(activity.effect_[1]))), 120f, (float)(posY + 7 + 20), 2);
+                                                                                                        g.DrawString(MyFormBase.LT("<0>で", "サービスの提供"), 120f, posY + 7, 2);
+                                                                                                        g.DrawString2(MyFormBase.LT("お店の人気が<co=0065FF><0></co>ｱｯﾌﾟしました!!", activity.effect_[1]), 120f, posY + 7 + 20, 2);
                                                                                                     }
                                                                                                     else
                                                                                                     {
                                                                                                         if (activity.effect_[0] == 2)
                                                                                                         {
                                                                                                             g.SetColor(SC_WINDOW_BLACK);
-                                                                                                            g.DrawString(MyFormBase.LT("<0>で", "サービスの提供"), 120f, (float)posY, 2);
+                                                                                                            g.DrawString(MyFormBase.LT("<0>で", "サービスの提供"), 120f, posY, 2);
                                                                                                             string pointLabel = MyFormBase.LT("<0>を", "満足ﾎﾟｲﾝﾄ");
                                                                                                             int pointValue = activity.effect_[1];
                                                                                                             int lineWidth = 18 + font.StringWidth(pointLabel) + font.StringWidth(string.Empty + pointValue);
                                                                                                             Draw_icon(g, 120 - lineWidth / 2, posY + 17 - 2, 18, 0);
                                                                                                             g.SetColor(SC_WINDOW_BLACK);
-                                                                                                            g.DrawString2(pointLabel + "<co=0065FF>" + activity.effect_[1] + "</co>", (float)(120 + lineWidth / 2), (float)(posY + 17), 4);
+                                                                                                            g.DrawString2(pointLabel + "<co=0065FF>" + activity.effect_[1] + "</co>", 120 + lineWidth / 2, posY + 17, 4);
                                                                                                             g.SetColor(SC_WINDOW_BLACK);
-                                                                                                            g.DrawString(MyFormBase.LT("入手しました。"), 120f, (float)(posY + 34), 2);
+                                                                                                            g.DrawString(MyFormBase.LT("入手しました。"), 120f, posY + 34, 2);
                                                                                                         }
                                                                                                         else
                                                                                                         {
                                                                                                             if (activity.effect_[0] == 9)
                                                                                                             {
                                                                                                                 g.SetColor(SC_WINDOW_BLACK);
-                                                                                                                g.DrawString(MyFormBase.LT("<0>で", "サービスの提供"), 120f, (float)(posY + 7), 2);
-                                                                                                                g.DrawString2(MyFormBase.LT("お店の<0>が<co=0065FF><1></co>ｱｯﾌﾟ!!", "活動ﾎﾟｲﾝﾄ\t" + activity.effect_[1]), 120f, (float)(posY + 7 + 20), 2);
+                                                                                                                g.DrawString(MyFormBase.LT("<0>で", "サービスの提供"), 120f, posY + 7, 2);
+                                                                                                                g.DrawString2(MyFormBase.LT("お店の<0>が<co=0065FF><1></co>ｱｯﾌﾟ!!", "活動ﾎﾟｲﾝﾄ\t" + activity.effect_[1]), 120f, posY + 7 + 20, 2);
                                                                                                             }
                                                                                                         }
                                                                                                     }
@@ -1207,11 +1207,11 @@ namespace form
                                                                                                     baseY = 67;
                                                                                                     if (frame_ % 20 / 10 == 0)
                                                                                                     {
-                                                                                                        g.DrawImage(apdat_.resEvent_.img[7], (float)baseX, (float)baseY, 0, 0, 180, 24);
+                                                                                                        g.DrawImage(apdat_.resEvent_.img[7], baseX, baseY, 0, 0, 180, 24);
                                                                                                     }
                                                                                                     else
                                                                                                     {
-                                                                                                        g.DrawImage(apdat_.resEvent_.img[7], (float)baseX, (float)baseY, 0, 24, 180, 24);
+                                                                                                        g.DrawImage(apdat_.resEvent_.img[7], baseX, baseY, 0, 24, 180, 24);
                                                                                                     }
                                                                                                     g.PopClip();
                                                                                                     surface.GameView.AddTouch(2, bririlin.unity.surface.TouchOption.Create(2));

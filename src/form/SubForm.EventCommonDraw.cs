@@ -1010,7 +1010,7 @@ namespace form
 							}
 							g.FillRect(px1+1,py1+1,w1,rowH-2);
 							
-							apdat_.DrawNumImage(g,value2,(long)value1,px1+gridW/2,py1+3,0,2);
+							apdat_.DrawNumImage(g,value2,value1,px1+gridW/2,py1+3,0,2);
 							
 					
 						}
@@ -1110,7 +1110,7 @@ namespace form
 						imgIdx = 14;
 					}
 					
-					apdat_.DrawNumImage(g,imgIdx,(long)hs.GetCost(),180,cy1+1,0,4);
+					apdat_.DrawNumImage(g,imgIdx,hs.GetCost(),180,cy1+1,0,4);
 				}
 				
 				

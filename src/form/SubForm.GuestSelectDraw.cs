@@ -515,16 +515,16 @@ namespace form
 							}
 							rowGuest.Draw_goodFriendNum(g, 164, hx + 1);
 							y = 210;
-							apdat_.DrawNumImage(g, 11, (long)rowGuest.GetClerkPopular(), y, hx + 1, 0, 4);
+							apdat_.DrawNumImage(g, 11, rowGuest.GetClerkPopular(), y, hx + 1, 0, 4);
 						}
 						else if (page_ == 1)
 						{
 							y = 87;
-							apdat_.DrawNumImage(g, 11, (long)rowGuest.GetClerkData(1), y, hx + 1, 0, 4);
+							apdat_.DrawNumImage(g, 11, rowGuest.GetClerkData(1), y, hx + 1, 0, 4);
 							y = 141;
-							apdat_.DrawNumImage(g, 11, (long)rowGuest.GetClerkData(2), y, hx + 1, 0, 4);
+							apdat_.DrawNumImage(g, 11, rowGuest.GetClerkData(2), y, hx + 1, 0, 4);
 							y = 210;
-							apdat_.Draw_money(g, y, hx, (long)rowGuest.GetClerkData(0), 11);
+							apdat_.Draw_money(g, y, hx, rowGuest.GetClerkData(0), 11);
 						}
 					}
 					else if (type == 34)
@@ -581,9 +581,9 @@ namespace form
 						else if (page_ == 1)
 						{
 							y = 78;
-							apdat_.DrawNumImage(g, 17, (long)rowGuest.gameLv_, y, hx + 1, 0, 4);
+							apdat_.DrawNumImage(g, 17, rowGuest.gameLv_, y, hx + 1, 0, 4);
 							y = 141;
-							apdat_.DrawNumImage(g, 11, (long)rowGuest.GetParam(0), y, hx + 1, 0, 4);
+							apdat_.DrawNumImage(g, 11, rowGuest.GetParam(0), y, hx + 1, 0, 4);
 							int winCount = rowGuest.tmResult_[0];
 							int loseCount = rowGuest.tmResult_[1];
 							y = 203;
@@ -600,9 +600,9 @@ namespace form
 							}
 							int columnX = 0;
 							columnX = 89;
-							apdat_.DrawNumImage(g, 9, (long)winCount, columnX, hx + 1, 0, 4);
+							apdat_.DrawNumImage(g, 9, winCount, columnX, hx + 1, 0, 4);
 							columnX = 144;
-							apdat_.DrawNumImage(g, 9, (long)loseCount, columnX, hx + 1, 0, 4);
+							apdat_.DrawNumImage(g, 9, loseCount, columnX, hx + 1, 0, 4);
 							columnX = 205;
 							apdat_.Draw_parsent(g, columnX, hx + 1, value, 9, 4);
 						}
@@ -650,9 +650,9 @@ namespace form
 								g.DrawString(rowGuest.name_, y + 18, hx);
 							}
 							columnX = 159;
-							apdat_.DrawNumImage(g, 11, (long)rowGuest.gameFavor_[gameRoomGameData.baseGameDataId_], columnX, hx + 1, 0, 4);
+							apdat_.DrawNumImage(g, 11, rowGuest.gameFavor_[gameRoomGameData.baseGameDataId_], columnX, hx + 1, 0, 4);
 							columnX = 209;
-							apdat_.DrawNumImage(g, 18, (long)rowGuest.GetGRCost(), columnX, hx, 0, 4);
+							apdat_.DrawNumImage(g, 18, rowGuest.GetGRCost(), columnX, hx, 0, 4);
 						}
 						else if (page_ == 1)
 						{
@@ -746,7 +746,7 @@ namespace form
 							for (int n = 0; n < 4; n++)
 							{
 								columnX = y + 53 + 40 * n;
-								apdat_.DrawNumImage(g, 11, (long)rowGuest.GetParam(n), columnX, hx + 1, 0, 4);
+								apdat_.DrawNumImage(g, 11, rowGuest.GetParam(n), columnX, hx + 1, 0, 4);
 							}
 						}
 					}
@@ -759,8 +759,8 @@ namespace form
 							g.SetColor(SC_WINDOW_BLACK);
 							g.DrawString(rowGuest.name_, y + 18, hx);
 							columnX = 159;
-							apdat_.DrawNumImage(g, 11, (long)rowGuest.gameFavor_[vacanceGameData.baseGameDataId_], columnX, hx + 1, 0, 4);
-							apdat_.Draw_money(g, 210, hx + 1, (long)rowGuest.GetActivityJoinCost(), 11);
+							apdat_.DrawNumImage(g, 11, rowGuest.gameFavor_[vacanceGameData.baseGameDataId_], columnX, hx + 1, 0, 4);
+							apdat_.Draw_money(g, 210, hx + 1, rowGuest.GetActivityJoinCost(), 11);
 						}
 						else if (page_ == 1)
 						{
@@ -786,7 +786,7 @@ namespace form
 							for (int paramIndex = 0; paramIndex < 4; paramIndex++)
 							{
 								columnX = y + 53 + 40 * paramIndex;
-								apdat_.DrawNumImage(g, 11, (long)rowGuest.GetParam(paramIndex), columnX, hx + 1, 0, 4);
+								apdat_.DrawNumImage(g, 11, rowGuest.GetParam(paramIndex), columnX, hx + 1, 0, 4);
 							}
 						}
 					}
@@ -816,19 +816,19 @@ namespace form
 							for (int paramIndex = 0; paramIndex < 4; paramIndex++)
 							{
 								columnX = y + 53 + 40 * paramIndex;
-								apdat_.DrawNumImage(g, 11, (long)rowGuest.GetParam(paramIndex), columnX, hx + 1, 0, 4);
+								apdat_.DrawNumImage(g, 11, rowGuest.GetParam(paramIndex), columnX, hx + 1, 0, 4);
 							}
 						}
 						else if (page_ == 3)
 						{
 							int value5 = 0;
 							value5 = rowGuest.gameLv_;
-							apdat_.DrawNumImage(g, 17, (long)value5, 78, hx + 1, 0, 4);
+							apdat_.DrawNumImage(g, 17, value5, 78, hx + 1, 0, 4);
 							value5 = rowGuest.medal_[0];
 							apdat_.Draw_medalValue(g, 139, hx + 1, value5, 9, 4);
 							int[] ufoGetParam = rowGuest.GetUfoGetParam();
 							value5 = ufoGetParam[0];
-							apdat_.DrawNumImage(g, 11, (long)value5, 196, hx + 1, 0, 4);
+							apdat_.DrawNumImage(g, 11, value5, 196, hx + 1, 0, 4);
 							g.SetColor(SC_WINDOW_BLACK);
 							if (Language.GetLanguageCode() == "en-US")
 							{
@@ -890,10 +890,10 @@ namespace form
 							data.BaseGameData gameRoomBaseGameData = gameRoomGameData.GetBaseGameData();
 							int upParamIndex = gameRoomBaseGameData.gameRoomUpValue_[0];
 							y = 165;
-							apdat_.DrawNumImage(g, 11, (long)rowGuest.GetParam(upParamIndex), y, hx + 1, 0, 4);
+							apdat_.DrawNumImage(g, 11, rowGuest.GetParam(upParamIndex), y, hx + 1, 0, 4);
 							int[] array = (int[])ary2.ElementAt(listIndex);
 							int paramUp = array[2];
-							apdat_.Draw_plusValue(g, 210, hx + 1, (long)paramUp, 9, 4);
+							apdat_.Draw_plusValue(g, 210, hx + 1, paramUp, 9, 4);
 						}
 						else if (page_ == 1)
 						{
@@ -905,7 +905,7 @@ namespace form
 							for (int paramIndex = 0; paramIndex < 4; paramIndex++)
 							{
 								columnX = y + 53 + 40 * paramIndex;
-								apdat_.DrawNumImage(g, 11, (long)rowGuest.GetParam(paramIndex), columnX, hx + 1, 0, 4);
+								apdat_.DrawNumImage(g, 11, rowGuest.GetParam(paramIndex), columnX, hx + 1, 0, 4);
 							}
 						}
 					}
@@ -928,7 +928,7 @@ namespace form
 						{
 							digitSeb = 11;
 						}
-						apdat_.DrawNumImage(g, digitSeb, (long)infoGuest.goodFriend_[rowGuest.id_], 210, hx + 1, 0, 4);
+						apdat_.DrawNumImage(g, digitSeb, infoGuest.goodFriend_[rowGuest.id_], 210, hx + 1, 0, 4);
 						if (listIndex == select_)
 						{
 							apdat_.resCom_.seb[21].Draw(g, y - 9 - 10, hx + 8, apdat_.resCom_.img, -1);
@@ -976,7 +976,7 @@ namespace form
 						{
 							int columnX = y + 131 + 50 * paramIndex;
 							int param = rowGuest.GetParam(paramIndex);
-							apdat_.DrawNumImage(g, 11, (long)param, columnX, hx + 1, 0, 4);
+							apdat_.DrawNumImage(g, 11, param, columnX, hx + 1, 0, 4);
 						}
 					}
 				}

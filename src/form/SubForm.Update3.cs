@@ -830,7 +830,7 @@ public partial class SubForm : MyFormBase
 				{
 					this.apdat_.ExecEvent(83, null, null);
 				}
-				else if (this.guestData_.id_ == ((BaseData)GuestData.GetHeroData(0)).id_)
+				else if (this.guestData_.id_ == GuestData.GetHeroData(0).id_)
 				{
 					this.apdat_.ExecEvent(130, this.guestData_.name_, null);
 				}
@@ -1445,7 +1445,7 @@ public partial class SubForm : MyFormBase
 						{
 							this.udat_.OnEventFlg(32768);
 							this.udat_.OnEventFlg(65536);
-							this.apdat_.AddPopupMessage(24, (string)null);
+							this.apdat_.AddPopupMessage(24, null);
 						}
 					}
 					return this.Pop();

@@ -162,7 +162,7 @@ namespace game
 
 		public static void ConvertScreenToGlobal(int[] spos, Vector3D gpos)
 		{
-			ConvertScreenToGlobal((float)spos[0], (float)spos[1], gpos);
+			ConvertScreenToGlobal(spos[0], spos[1], gpos);
 		}
 
 		public static void ConvertScreenToGlobal(Vector3D spos, Vector3D gpos)

@@ -90,7 +90,7 @@ namespace game
 			StreamUtil.WriteString(os, args_);
 			if (argi_ == null)
 			{
-				StreamUtil.WriteShort(os, (short)-1);
+				StreamUtil.WriteShort(os, -1);
 			}
 			else
 			{

@@ -467,7 +467,7 @@ namespace game
 			}
 			
 			//ダメージ
-			float rate = GameUtil.RateConvert((float)atk.playerAbilityEva_, 0f, 1000f, 1f, TournamentPlayer.TP_LVRATE_ATK, true);
+			float rate = GameUtil.RateConvert(atk.playerAbilityEva_, 0f, 1000f, 1f, TournamentPlayer.TP_LVRATE_ATK, true);
 			int damage = (int)(atkData.atk_damage_ * rate);
 			bool isAura = atk.actId_ == TournamentPlayer.ACT_ATTACK_SPCIAL && atk.IsAura();
 			if(isAura)
