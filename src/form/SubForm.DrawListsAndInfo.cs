@@ -1,7 +1,7 @@
 using System;
 namespace form{public partial class SubForm:MyFormBase{
 #pragma warning disable 0219,0168
-private void _draw3(bririlin.unity.ui.Graphics g){int initValue = (0);int baseX,baseY,x,y;y=initValue;x=initValue;baseY=initValue;baseX=initValue;bririlin.unity.ui.Font font = g.GetFont(null);
+private void _draw3(bririlin.unity.ui.Graphics g){int baseX=0,baseY=0,x=0,y=0;bririlin.unity.ui.Font font = g.GetFont(null);
 if(type_==TYPE_ASSO_CHALLENGE_TOP){Draw_hscTopSelectCommon(g,type_);
 }else if(type_==TYPE_ASSO_CHALLENGE){Draw_eventCommon(g,type_);
 }else if(type_==TYPE_ASSO_CHALLENGE_P2){Draw_3GuestSelectCommon(g,type_);

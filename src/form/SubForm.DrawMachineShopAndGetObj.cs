@@ -16,8 +16,7 @@ namespace form
 	{
 		private void  _draw4(Graphics g)
 		{
-			int bdd = 0;
-			int a, b, c; int d = bdd; c = bdd; b = bdd; a = bdd;
+			int a = 0, b = 0, c = 0, d = 0;
 			
 			Font f = g.GetFont(null);
 			

@@ -23,11 +23,10 @@ namespace form
 				return;
 			}
 
-			int initial = 0;
-			int baseX;
-			int baseY;
-			int posX;
-			int posY = (posX = (baseY = (baseX = initial)));
+			int baseX = 0;
+			int baseY = 0;
+			int posX = 0;
+			int posY = 0;
 			bool flag = false;
 			if (IsDrawWindow())
 			{

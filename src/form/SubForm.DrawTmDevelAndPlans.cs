@@ -4,12 +4,8 @@ namespace form
     {
         private void _draw2(bririlin.unity.ui.Graphics g)
         {
-            int initial = 0;
-            int baseX, baseY, posX;
-            int posY = initial;
-            posX = initial;
-            baseY = initial;
-            baseX = initial;
+            int baseX = 0, baseY = 0, posX = 0;
+            int posY = 0;
             bririlin.unity.ui.Font font = g.GetFont(null);
             if (type_ == 36)
             {
