@@ -40,6 +40,19 @@ namespace Game.Tests
             Assert.Contains("ゲーセン", back);
             Assert.Equal(money, Money(back));
             run.Quit();
+
+            // ゲーム機の一覧が途中で切れたセーブは、ゲーム機のない店で始めず、読み込みの失敗を出す
+            string slot = System.IO.Path.Combine(run.Dir, "save", "0_1.rec");
+            var save = new bririlin.unity.util.Property(0, 0, 0, 0, 0);
+            save.Load(System.IO.File.ReadAllBytes(slot));
+            save.bins[17] = new byte[1];
+            System.IO.File.WriteAllBytes(slot, save.ToByteArray());
+            run.Boot();
+            run.Send("key SELECT\nwait 5\nkey SELECT\nwait 10");
+            run.Until("続きから", "wait 5");
+            run.Send("key SELECT");
+            run.Until("ロードに失敗しました", "wait 20");
+            run.Quit();
         }
 
         // 開店の日、最初の所持金で メニュー > 設置 > ゲーム機の一覧(2列)で2行目の右を選んで置くと、一覧に出ていたその値段だけ減る
